@@ -1,0 +1,84 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System.Text;
+
+/// <summary>
+///  配技存档
+/// </summary>
+public class FishBoatSaveDB {
+
+    //拥有配技存档表
+    public const string FishBoatId = "FishBoatDataTable";
+
+    public static FishBoatSaveDB Instance = new FishBoatSaveDB();
+    //存储拥有的船
+    public List<int> SaveTime(List<int> currentDict)
+    {
+        // Saved as ids each followed by a comma, e.g. [101,205] becomes "101,205,".
+        string d = GetTxtByList(currentDict);
+        PlayerPrefs.SetString(FishBoatId, d);
+        return GetDict();
+    }
+
+
+    public string GetTxtByList(List<int> dict)
+    {
+        StringBuilder sb = new StringBuilder();
+        if (dict.Count > 0)
+        {
+            for (int i = 0; i < dict.Count; i++)
+            {
+                sb.Append(dict[i]);
+                sb.Append(",");
+            }
+        }
+        return sb.ToString();
+    }
+
+    public List<int> GetDict()
+    {
+        // Boat 101 is always owned, even with nothing saved.
+        List<int> ss = GetEmptyDict();
+
+        string d = PlayerPrefs.GetString(FishBoatId);
+        if (string.IsNullOrEmpty(d))
+        {
+            return ss;
+        }
+        int T = 0;
+        string[] tt = d.Split(new char[] { ',' });
+        if (tt.Length > 0)
+        {
+            // The last split piece is the empty text after the trailing comma, so it is skipped.
+            for (int i = 0; i < tt.Length - 1; i++)
+            {
+                int.TryParse(tt[i], out T);
+                // Unparsable pieces become 0 and are skipped; note a saved 101 is added again
+                // beside the default one.
+                if (T == 0)
+                {
+                    continue;
+                }
+                ss.Add(int.Parse(tt[i]));
+            }
+        }
+        else
+        {
+
+        }
+        return ss;
+    }
+    //获取字符串为空的时候
+    List<int> GetEmptyDict()
+    {
+        List<int> dict = new List<int>();
+        dict.Add(101);
+        return dict;
+    }
+    //清除所有存储
+    public void ClearAll()
+    {
+        // Resets ownership to only the default boat.
+        PlayerPrefs.SetString(FishBoatId, "101,");
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+
+namespace SELNERO
+{
+/// <summary>
+/// One instance per T, created on first use through T's parameterless constructor, which may be
+/// non-public.
+/// </summary>
+public class Singleton<T>
+{
+    protected static readonly T ms_instance;
+    static Singleton()
+    {
+        //调用无参构造函数
+        ms_instance = Activator.CreateInstance<T>();
+    }
+
+    public static T Instance
+    {
+        get{ return ms_instance; }
+    }
+
+    protected Singleton()
+    {
+
+    }
+
+}
+}
