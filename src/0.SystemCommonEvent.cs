@@ -95,3 +95,22 @@ public class EventFightInfo
     /// </summary>
     public EnumFightCMD CMD = EnumFightCMD.PlayEggAnimation;
 }
+
+public enum ShowResult_Ad
+{
+    None,
+    Failed,
+    Finished,
+}
+
+public enum OpenCloseSettign
+{
+    Sound,
+    Music,
+    UILanguage,
+}
+
+public enum EnumFightCMD
+{
+    PlayEggAnimation,
+}

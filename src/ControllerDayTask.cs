@@ -236,9 +236,9 @@ public class ControllerDayTask : MonoBehaviour
     /// <param name="e_TaskType"></param>
     private void LoadCurrentTaskFinishCount(e_mapType e_MapType, e_taskType e_TaskType)
     {
-        // The core map and the other map keep separate counters, so the same task type can have
+        // The old map and the new map keep separate counters, so the same task type can have
         // two different progress values.
-        if (e_MapType == e_mapType.TheCoreMap)
+        if (e_MapType == e_mapType.e_oldMap)
         {
             if (e_TaskType == e_taskType.LookAd)
             {

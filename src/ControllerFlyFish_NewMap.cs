@@ -80,7 +80,7 @@ public class ControllerFlyFish_NewMap : MonoBehaviour {
             if (adEnum_newMap == AdEnum_NewMap.CollectX2_FlyCoin)
             {
                 // Pays radix times multiplier, e.g. radix 1000 with a gold fish (x6) gives 6000.
-                UI_GameController_NewMap.Instence.RepatingAddCoin(currentRadix * m_mulCount);
+                UI_GameController_NewMap.Instence.RepatingAddCoin(currentRadix * m_mulCount, false);
                 if(UmengAnalytics.Instence != null)
                 {
                     UmengAnalytics.Instence.AnalyticsEvent("NewPlayFlyFishAds"+m_mulCount);
@@ -425,7 +425,7 @@ public class ControllerFlyFish_NewMap : MonoBehaviour {
     {
         VoiceContorller.Instence.PlayDianjiBtn();
         // Pays the plain radix once; the panel then closes so it cannot be paid twice.
-        UI_GameController_NewMap.Instence.RepatingAddCoin(currentRadix);
+        UI_GameController_NewMap.Instence.RepatingAddCoin(currentRadix, false);
         if (UI_GameController_NewMap.Instence != null)
         {
             UI_GameController_NewMap.Instence.SetTextNumber();

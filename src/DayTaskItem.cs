@@ -171,9 +171,9 @@ public class DayTaskItem : MonoBehaviour {
         }
         m_awardCoinText.text = coin;
         m_CoinHuiText.text = coin;
-        // Sprite slot 0 is used for the e_MaxNine map and slot 1 for every other map. The claim
+        // Sprite slot 0 is used for the e_oldMap map and slot 1 for every other map. The claim
         // animation in ClickGetAwardBtn follows the same rule.
-        if (Info.mapType == e_mapType.e_MaxNine)
+        if (Info.mapType == e_mapType.e_oldMap)
         {
             m_coinImage.sprite = m_coinSpriteList[0];
             m_coinImage_Hui.sprite = m_coinSpriteList_hui[0];
@@ -200,7 +200,7 @@ public class DayTaskItem : MonoBehaviour {
     /// </summary>
     private void LoadCurrentTaskFinishCount(e_mapType e_MapType,e_taskType e_TaskType)
     {
-        if (e_MapType == e_mapType.e_MaxNine)
+        if (e_MapType == e_mapType.e_oldMap)
         {
             switch (e_TaskType)
             {
@@ -228,7 +228,7 @@ public class DayTaskItem : MonoBehaviour {
                     m_TaskEventId = "DaliyTask_UpOffLine";
                     currentTaskFinishCount = DayTaskSaveDB.GetUpOffLine;
                     break;
-                case e_taskType.GoldFish:
+                case e_taskType.GetSpecailFish:
                     m_TaskEventId = "DaliyTask_GoldFish_5";
                     currentTaskFinishCount = DayTaskSaveDB.GetAllSpecailFishCount;
                     break;
@@ -262,7 +262,7 @@ public class DayTaskItem : MonoBehaviour {
                 case e_taskType.UpOffline:
                     currentTaskFinishCount = DayTaskSaveDB.GetUpOffLine_NewMap;
                     break;
-                case e_taskType.GoldFish:
+                case e_taskType.GetSpecailFish:
                     currentTaskFinishCount = DayTaskSaveDB.GetAllSpecailFishCount_NewMap;
                     break;
                 case e_taskType.OpenBox:
@@ -388,7 +388,7 @@ public class DayTaskItem : MonoBehaviour {
     }
     private void MaxNineMayGot()
     {
-        if (Info.mapType == e_mapType.e_MaxNine)
+        if (Info.mapType == e_mapType.e_oldMap)
         {
             // The coin total is added on every call. The Contains check keeps the list itself from
             // getting duplicate entries when SetTaskInfo runs again.
@@ -433,7 +433,7 @@ public class DayTaskItem : MonoBehaviour {
         // coin sprite of this task's map.
         for (int dd=0;dd<7;dd++)
         {
-            if (Info.mapType==e_mapType.e_MaxNine)
+            if (Info.mapType==e_mapType.e_oldMap)
             {
                 m_coin.transform.GetChild(dd).GetComponent<Image>().sprite = m_coinSpriteList[0];
             }
@@ -496,7 +496,7 @@ public class DayTaskItem : MonoBehaviour {
         }
         // The coins go to the wallet of the task's own map. The entry and its coins are removed
         // from the matching claimable list and total.
-        if (Info.mapType == e_mapType.e_MaxNine)
+        if (Info.mapType == e_mapType.e_oldMap)
         {
             PlayerAccountDB.SetAllCoin(currentTaskAwardCoin);
             ControllerTaskPanel.Instence.HaveAwardDayItemList.Remove(this);

@@ -34,6 +34,10 @@ public enum FishEnum
     NoPlayFish,
     NoVirus,
     PowerFish,
+    GeneralFish,
+    SpecailFish,
+    RareFish,
+    Obstacle,
 }
 /// <summary>
 /// Shop fish. Inspector values are defaults only; LoadAD overwrites them from the config table for

@@ -40,3 +40,21 @@ public class GameAchieveTaskDataTableInfo
     [Tooltip("奖励金币列表")]
     public List<long> FinishTaskAwardCoinList = new List<long>();
 }
+
+public enum e_AchivieTaskType
+{
+    AllEarnCoins,
+    AllFishCount,
+    CapthRubbish,
+    CapthSpecailFish,
+    GetOffLineEarnCount,
+    FinishTask,
+    Perfact,
+    BossFish,
+    OpenBox,
+    SingleEarnCoins,
+    SingleDepth,
+    HaveRoadCount,
+    UnlockFish,
+    AllChangeTokenCoinCount,
+}

@@ -33,3 +33,21 @@ public class GameDayTaskDataTableInfo
 
 
 }
+
+public enum e_mapType
+{
+    e_oldMap,
+    e_newMap,
+}
+
+public enum e_taskType
+{
+    AllPlayGame,
+    LookAd,
+    Perfact,
+    UpDepth,
+    UpNet,
+    UpOffline,
+    GetSpecailFish,
+    OpenBox,
+}

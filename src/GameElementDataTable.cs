@@ -52,3 +52,12 @@ public class GameElementDataTableInfo
     public int AddCoinRate = 10;
 
 }
+
+public enum GameElementType
+{
+}
+
+public enum GameElementGetCondition
+{
+    Coin,
+}

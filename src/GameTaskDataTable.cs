@@ -50,3 +50,17 @@ public class GameTaskDataTableInfo
     public int SecondNeedFinishTaskID;
 
 }
+
+public enum TaskEnum
+{
+    OneGeneralCount,
+    SingleFishAllCount,
+    DoubleFishAllCount,
+    FishTypeDifferentCount,
+    RubbishCount,
+    SpecailFishCount,
+    xTimerNotFish,
+    AllDepthCount,
+    PowerSliderPerfact,
+    AllEarnToFishMoney,
+}

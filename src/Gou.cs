@@ -576,9 +576,9 @@ public class Gou : MonoBehaviour {
     /// rubbish totals.
     /// </summary>
     private void CheckDayTask(FishData fishData) {
-        if (m_ControllerDayTask.DayTaskTypeList.Contains(e_taskType.CapthSpecailFish)) {
+        if (m_ControllerDayTask.DayTaskTypeList.Contains(e_taskType.GetSpecailFish)) {
             if (fishData.m_FishEnum == FishEnum.SpecailFish) {
-                m_ControllerDayTask.CheckDayTaskFinishCount(1, e_taskType.CapthSpecailFish);
+                m_ControllerDayTask.CheckDayTaskFinishCount(1, e_taskType.GetSpecailFish);
             }
         }
         if (fishData.m_FishEnum != FishEnum.BaoXiang && fishData.m_FishEnum != FishEnum.Obstacle) {

@@ -77,16 +77,16 @@ public class LimitActivitySaveDB
             var r = PlayerPrefs.GetInt(CapFishCountKey[i], 0);
             if (r > 0)
             {
-                if (!LimitActivity.Instence.UnlockActivityFishIndexList.Contains(i))
+                if (!UnlockNewMapTenFish.Instence.UnlockActivityFishIndexList.Contains(i))
                 {
-                    LimitActivity.Instence.UnlockActivityFishIndexList.Add(i);
+                    UnlockNewMapTenFish.Instence.UnlockActivityFishIndexList.Add(i);
                     // With LoadCount zero or below, unlocks are recorded without raising the
                     // new-unlock flag.
                     if (LoadCount > 0)
                     {
-                        LimitActivity.Instence.IsNewUnlock = true;
+                        UnlockNewMapTenFish.Instence.IsNewUnlock = true;
                         // If several fish unlock in one call, the last index wins.
-                        LimitActivity.Instence.NewUnlockIndex = i;
+                        UnlockNewMapTenFish.Instence.NewUnlockIndex = i;
                     }
                 }
             }
@@ -94,13 +94,13 @@ public class LimitActivitySaveDB
             // A count of 2 or more means the fish has been caught at least twice.
             if (r > 1)
             {
-                if (!LimitActivity.Instence.CapthDoubleFishIndexList.Contains(i))
+                if (!UnlockNewMapTenFish.Instence.CapthDoubleFishIndexList.Contains(i))
                 {
-                    LimitActivity.Instence.CapthDoubleFishIndexList.Add(i);
+                    UnlockNewMapTenFish.Instence.CapthDoubleFishIndexList.Add(i);
                 }
             }
         }
-        LimitActivity.Instence.SetLockFishIndexList();
+        UnlockNewMapTenFish.Instence.SetLockFishIndexList();
     }
 
     /// <summary>

@@ -34,7 +34,7 @@ public class UI_FishRodData : MonoBehaviour
         Info = LoadGameConfigDB.Instance.GetElementInfo(RodId);
         m_NameText.text = Info.Name;
         m_PropUpText.text = Info.Driction;
-        if (Info.getCondition == EffectObject.GetCondition.Coin)
+        if (Info.getCondition == GameElementGetCondition.Coin)
         {
             m_PriceText.text = UmengAnalytics.Instence.CoinRate(Info.Price);
         }
@@ -90,7 +90,7 @@ public class UI_FishRodData : MonoBehaviour
     {
         m_PurchasedNotUseBtn.SetActive(false);
         // Treasure-box rods get no coin button and never show the not-enough-money picture.
-        if (Info.getCondition == EffectObject.GetCondition.Coin)
+        if (Info.getCondition == GameElementGetCondition.Coin)
         {
             m_UnpurchasedBtn.SetActive(true);
             m_BoxHuode.SetActive(false);

@@ -1143,7 +1143,7 @@ public class UI_GameController : MonoBehaviour
             GameFishDataTableInfo tableinfo = new GameFishDataTableInfo();
             tableinfo = LoadGameConfigDB.Instance.GetFishInfo(FishList[CurrentFishCount]);
             bool isnew = false;
-            if (tableinfo.m_FishEnum == FishEnum.Fish)
+            if (tableinfo.m_FishEnum == FishEnum.GeneralFish)
             {
                 currentCoinPrefab = m_CoinPrefab;
                 // LinShiCurrentNewFishList makes the new badge appear only on the first coin of

@@ -1153,7 +1153,7 @@ m_LosNumText.text = "+"+((long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccount
 
 			bool isN = false;
 
-			if (fishinfo.m_FishEnum == FishEnum.NormalFish) {
+			if (fishinfo.m_FishEnum == FishEnum.GeneralFish) {
 				currentCoinPrefab = m_CoinPrefab;
 
 				// The first coin of each newly caught normal fish shows the new flag. The

@@ -309,7 +309,7 @@ public class UI_OverScript : MonoBehaviour {
     go.transform.localScale = Vector3.one;
     m_ActivityFishImage = go.transform.GetChild(0).GetComponent<Image>();
     // NewUnlockIndex must be within the sprite list, or this throws.
-    m_ActivityFishImage.sprite = ActivityFishSpriteList[LimitActivity.Instence.NewUnlockIndex];
+    m_ActivityFishImage.sprite = ActivityFishSpriteList[UnlockNewMapTenFish.Instence.NewUnlockIndex];
     VoiceContorller.Instence.PlayShowActivityFish();
     Destroy(go.gameObject, 1.5f);
   }

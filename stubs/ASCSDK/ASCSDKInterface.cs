@@ -1,0 +1,29 @@
+// Stand-in for the ad SDK behind ASCSDKInterface. No ad is loaded unless a test's own call sets
+// videoReady or intersReady; ShowVideo then reports Succeed through OnVideoCallBack. OnRate and
+// SDKExit only record that they were called.
+using System;
+
+public enum CallBackStatus { Succeed, Failed }
+
+public class ASCSDKInterface
+{
+    public static ASCSDKInterface Instance = new ASCSDKInterface();
+
+    public Action<CallBackStatus> OnVideoCallBack;
+    public bool videoReady, intersReady, bannerHidden;
+    public int initCount, videoCount, intersCount, rateCount, exitCount;
+
+    public void Init() { initCount++; }
+    public void HideBanner() { bannerHidden = true; }
+    public bool GetIntersFlag() { return intersReady; }
+    public void ShowInters(string placement) { if (intersReady) intersCount++; }
+    public bool GetVideoFlag() { return videoReady; }
+    public void ShowVideo()
+    {
+        if (!videoReady) return;
+        videoCount++;
+        if (OnVideoCallBack != null) OnVideoCallBack(CallBackStatus.Succeed);
+    }
+    public void OnRate() { rateCount++; }
+    public void SDKExit() { exitCount++; }
+}
