@@ -279,6 +279,7 @@ namespace UnityEngine
         public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
+            if (p == m_Parent) return;
             Vector3 pos = position, scale = lossyScale;
             Quaternion rot = rotation;
             bool wasActive = gameObject.activeInHierarchy;

@@ -107,7 +107,7 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                Debug.LogException(e.InnerException);
                 return null;
             }
         }

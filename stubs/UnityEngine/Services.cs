@@ -12,7 +12,7 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float deltaTime = 1f / 60;
+        public static float deltaTime = 0.02f;
         public static float time;
         public static int frameCount;
         public static float unscaledDeltaTime { get { return deltaTime; } }
@@ -62,6 +62,9 @@ namespace UnityEngine
         public static void LogWarning(object message) { Log(message); }
         public static void LogWarningFormat(string format, params object[] args) { Log(string.Format(format, args)); }
         public static void LogError(object message) { Console.Error.WriteLine(message); }
+        /// <summary>The exceptions that scripts threw; the player loop logs them and goes on, as the engine does.</summary>
+        public static readonly List<Exception> exceptions = new List<Exception>();
+        public static void LogException(Exception e) { exceptions.Add(e); LogError(e); }
     }
 
     public enum SystemLanguage { English, Chinese, ChineseSimplified }

@@ -1,0 +1,138 @@
+// The old map (Level_Shop): the fishing round and the panels around it.
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+    public static partial class Scenes
+    {
+        static void Level_Shop()
+        {
+            Common();
+            var ui = Add<UI_GameController>("UI_GameController", canvas);
+            ui.Net_buySetValue = Upgrade(ui.transform, 1, ui.ClickAddNet);
+            ui.Depth_buySetValue = Upgrade(ui.transform, 2, ui.ClickAddDepth);
+            ui.Lost_buySetValue = Upgrade(ui.transform, 3, ui.ClickAddLostCoin);
+            var move = Add<BgMove>("BgMove", canvas);
+            var bg = Add<Image>("Bg", canvas).rectTransform();
+            bg.localPosition = new Vector3(0, 386, 0);
+            move.m_bg = bg;
+            move.m_DepthTextObj = Go("DepthText", canvas, false);
+            move.m_DepthTest = Add<Text>("m_DepthTest", move.m_DepthTextObj.transform);
+            Round(ui, move, bg);
+
+            var over = Add<UI_OverScript>("OverPanel", canvas, false);
+            over.m_flyCoinPrefab = Prefab<Animator>("FlyCoin");
+            ui.m_OverPanel = over.gameObject;
+            var picture = Add<UI_NewPicture>("PicturePanel", canvas, false);
+            picture.m_ContnueBtn = Btn(picture.transform, picture.ClickContinueBtn).gameObject;
+            ui.m_PicturePanel = picture.gameObject;
+            var fly = Add<ControllerFlyFish>("ControllerFlyFish", canvas);
+            fly.m_commonFlyFishBtn = Add<Button>("CommonFlyFish", fly.transform, false);
+            fly.m_goldFlyFishBtn = Add<Button>("GoldFlyFish", fly.transform, false);
+            fly.m_FlyFishList = new List<GameObject> { fly.m_commonFlyFishBtn.gameObject, fly.m_goldFlyFishBtn.gameObject };
+            fly.m_FlyFishPanelObj = Go("FlyFishPanel", fly.transform, false);
+            fly.m_collectFlyCoin = Add<Button>("ClickCollectBtn", fly.m_FlyFishPanelObj.transform);
+            fly.m_collectFlyDoubleCoin = Add<Button>("ClickCollectDouble", fly.m_FlyFishPanelObj.transform);
+            Add<ControllerDayTask>("ControllerDayTask", canvas);
+            Add<ControllerAchiveTask>("ControllerAchiveTask", canvas);
+            Add<OffLine>("OffLine", canvas);
+            Wire();
+        }
+
+        /// <summary>
+        /// The round's pieces. The hook hangs 840 below the line's top; while the line hangs from the
+        /// canvas (at 840) the hook is at the screen's centre. Fish lie 100 a metre below the
+        /// background's depth zero, so a fish meets the hook when the depth shown is its own.
+        /// </summary>
+        static void Round(UI_GameController ui, BgMove move, RectTransform bg)
+        {
+            var fishRoot = Go("SceneFish", bg);
+            fishRoot.transform.localPosition = new Vector3(0, -1100, 0);
+            var creat = Add<ControllerCreatFish>("ControllerCreatFish", canvas);
+            creat.m_SceneFishTransform = fishRoot.transform;
+            creat.m_TX_x = creat.m_TX_z = creat.m_TX_d = PlayerLoop.Prefab("FishEffect");
+
+            move.m_Box = Fish(401).Clone(bg);
+            move.m_bossList = new List<GameObject> { Fish(701).Clone(bg), Fish(702).Clone(bg) };
+
+            var unlock = Add<UnlockNewMapTenFish>("UnlockNewMapTenFish", canvas);
+            unlock.m_FishPanstTransform = bg;
+            unlock.AllFishList = Many(10, i => Fish(601 + i).Clone(bg));
+
+            var hookOnBg = Go("HookOnBg", bg);
+            hookOnBg.transform.localPosition = new Vector3(0, 140, 0);
+            ui.m_pansentBg = hookOnBg.transform;
+            ui.m_pansentCanvas = ui.m_Canvas = canvas;
+            ui.m_YuXianAndGou = Go("YuXianAndGou", hookOnBg.transform);
+            ui.m_YuXianAndGou.transform.localPosition = new Vector3(0, -840, 0);
+            var rope = Add<Rope>("Rope", ui.m_YuXianAndGou.transform);
+            rope.m_line = rope.gameObject.AddComponent<LineRenderer>();
+            rope.m_line.positionCount = 2;
+            var hook = Add<RopePointToBase>("Hook", rope.transform);
+            var top = Add<RopePointToBase>("Top", rope.transform);
+            rope.m_tra = hook.transform;
+            rope.rp = hook;
+            rope.m_firstRp1 = top;
+            rope.m_fishTran = hook.transform;
+            var gou = hook.gameObject.AddComponent<Gou>();
+            gou.m_GouBoxCollider = hook.gameObject.AddComponent<BoxCollider2D>();
+            gou.m_GouBoxCollider.size = new Vector2(100, 100);
+            gou.m_firstRp1 = top;
+            gou.PicturePstList = Many(3, i => Go("PicturePst" + i, hook.transform).transform);
+            gou.m_PointPrefab = Prefab<SpRopePoint>("RopePoint");
+            gou.m_CoinPrefab = ui.m_CoinPrefab = Coin("Coin");
+            gou.m_SpecialFishCoinPrefab = ui.m_SpecialFishCoinPrefab = Coin("SpecialCoin");
+            gou.m_BestFishCoinPrefab = ui.m_BestFishCoinPrefab = Coin("BestCoin");
+            gou.m_bossSpriteList = Many(2, i => Art("Boss " + (701 + i)));
+            ui.m_YuGou = hook.transform;
+            ui.m_FishPictureObj = Go("FishPicture", hook.transform);
+            ui.m_FishPictureObj.AddComponent<Animator>();
+            ui.PowerResultSpriteList = Many(4, i => Art("Power " + i));
+
+            var ctrl = Add<SimplePlayerCtrl>("SimplePlayerCtrl", canvas);
+            ctrl.m_targetTran = hook.transform;
+            ctrl.m_lastRP = Add<RopePoint>("LastRopePoint", rope.transform.parent);
+            var drag = Add<DragShopBg>("DragShopBg", canvas);
+            drag.m_UIPanelTra = Add<Image>("UIPanel", canvas).rectTransform();
+            drag.m_UIPanelTra.sizeDelta = new Vector2(1080, 1920);
+
+            var player = Add<ControllerPlayerCreat>("ControllerPlayerCreat", canvas);
+            player.m_NvPlayerPrefab = Player("PlayerNv");
+            player.m_NanPlayerPrefab = Player("PlayerNan");
+            player.m_ChriManPlayerPrefab = Player("PlayerChriMan");
+        }
+
+        /// <summary>A fishing role: one child a rod, each with its four poses (idle, two casting, the catch).</summary>
+        static GameObject Player(string name)
+        {
+            var p = PlayerLoop.Prefab(name);
+            for (int rod = 0; rod < 15; rod++)
+                Add<ControllerFishRod>("Rod" + rod, p.transform, false).PlayerList = Many(4, i => Go("Pose" + i, p.transform.GetChild(rod)));
+            return p;
+        }
+
+        /// <summary>An upgrade (1 net, 2 depth, 3 offline): its button is the upgrade's handler.</summary>
+        static BuySetValue Upgrade(Transform parent, int id, UnityEngine.Events.UnityAction handler)
+        {
+            var buy = Add<BuySetValue>(handler.Method.Name + "Value", parent);
+            buy.id = id;
+            buy.m_clickBtn = Btn(buy.transform, handler);
+            return buy;
+        }
+
+        static GameObject Coin(string name) { return Prefab<ChangeImageToNum>(name).gameObject; }
+
+        static RectTransform rectTransform(this Graphic g) { return (RectTransform)g.transform; }
+
+        /// <summary>An active copy of a prefab, placed under parent as a scene's own object.</summary>
+        static GameObject Clone(this GameObject prefab, Transform parent)
+        {
+            var go = Object.Instantiate(prefab, parent);
+            go.name = prefab.name;
+            go.SetActive(false);
+            return go;
+        }
+    }
+}

@@ -1,0 +1,69 @@
+// The title (Level_01), the splash (MainScene), and what every scene holds.
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+    public static partial class Scenes
+    {
+        static GameObject fishPicture;
+        static List<GameObject> sceneFish;
+
+        /// <summary>The services every scene holds: data tables, ads, sound, analytics, settings events.</summary>
+        static void Common()
+        {
+            NewCanvas();
+            var config = Add<LoadGameConfigDB>("LoadGameConfigDB", canvas);
+            var table = Resources.Load<GameFishDataTable>("GameFishDataTable").FishDataTable;
+            if (sceneFish == null)
+            {
+                fishPicture = Prefab<FishPictureSet>("FishPicture", p => Add<Image>("Image", p.transform)).gameObject;
+                sceneFish = table.ConvertAll(info => Fish(info.Id));
+            }
+            config.IsSet = true;
+            config.SceneFishPrefabList = sceneFish;
+            config.FishPrefabList = table.ConvertAll(info => fishPicture);
+            config.FishSprite = table.ConvertAll(info => Art("Fish " + info.Id));
+            config.NewFishSprite = table.ConvertAll(info => Art("New fish " + info.Id));
+            Add<AdmobModeCeShi>("AdmobModeCeShi", canvas);
+            Add<UI_UnityAds>("UI_UnityAds", canvas);
+            Add<VoiceContorller>("VoiceContorller", canvas);
+            Add<UmengAnalytics>("UmengAnalytics", canvas);
+            Add<HandleSystemCommonEvent>("HandleSystemCommonEvent", canvas);
+        }
+
+        /// <summary>A fish as it swims in a scene: FishData loads the rest from the table by its id.</summary>
+        static GameObject Fish(int id)
+        {
+            var fish = Prefab<FishData>("fish" + id, f =>
+            {
+                f.FishId = id;
+                f.gameObject.AddComponent<Image>();
+                f.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(150, 60);
+                f.gameObject.AddComponent<FishFreeMove>();
+            });
+            return fish.gameObject;
+        }
+
+        static void Level_01()
+        {
+            Common();
+            var title = Add<UI_Game>("UI_Game", canvas);
+            title.SetPage = Go("SetPage", canvas, false);
+            var setting = Add<UI_Setting>("UI_Setting", title.SetPage.transform);
+            setting.BGMusicList = Many(2, i => Go("Music" + i, setting.transform));
+            setting.ClipList = Many(2, i => Go("Sound" + i, setting.transform));
+            title.OurGamePage = Go("OurGamePage", canvas, false);
+            Add<UI_OurGame>("UI_OurGame", title.OurGamePage.transform);
+            Wire();
+        }
+
+        static void MainScene()
+        {
+            Common();
+            Add<LoadShopScene>("LoadShopScene", canvas);
+            Wire();
+        }
+    }
+}

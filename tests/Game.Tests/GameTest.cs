@@ -1,0 +1,88 @@
+// What every test starts from: an empty scene, empty saved data, no ad ready, a fixed random seed;
+// and what each ends with: no script threw.
+using System;
+using System.IO;
+using Host;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    public abstract class GameTest : IDisposable
+    {
+        protected static readonly string PrefsFile = Path.Combine(Path.GetTempPath(), "game-tests-prefs.json");
+
+        protected GameTest()
+        {
+            PlayerLoop.Reset();
+            PlayerPrefs.Path = PrefsFile;
+            PlayerPrefs.DeleteAll();
+            PlayerPrefs.Save();
+            UnityEngine.Random.InitState(7);
+            ASCSDKInterface.Instance = new ASCSDKInterface();
+            SystemCommonEvent.Instance = new SystemCommonEvent();
+            GameConTask.Instence = new GameConTask();
+            Analytics.AnalyticsService.events.Clear();
+            Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+            Debug.exceptions.Clear();
+            Scenes.Register();
+        }
+
+        public void Dispose()
+        {
+            Assert.Empty(Debug.exceptions);
+        }
+
+        protected static void Load(string scene)
+        {
+            SceneManager.LoadScene(scene);
+            PlayerLoop.Frame();
+        }
+
+        protected static void Click(string button)
+        {
+            Assert.True(Scenes.Click(button), "no active button " + button);
+        }
+
+        protected static void Wait(float seconds)
+        {
+            PlayerLoop.Run(seconds);
+        }
+
+        /// <summary>Runs frames until done holds, at most seconds long.</summary>
+        protected static void WaitFor(Func<bool> done, float seconds = 30)
+        {
+            for (float t = 0; !done(); t += 0.1f)
+            {
+                Assert.True(t < seconds, "timed out");
+                Wait(0.1f);
+            }
+        }
+
+        /// <summary>The power bar started and stopped: the round begins.</summary>
+        protected static void Cast()
+        {
+            Click("ClickEnegy");
+            Wait(0.5f);
+            Click("ClickEnegy");
+        }
+
+        /// <summary>Plays a round on the old map to its result screen, past the new-species photos.</summary>
+        protected static void PlayRound()
+        {
+            Cast();
+            WaitFor(() => UI_GameController.Instence.m_OverPanel.activeSelf || UI_GameController.Instence.m_PicturePanel.activeSelf);
+            while (UI_GameController.Instence.m_PicturePanel.activeSelf)
+                Click("ClickContinueBtn");
+            WaitFor(() => UI_GameController.Instence.m_OverPanel.activeSelf);
+        }
+
+        protected static string Shown()
+        {
+            return Scenes.Show();
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using Host;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>Job 1, and the start of a player's session: title, splash, the map, one round, the saved total.</summary>
+    public class StartTests : GameTest
+    {
+        [Fact]
+        public void TitleStartsTheOldMapAndARoundEarnsCoinsThatAreSaved()
+        {
+            Scenes.Start();
+            Assert.Equal("Level_01", SceneManager.GetActiveScene().name);
+            Click("StartGameBtn");
+            Assert.Equal("MainScene", SceneManager.GetActiveScene().name);
+            Wait(2.5f);
+            Assert.Equal("Level_Shop", SceneManager.GetActiveScene().name);
+
+            PlayRound();
+            long earned = PlayerAccountDB.GetCurrentCoin;
+            Assert.True(earned > 0);
+            Click("ClickCollect");
+            Wait(3);
+
+            Assert.Equal(earned, PlayerAccountDB.GetAllCoin);
+            Assert.Contains("m_CurrentCoinText: " + earned, Shown());
+        }
+
+        [Fact]
+        public void ASecondStartKeepsTheSavedTotal()
+        {
+            Scenes.Start();
+            Click("StartGameBtn");
+            Wait(2.5f);
+            PlayRound();
+            Click("ClickCollect");
+            Wait(3);
+            long total = PlayerAccountDB.GetAllCoin;
+            PlayerLoop.Pause(true);
+
+            PlayerLoop.Reset();
+            PlayerPrefs.Path = PrefsFile;
+            Scenes.Start();
+            Click("StartGameBtn");
+            Wait(2.5f);
+            Assert.Equal(total, PlayerAccountDB.GetAllCoin);
+            Assert.Contains("m_CurrentCoinText: " + total, Shown());
+        }
+    }
+}
