@@ -25,6 +25,7 @@ namespace Host
             SceneManager.builders["Level_01"] = Level_01;
             SceneManager.builders["MainScene"] = MainScene;
             SceneManager.builders["Level_Shop"] = Level_Shop;
+            SceneManager.builders["Level_NewMap"] = Level_NewMap;
         }
 
         /// <summary>Registers the scenes and loads the first one, as the player does on start.</summary>

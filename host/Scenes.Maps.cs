@@ -1,26 +1,40 @@
-// The old map (Level_Shop): the fishing round and the panels around it.
+// The two fishing maps: the old map (Level_Shop) and the new map (Level_NewMap). Their controllers
+// are twins with the same inspector fields, so one builder serves both. Each feature's panels are
+// built by its own part (Shops, Tasks, Offline, Extras), in the files beside this one.
+using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace Host
 {
     public static partial class Scenes
     {
-        static void Level_Shop()
+        static void Level_Shop() { Map(false); }
+        static void Level_NewMap() { Map(true); }
+
+        static partial void Results(MonoBehaviour ui, bool newMap);
+        static partial void Shops(MonoBehaviour ui, bool newMap);
+        static partial void Tasks(MonoBehaviour ui, bool newMap);
+        static partial void Offline(MonoBehaviour ui, bool newMap);
+        static partial void Extras(MonoBehaviour ui, bool newMap);
+
+        static void Map(bool newMap)
         {
             Common();
-            var ui = Add<UI_GameController>("UI_GameController", canvas);
-            ui.Net_buySetValue = Upgrade(ui.transform, 1, ui.ClickAddNet);
-            ui.Depth_buySetValue = Upgrade(ui.transform, 2, ui.ClickAddDepth);
-            ui.Lost_buySetValue = Upgrade(ui.transform, 3, ui.ClickAddLostCoin);
-            var move = Add<BgMove>("BgMove", canvas);
+            MonoBehaviour controller = newMap ? Add<UI_GameController_NewMap>("UI_GameController", canvas) : Add<UI_GameController>("UI_GameController", canvas);
+            dynamic ui = controller;
+            ui.Net_buySetValue = Upgrade(controller, 1, "ClickAddNet");
+            ui.Depth_buySetValue = Upgrade(controller, 2, "ClickAddDepth");
+            ui.Lost_buySetValue = Upgrade(controller, 3, "ClickAddLostCoin");
+            dynamic move = newMap ? Add<BgMove_NewMap>("BgMove", canvas) : (MonoBehaviour)Add<BgMove>("BgMove", canvas);
             var bg = Add<Image>("Bg", canvas).rectTransform();
             bg.localPosition = new Vector3(0, 386, 0);
             move.m_bg = bg;
             move.m_DepthTextObj = Go("DepthText", canvas, false);
-            move.m_DepthTest = Add<Text>("m_DepthTest", move.m_DepthTextObj.transform);
-            Round(ui, move, bg);
+            move.m_DepthTest = Add<Text>("m_DepthTest", ((GameObject)move.m_DepthTextObj).transform);
+            Round(controller, move, bg, newMap);
 
             var over = Add<UI_OverScript>("OverPanel", canvas, false);
             over.m_flyCoinPrefab = Prefab<Animator>("FlyCoin");
@@ -28,16 +42,24 @@ namespace Host
             var picture = Add<UI_NewPicture>("PicturePanel", canvas, false);
             picture.m_ContnueBtn = Btn(picture.transform, picture.ClickContinueBtn).gameObject;
             ui.m_PicturePanel = picture.gameObject;
-            var fly = Add<ControllerFlyFish>("ControllerFlyFish", canvas);
-            fly.m_commonFlyFishBtn = Add<Button>("CommonFlyFish", fly.transform, false);
-            fly.m_goldFlyFishBtn = Add<Button>("GoldFlyFish", fly.transform, false);
+            dynamic fly = newMap ? Add<ControllerFlyFish_NewMap>("ControllerFlyFish", canvas) : (MonoBehaviour)Add<ControllerFlyFish>("ControllerFlyFish", canvas);
+            Transform f = fly.transform;
+            fly.m_commonFlyFishBtn = Add<Button>("CommonFlyFish", f, false);
+            fly.m_goldFlyFishBtn = Add<Button>("GoldFlyFish", f, false);
             fly.m_FlyFishList = new List<GameObject> { fly.m_commonFlyFishBtn.gameObject, fly.m_goldFlyFishBtn.gameObject };
-            fly.m_FlyFishPanelObj = Go("FlyFishPanel", fly.transform, false);
-            fly.m_collectFlyCoin = Add<Button>("ClickCollectBtn", fly.m_FlyFishPanelObj.transform);
-            fly.m_collectFlyDoubleCoin = Add<Button>("ClickCollectDouble", fly.m_FlyFishPanelObj.transform);
+            fly.m_FlyFishPanelObj = Go("FlyFishPanel", f, false);
+            fly.m_collectFlyCoin = Add<Button>("ClickCollectBtn", ((GameObject)fly.m_FlyFishPanelObj).transform);
+            fly.m_collectFlyDoubleCoin = Add<Button>("ClickCollectDouble", ((GameObject)fly.m_FlyFishPanelObj).transform);
+
             Add<ControllerDayTask>("ControllerDayTask", canvas);
             Add<ControllerAchiveTask>("ControllerAchiveTask", canvas);
-            Add<OffLine>("OffLine", canvas);
+            if (newMap) Add<OffLine_newMap>("OffLine", canvas);
+            else Add<OffLine>("OffLine", canvas);
+            Results(controller, newMap);
+            Shops(controller, newMap);
+            Tasks(controller, newMap);
+            Offline(controller, newMap);
+            Extras(controller, newMap);
             Wire();
         }
 
@@ -46,8 +68,9 @@ namespace Host
         /// canvas (at 840) the hook is at the screen's centre. Fish lie 100 a metre below the
         /// background's depth zero, so a fish meets the hook when the depth shown is its own.
         /// </summary>
-        static void Round(UI_GameController ui, BgMove move, RectTransform bg)
+        static void Round(MonoBehaviour controller, dynamic move, RectTransform bg, bool newMap)
         {
+            dynamic ui = controller;
             var fishRoot = Go("SceneFish", bg);
             fishRoot.transform.localPosition = new Vector3(0, -1100, 0);
             var creat = Add<ControllerCreatFish>("ControllerCreatFish", canvas);
@@ -56,7 +79,6 @@ namespace Host
 
             move.m_Box = Fish(401).Clone(bg);
             move.m_bossList = new List<GameObject> { Fish(701).Clone(bg), Fish(702).Clone(bg) };
-
             var unlock = Add<UnlockNewMapTenFish>("UnlockNewMapTenFish", canvas);
             unlock.m_FishPanstTransform = bg;
             unlock.AllFishList = Many(10, i => Fish(601 + i).Clone(bg));
@@ -65,17 +87,16 @@ namespace Host
             hookOnBg.transform.localPosition = new Vector3(0, 140, 0);
             ui.m_pansentBg = hookOnBg.transform;
             ui.m_pansentCanvas = ui.m_Canvas = canvas;
-            ui.m_YuXianAndGou = Go("YuXianAndGou", hookOnBg.transform);
-            ui.m_YuXianAndGou.transform.localPosition = new Vector3(0, -840, 0);
-            var rope = Add<Rope>("Rope", ui.m_YuXianAndGou.transform);
+            GameObject line = ui.m_YuXianAndGou = Go("YuXianAndGou", hookOnBg.transform);
+            line.transform.localPosition = new Vector3(0, -840, 0);
+            var rope = Add<Rope>("Rope", line.transform);
             rope.m_line = rope.gameObject.AddComponent<LineRenderer>();
             rope.m_line.positionCount = 2;
             var hook = Add<RopePointToBase>("Hook", rope.transform);
             var top = Add<RopePointToBase>("Top", rope.transform);
-            rope.m_tra = hook.transform;
+            rope.m_tra = rope.m_fishTran = hook.transform;
             rope.rp = hook;
             rope.m_firstRp1 = top;
-            rope.m_fishTran = hook.transform;
             var gou = hook.gameObject.AddComponent<Gou>();
             gou.m_GouBoxCollider = hook.gameObject.AddComponent<BoxCollider2D>();
             gou.m_GouBoxCollider.size = new Vector2(100, 100);
@@ -88,12 +109,12 @@ namespace Host
             gou.m_bossSpriteList = Many(2, i => Art("Boss " + (701 + i)));
             ui.m_YuGou = hook.transform;
             ui.m_FishPictureObj = Go("FishPicture", hook.transform);
-            ui.m_FishPictureObj.AddComponent<Animator>();
+            ((GameObject)ui.m_FishPictureObj).AddComponent<Animator>();
             ui.PowerResultSpriteList = Many(4, i => Art("Power " + i));
 
             var ctrl = Add<SimplePlayerCtrl>("SimplePlayerCtrl", canvas);
             ctrl.m_targetTran = hook.transform;
-            ctrl.m_lastRP = Add<RopePoint>("LastRopePoint", rope.transform.parent);
+            ctrl.m_lastRP = Add<RopePoint>("LastRopePoint", line.transform);
             var drag = Add<DragShopBg>("DragShopBg", canvas);
             drag.m_UIPanelTra = Add<Image>("UIPanel", canvas).rectTransform();
             drag.m_UIPanelTra.sizeDelta = new Vector2(1080, 1920);
@@ -104,7 +125,7 @@ namespace Host
             player.m_ChriManPlayerPrefab = Player("PlayerChriMan");
         }
 
-        /// <summary>A fishing role: one child a rod, each with its four poses (idle, two casting, the catch).</summary>
+        /// <summary>A fishing role: one child a rod (or boat), each with its four poses (idle, two casting, the catch).</summary>
         static GameObject Player(string name)
         {
             var p = PlayerLoop.Prefab(name);
@@ -113,23 +134,28 @@ namespace Host
             return p;
         }
 
-        /// <summary>An upgrade (1 net, 2 depth, 3 offline): its button is the upgrade's handler.</summary>
-        static BuySetValue Upgrade(Transform parent, int id, UnityEngine.Events.UnityAction handler)
+        /// <summary>An upgrade (1 net, 2 depth, 3 offline): its button is the controller's handler.</summary>
+        static BuySetValue Upgrade(MonoBehaviour controller, int id, string handler)
         {
-            var buy = Add<BuySetValue>(handler.Method.Name + "Value", parent);
+            var buy = Add<BuySetValue>(handler + "Value", controller.transform);
             buy.id = id;
-            buy.m_clickBtn = Btn(buy.transform, handler);
+            buy.m_clickBtn = Btn(buy.transform, Handler(controller, handler));
             return buy;
+        }
+
+        static UnityAction Handler(MonoBehaviour target, string method)
+        {
+            return (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), target, method);
         }
 
         static GameObject Coin(string name) { return Prefab<ChangeImageToNum>(name).gameObject; }
 
         static RectTransform rectTransform(this Graphic g) { return (RectTransform)g.transform; }
 
-        /// <summary>An active copy of a prefab, placed under parent as a scene's own object.</summary>
+        /// <summary>An inactive copy of a prefab under parent, as a scene's own object.</summary>
         static GameObject Clone(this GameObject prefab, Transform parent)
         {
-            var go = Object.Instantiate(prefab, parent);
+            var go = UnityEngine.Object.Instantiate(prefab, parent);
             go.name = prefab.name;
             go.SetActive(false);
             return go;
