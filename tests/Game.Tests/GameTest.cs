@@ -13,7 +13,7 @@ namespace Game.Tests
 {
     public abstract class GameTest : IDisposable
     {
-        protected static readonly string PrefsFile = Path.Combine(Path.GetTempPath(), "game-tests-prefs.json");
+        protected static readonly string PrefsFile = Path.Combine(Path.GetTempPath(), "game-tests-prefs-" + Environment.ProcessId + ".json");
 
         protected GameTest()
         {
