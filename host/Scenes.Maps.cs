@@ -80,8 +80,9 @@ namespace Host
             move.m_Box = Fish(401).Clone(bg);
             move.m_bossList = new List<GameObject> { Fish(701).Clone(bg), Fish(702).Clone(bg) };
             var unlock = Add<UnlockNewMapTenFish>("UnlockNewMapTenFish", canvas);
-            unlock.m_FishPanstTransform = bg;
-            unlock.AllFishList = Many(10, i => Fish(601 + i).Clone(bg));
+            // The unlock fish hang in a holder that ShowNewFish moves to the round's depth.
+            unlock.m_FishPanstTransform = Go("UnlockFish", bg).transform;
+            unlock.AllFishList = Many(10, i => Fish(601 + i).Clone(unlock.m_FishPanstTransform));
 
             var hookOnBg = Go("HookOnBg", bg);
             hookOnBg.transform.localPosition = new Vector3(0, 140, 0);
@@ -115,6 +116,8 @@ namespace Host
             var ctrl = Add<SimplePlayerCtrl>("SimplePlayerCtrl", canvas);
             ctrl.m_targetTran = hook.transform;
             ctrl.m_lastRP = Add<RopePoint>("LastRopePoint", line.transform);
+            // The drag is read in world units and moves the hook in canvas pixels: the hook follows the finger.
+            ctrl.m_sensitivity = 1 / PixelSize;
             var drag = Add<DragShopBg>("DragShopBg", canvas);
             drag.m_UIPanelTra = Add<Image>("UIPanel", canvas).rectTransform();
             drag.m_UIPanelTra.sizeDelta = new Vector2(1080, 1920);

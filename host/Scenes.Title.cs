@@ -50,12 +50,13 @@ namespace Host
         {
             Common();
             var title = Add<UI_Game>("UI_Game", canvas);
-            title.SetPage = Go("SetPage", canvas, false);
-            var setting = Add<UI_Setting>("UI_Setting", title.SetPage.transform);
+            var setting = Add<UI_Setting>("SetPage", canvas, false);
+            title.SetPage = setting.gameObject;
             setting.BGMusicList = Many(2, i => Go("Music" + i, setting.transform));
             setting.ClipList = Many(2, i => Go("Sound" + i, setting.transform));
-            title.OurGamePage = Go("OurGamePage", canvas, false);
-            Add<UI_OurGame>("UI_OurGame", title.OurGamePage.transform);
+            var our = Add<UI_OurGame>("OurGamePage", canvas, false);
+            title.OurGamePage = our.gameObject;
+            TitleExtras(title, setting, our);
             Wire();
         }
 

@@ -26,6 +26,7 @@ namespace Host
             SceneManager.builders["MainScene"] = MainScene;
             SceneManager.builders["Level_Shop"] = Level_Shop;
             SceneManager.builders["Level_NewMap"] = Level_NewMap;
+            SceneManager.builders["Level_map"] = Level_map;
         }
 
         /// <summary>Registers the scenes and loads the first one, as the player does on start.</summary>

@@ -286,9 +286,8 @@ public class AchiveTaskItem : MonoBehaviour {
                 currentTaskFinishCount = OwnNewMapFishIdDB.Instance.GetDict().Count;
             }
         }
-        // Completed cards add their reward to the map's claimable total on every check. The total
-        // is only reduced again on a single claim, so repeated checks before claiming add the same
-        // reward more than once.
+        // A completed card adds its reward to the map's claimable total when it joins the map's
+        // claimable list; a single claim takes both away again.
         if (currentTaskFinishCount >= needFinishCount)
         {//任务完成
             // Without IsNeedAdd the shown progress is capped at the target, so the bar never goes
@@ -300,17 +299,17 @@ public class AchiveTaskItem : MonoBehaviour {
             currentState = 1;
             if (Info.mapType==e_mapType.e_oldMap)
             {
-                ControllerTaskPanel.Instence.AllCanAwardCoin += currentTaskAwardCoin;
                 if (!ControllerTaskPanel.Instence.HaveAwardAchiveItemList.Contains(this))
                 {
+                    ControllerTaskPanel.Instence.AllCanAwardCoin += currentTaskAwardCoin;
                     ControllerTaskPanel.Instence.HaveAwardAchiveItemList.Add(this);
                 }
             }
             if (Info.mapType==e_mapType.e_newMap)
             {
-                ControllerTaskPanel.Instence.AllCanAwardCoin_NewMap += currentTaskAwardCoin;
                 if (!ControllerTaskPanel.Instence.HaveAwardAchiveItemList_NewMap.Contains(this))
                 {
+                    ControllerTaskPanel.Instence.AllCanAwardCoin_NewMap += currentTaskAwardCoin;
                     ControllerTaskPanel.Instence.HaveAwardAchiveItemList_NewMap.Add(this);
                 }
             }

@@ -92,7 +92,7 @@ public class BossAwardScript : MonoBehaviour
     public void LoadOverScene()
     {
         // The result panel is opened first, and this panel closes 0.1 s later.
-        UI_GameController.Instence.m_OverPanel.SetActive(true);
+        (PlayerAccountDB.GetcurrentPlayerPst == 0 ? UI_GameController.Instence.m_OverPanel : UI_GameController_NewMap.Instence.m_OverPanel).SetActive(true);
         Invoke("ClosePanel", 0.1f);
     }
 

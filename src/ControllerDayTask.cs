@@ -74,7 +74,9 @@ public class ControllerDayTask : MonoBehaviour
         {
             isChangeDayTask = true;
             //                   依概率概率也不会随机到相同的任务
-            CauDayTaskAward();
+            // Delayed: the map's controller prices its upgrades (currentAwardMoney) 0.1 s after
+            // the load.
+            Invoke("CauDayTaskAward", 0.2f);
             // Progress is cleared before new ids are rolled, because ChangeDayTask ends in
             // LoadDayTask, which reads these counters to set the reward flag.
             SetDayTaskFinishCountToZero();

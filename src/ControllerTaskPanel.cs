@@ -317,10 +317,10 @@ public class ControllerTaskPanel : MonoBehaviour
             // The finished-task count goes up by one for each claimed task.
             AchiveTaskSaveDB.SetAllFinishTaskCount(1);
         }
-        for (int i = 0; i < HaveAwardAchiveItemList.Count; i++)
+        foreach (AchiveTaskItem item in HaveAwardAchiveItemList.ToArray())
         {
-            HaveAwardAchiveItemList[i].GotAllCoinToOneKey();
-            HaveAwardAchiveItemList[i].CheckTaskFinish();
+            item.GotAllCoinToOneKey();
+            item.CheckTaskFinish();
             AchiveTaskSaveDB.SetAllFinishTaskCount(1);
         }
         Debug.Log("6双倍+++标记");
@@ -338,10 +338,10 @@ public class ControllerTaskPanel : MonoBehaviour
             HaveAwardDayItemList_NewMap[i].GotAllAwardToOneKey();
             AchiveTaskSaveDB_NewMap.SetAllFinishTaskCount_NewMap(1);
         }
-        for (int i = 0; i < HaveAwardAchiveItemList_NewMap.Count; i++)
+        foreach (AchiveTaskItem item in HaveAwardAchiveItemList_NewMap.ToArray())
         {
-            HaveAwardAchiveItemList_NewMap[i].GotAllCoinToOneKey();
-            HaveAwardAchiveItemList_NewMap[i].CheckTaskFinish();
+            item.GotAllCoinToOneKey();
+            item.CheckTaskFinish();
             AchiveTaskSaveDB_NewMap.SetAllFinishTaskCount_NewMap(1);
         }
         Debug.Log("5双倍+++标记");

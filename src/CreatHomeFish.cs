@@ -57,8 +57,8 @@ public class CreatHomeFish: MonoBehaviour {
         // relabelled.
         FillLevel_Open();
 
-        // Resets the counter text to the first map's total, whichever map is current.
-        m_CurrentCoinText.text = UmengAnalytics.Instence.CoinRate(PlayerAccountDB.GetAllCoin);
+        // Resets the counter text to the current map's total.
+        m_CurrentCoinText.text = UmengAnalytics.Instence.CoinRate(PlayerAccountDB.GetcurrentPlayerPst == 0 ? PlayerAccountDB.GetAllCoin : PlayerAccountDB_NewMap.GetTheCoreMapAllCoin);
         m_FishHomeCoinObj.SetActive(false);
     }
 

@@ -313,8 +313,6 @@ public class DayTaskItem : MonoBehaviour {
         {
             if (DayTaskSaveDB.GetFirstDayTaskIdFinish != 1)
             {
-                // Both branches call MaxNineMayGot, so an unclaimed e_MaxNine task is listed as
-                // claimable whatever its progress. Only new-map tasks split by progress.
                 if (currentTaskFinishCount >= needFinishCount)
                 {
                     MaxNineMayGot();
@@ -322,7 +320,6 @@ public class DayTaskItem : MonoBehaviour {
                 }
                 else
                 {
-                    MaxNineMayGot();
                     NewMapNotGot();
                 }
             }
@@ -343,7 +340,6 @@ public class DayTaskItem : MonoBehaviour {
                 }
                 else
                 {
-                    MaxNineMayGot();
                     NewMapNotGot();
                 }
             }
@@ -364,7 +360,6 @@ public class DayTaskItem : MonoBehaviour {
                 }
                 else
                 {
-                    MaxNineMayGot();
                     NewMapNotGot();
                 }
             }

@@ -40,9 +40,7 @@ public class ExchangeCoin : MonoBehaviour {
     //点击加按钮
     void ClickAddBtn()
     {
-        // Strictly greater: with exactly 20000 coins the step stops at one gem, while Max allows
-        // two.
-        if (m_currentAllCoinCount > (m_currentCanExTokenCoinCount + 1) * 10000)
+        if (m_currentAllCoinCount >= (m_currentCanExTokenCoinCount + 1) * 10000)
         {
             VoiceContorller.Instence.PlayDianjiBtn();
             m_currentCanExTokenCoinCount++;

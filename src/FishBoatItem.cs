@@ -38,7 +38,7 @@ public class FishBoatItem : MonoBehaviour {
     {
         // Deducts the price even when the boat is already owned; the ownership save only happens
         // for new ids.
-        if (PlayerAccountDB.GetAllCoin >= Info.Price)
+        if (PlayerAccountDB_NewMap.GetTheCoreMapAllCoin >= Info.Price)
         {
             VoiceContorller.Instence.PlayGouMai();
             if (bo != null && !bo.OwnFishBoatList.Contains(BoatId))
@@ -46,9 +46,9 @@ public class FishBoatItem : MonoBehaviour {
                 bo.OwnFishBoatList.Add(BoatId);
                 FishBoatSaveDB.Instance.SaveTime(bo.OwnFishBoatList);
             }
-            PlayerAccountDB.SetAllCoin(-Info.Price);
-            UI_GameController.Instence.m_CurrentCoinText.text = UmengAnalytics.Instence.CoinRate(PlayerAccountDB.GetAllCoin);
-            bo.currentCoinText.text = UmengAnalytics.Instence.CoinRate(PlayerAccountDB.GetAllCoin);
+            PlayerAccountDB_NewMap.SetTheCoreMapAllCoin(-Info.Price);
+            UI_GameController_NewMap.Instence.m_CurrentCoinText.text = UmengAnalytics.Instence.CoinRate(PlayerAccountDB_NewMap.GetTheCoreMapAllCoin);
+            bo.currentCoinText.text = UmengAnalytics.Instence.CoinRate(PlayerAccountDB_NewMap.GetTheCoreMapAllCoin);
         }
 
         // Refreshes row states whether or not the purchase went through.
@@ -66,7 +66,6 @@ public class FishBoatItem : MonoBehaviour {
     public void Unpurchased()
     {
         m_UnpurchasedBtn.SetActive(true);
-        // Affordability here reads the map coin balance, while buying checks the account balance.
         if (PlayerAccountDB_NewMap.GetTheCoreMapAllCoin >= Info.Price)
         {
             m_NotHaveMoneyPic.SetActive(false);

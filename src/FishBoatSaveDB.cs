@@ -53,9 +53,9 @@ public class FishBoatSaveDB {
             for (int i = 0; i < tt.Length - 1; i++)
             {
                 int.TryParse(tt[i], out T);
-                // Unparsable pieces become 0 and are skipped; note a saved 101 is added again
-                // beside the default one.
-                if (T == 0)
+                // Unparsable pieces become 0 and are skipped, and so is the default 101 already
+                // in the list.
+                if (T <= 101)
                 {
                     continue;
                 }

@@ -13,8 +13,7 @@ public class FishRodSaveDB  {
 	{
 		string resultStr = GetTxtByList (currentDict);
 		PlayerPrefs.SetString (FishRodId, resultStr);
-		// Returns the list re-read from storage, so id 1 is always first, with any stored 1 added
-		// again after it.
+		// Returns the list re-read from storage, so id 1 is always first.
 		return GetDict ();
 	}
 
@@ -53,8 +52,8 @@ public class FishRodSaveDB  {
 			for (int i = 0; i < rodArray.Length - 1; i++) {
 				 
 				int.TryParse (rodArray [i], out id);
-				// Unparseable or zero entries are dropped.
-				if (id == 0) {
+				// Unparseable or zero entries are dropped, and so is the default 1 already in the list.
+				if (id <= 1) {
 					continue;
 				}
 				dict.Add(int.Parse(rodArray [i]));

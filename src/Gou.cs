@@ -241,7 +241,6 @@ public class Gou : MonoBehaviour {
             // so an untouched boss never times out.
             if (PlayerAccountDB.GetClickDownBoss > 0) {
                 downTimer -= Time.deltaTime;
-                SliderAddValue();
                 m_bossBloodSlider.value = sliderNumber / 100;
                 // On timeout the state returns to 0, and the boss picture is moved back under
                 // m_fishPasentTransform.
@@ -265,6 +264,8 @@ public class Gou : MonoBehaviour {
                         BgMove_NewMap.Instence.IsReturnCenter = false;
                     }
                 }
+                // The boss heals after the checks, so a tap that takes it to 0 wins.
+                SliderAddValue();
             }
         } else {
             m_bossPanelObj.SetActive(false);
@@ -558,12 +559,16 @@ public class Gou : MonoBehaviour {
             }
         } else if (m_GameConTask.m_TaskEnum == TaskEnum.xTimerNotFish) {
             if (fishData.m_FishEnum != FishEnum.Obstacle) {
-                // Uses the first map's BgMove even on the new map. Setting timer to -1 stops it
-                // from firing twice in one cast.
-                if (BgMove.Instence.timer > m_GameConTask.FristNeedFinishTaskCount) {
-                    Debug.Log(BgMove.Instence.timer + "/////");
+                // Setting timer to -1 stops it from firing twice in one cast.
+                if (PlayerAccountDB.GetcurrentPlayerPst == 0) {
+                    if (BgMove.Instence.timer > m_GameConTask.FristNeedFinishTaskCount) {
+                        Debug.Log(BgMove.Instence.timer + "/////");
+                        m_GameConTask.CurrentFirstTaskFinishCount = m_GameConTask.FristNeedFinishTaskCount;
+                        BgMove.Instence.timer = -1;
+                    }
+                } else if (BgMove_NewMap.Instence.timer > m_GameConTask.FristNeedFinishTaskCount) {
                     m_GameConTask.CurrentFirstTaskFinishCount = m_GameConTask.FristNeedFinishTaskCount;
-                    BgMove.Instence.timer = -1;
+                    BgMove_NewMap.Instence.timer = -1;
                 }
             }
         }

@@ -51,9 +51,9 @@ public class JugdeCanGetFishRedShow : MonoBehaviour
             if (FinishCount >= NeedFinishCount)
             {
 
-                // Id 1 maps to element 0. Ids must be in the range 1 to AllRedList.Count, or this
-                // throws.
-                AllRedList[FishIdList[i] - 1].SetActive(true);
+                // Id 1 maps to element 0; ids past 200 follow the 50 common fish, as the album's
+                // cells do.
+                AllRedList[FishIdList[i] > 200 ? FishIdList[i] - 151 : FishIdList[i] - 1].SetActive(true);
             }
         }
 

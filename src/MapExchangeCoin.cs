@@ -74,9 +74,9 @@ public class MapExchangeCoin : MonoBehaviour {
     private void ClickAddBtn()
     {
         // Each step adds 7 coins on the target side for 10 taken from this side; the step is
-        // allowed only while this side's total strictly exceeds the cost after the step, e.g.
-        // 7+7=14 gives 14*10/7 = 20, so it needs more than 20.
-        if (m_currentAllCoinCount > (m_currentOtherMapCoinCount+7)*10/7)
+        // allowed while this side's total covers the cost after the step, e.g. 7+7=14 gives
+        // 14*10/7 = 20, so it needs 20.
+        if (m_currentAllCoinCount >= (m_currentOtherMapCoinCount+7)*10/7)
         {
             VoiceContorller.Instence.PlayDianjiBtn();
             m_currentOtherMapCoinCount += 7;

@@ -9,7 +9,7 @@ public   class OwnPlayerDB : MonoBehaviour
 {
     public static  OwnPlayerDB Instance = new OwnPlayerDB();
 
-    public const string PlayerId = "NewFishRodDataTable";
+    public const string PlayerId = "OwnPlayerDataTable";
 
 
     //存储拥有鱼竿列表
@@ -59,7 +59,7 @@ public   class OwnPlayerDB : MonoBehaviour
             {
                 int.TryParse(fishConfig[i], out songID);
 
-                if (songID <= 6)//默认的ID已经有了 不需要重复添加
+                if (songID <= 50)//默认的ID已经有了 不需要重复添加
                 {
                     continue;
                 }

@@ -84,10 +84,6 @@ public  class  UI_ControllerBox : MonoBehaviour
     {
         if (arg0 == ShowResult_Ad.Finished)
         {
-            if (ControllerDayTask.Instence.DayTaskTypeList.Contains( e_taskType. LookAd ))
-            {
-                ControllerDayTask.Instence.CheckDayTaskFinishCount(1, e_taskType.LookAd);
-            }
 
 
             if (adEnum== AdEnum.OpenBox)

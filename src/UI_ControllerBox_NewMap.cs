@@ -59,8 +59,7 @@ public class UI_ControllerBox_NewMap : MonoBehaviour {
     
     /// <summary>
     /// Each time the panel opens it resets to the closed-box state, with rewards hidden and the ad
-    /// and give-up buttons shown. A listener is added on every enable, and none is removed in this
-    /// file.
+    /// and give-up buttons shown. The ad listener is added on every enable and removed on disable.
     /// </summary>
     private void OnEnable()
     {
@@ -70,6 +69,11 @@ public class UI_ControllerBox_NewMap : MonoBehaviour {
         GongXi.SetActive(false);
         SetNotShow();
         SystemCommonEvent.Instance.GameUnityADEvent.AddListener(OnEvent_ShowAD_Click);
+    }
+
+    private void OnDisable()
+    {
+        SystemCommonEvent.Instance.GameUnityADEvent.RemoveListener(OnEvent_ShowAD_Click);
     }
 
     #region 广告回调
@@ -82,10 +86,6 @@ public class UI_ControllerBox_NewMap : MonoBehaviour {
     {
         if (arg0 == ShowResult_Ad.Finished)
         {
-            if (ControllerDayTask.Instence.DayTaskTypeList.Contains(e_taskType.LookAd))
-            {
-                ControllerDayTask.Instence.CheckDayTaskFinishCount(1, e_taskType.LookAd);
-            }
             print("广告成功");
             #region 看视频宝箱
             if (adEnum_NewMap == AdEnum_NewMap.OpenBox)

@@ -97,7 +97,7 @@ public class UI_NewPicture : MonoBehaviour {
  // once per pending reward.
  if(PlayerAccountDB.GetHaveBox == 1)
       {
-        UI_GameController.Instence.m_OpenBoxPanel.SetActive(true);
+        (PlayerAccountDB.GetcurrentPlayerPst == 0 ? UI_GameController.Instence.m_OpenBoxPanel : UI_GameController_NewMap.Instence.m_OpenBoxPanel).SetActive(true);
         PlayerAccountDB.SetHaveBox(0);
       }
       else {

@@ -156,7 +156,7 @@ public class UI_OverScript : MonoBehaviour {
   private void ShowText()
   {
     CurrentCoinNumber = PlayerAccountDB.GetCurrentCoin;
-    m_OverAllCoinText.text = UmengAnalytics.Instence.CoinRate(PlayerAccountDB.GetAllCoin);
+    m_OverAllCoinText.text = UmengAnalytics.Instence.CoinRate(PlayerAccountDB.GetcurrentPlayerPst == 0 ? PlayerAccountDB.GetAllCoin : PlayerAccountDB_NewMap.GetTheCoreMapAllCoin);
     m_OverCurrentCoinText.text = UmengAnalytics.Instence.CoinRate(CurrentCoinNumber);
     DayTaskSaveDB.SetTodayPlayGameCount(1);
   }

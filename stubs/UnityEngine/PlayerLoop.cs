@@ -72,6 +72,8 @@ namespace UnityEngine
         {
             foreach (var t in roots.ToArray()) DestroyNow(t.gameObject);
             roots.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); touching.Clear();
+            Time.time = 0;
+            Time.frameCount = 0;
             SceneManager.Clear();
             Resources.UnloadAll();
         }
@@ -89,6 +91,7 @@ namespace UnityEngine
             foreach (var c in t.children) Collect(c, l);
         }
 
+        /// <summary>Calls the script's method of that name: taking arg, or none; without arg (Invoke, the messages) only a parameterless one.</summary>
         internal static object Call(MonoBehaviour mb, string name, object arg = null)
         {
             if (mb.destroyed) return null;
@@ -97,7 +100,7 @@ namespace UnityEngine
             {
                 for (Type t = mb.GetType(); m == null && t != typeof(MonoBehaviour); t = t.BaseType)
                     foreach (var c in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (c.Name == name && c.GetParameters().Length <= 1) { m = c; break; }
+                        if (c.Name == name && c.GetParameters().Length <= (arg == null ? 0 : 1)) { m = c; break; }
                 methods[key] = m;
             }
             if (m == null) return null;

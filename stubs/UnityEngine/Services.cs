@@ -175,19 +175,23 @@ namespace UnityEngine.SceneManagement
         static Scene active;
         static string pending;
         static AsyncOperation pendingOperation;
+        static float pendingDue;
+        /// <summary>Seconds that LoadSceneAsync takes before the scene changes, as a device's loading time (0: at the end of the frame); a new start sets it back to 0.</summary>
+        public static float asyncLoadSeconds;
 
         public static Scene GetActiveScene() { return active; }
 
-        public static void LoadScene(string name) { pending = name; pendingOperation = null; }
+        public static void LoadScene(string name) { pending = name; pendingOperation = null; pendingDue = 0; }
         public static AsyncOperation LoadSceneAsync(string name)
         {
             LoadScene(name);
+            pendingDue = Time.time + asyncLoadSeconds;
             return pendingOperation = new AsyncOperation();
         }
 
         internal static void LoadPending()
         {
-            if (pending == null) return;
+            if (pending == null || Time.time < pendingDue - 1e-4f) return;
             string name = pending;
             var op = pendingOperation;
             pending = null;
@@ -197,6 +201,6 @@ namespace UnityEngine.SceneManagement
             if (op != null) { op.progress = 1; op.isDone = true; }
         }
 
-        internal static void Clear() { pending = null; pendingOperation = null; active = new Scene(); }
+        internal static void Clear() { pending = null; pendingOperation = null; active = new Scene(); asyncLoadSeconds = 0; }
     }
 }

@@ -25,8 +25,13 @@ namespace Game.Tests
             ASCSDKInterface.Instance = new ASCSDKInterface();
             SystemCommonEvent.Instance = new SystemCommonEvent();
             GameConTask.Instence = new GameConTask();
+            // The maps' enter flags live only in memory: a new start of the program has them at 1.
+            PlayerAccountDB.SetEnterGame(1);
+            PlayerAccountDB_NewMap.SetTheCoreMapEnterGame(1);
             Analytics.AnalyticsService.events.Clear();
             Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+            // No finger left on the screen by the last test.
+            Input.SetMouseButton(false);
             Debug.exceptions.Clear();
             Scenes.Register();
         }
@@ -70,10 +75,11 @@ namespace Game.Tests
             Click("ClickEnegy");
         }
 
-        /// <summary>Plays a round on the old map to its result screen, past the new-species photos.</summary>
-        protected static void PlayRound()
+        /// <summary>Plays a round on the old map to its result screen, past the new-species photos; during: what the player does after the cast.</summary>
+        protected static void PlayRound(Action during = null)
         {
             Cast();
+            if (during != null) during();
             WaitFor(() => UI_GameController.Instence.m_OverPanel.activeSelf || UI_GameController.Instence.m_PicturePanel.activeSelf);
             while (UI_GameController.Instence.m_PicturePanel.activeSelf)
                 Click("ClickContinueBtn");
