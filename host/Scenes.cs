@@ -99,11 +99,14 @@ namespace Host
                 }
                 foreach (var m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
                     if (m.ReturnType == typeof(void) && m.GetParameters().Length == 0 && m.DeclaringType.Assembly == game
-                        && (m.Name.StartsWith("Click") || m.Name.StartsWith("OnClick") || m.Name.EndsWith("Btn"))
+                        && (m.Name.StartsWith("Click") || m.Name.StartsWith("OnClick") || m.Name.EndsWith("Btn")) && !NotButtons.Contains(m.Name)
                         && !c.GetComponentsInChildren<Button>(true).Any(b => b.name == m.Name))
                         Add<Button>(m.Name, c.transform).onClick.AddListener((UnityAction)Delegate.CreateDelegate(typeof(UnityAction), c, m));
             }
         }
+
+        /// <summary>Named like handlers, but called by the code itself after its own steps (the power bar, the ad, the claim dialog).</summary>
+        static readonly HashSet<string> NotButtons = new HashSet<string> { "ClickStart", "ClickOneKeyGetAwardBtn", "ClickOneKeyGotAward", "PlayDianjiBtn" };
 
         static IEnumerable<FieldInfo> Fields(Type t)
         {
