@@ -18,6 +18,7 @@ namespace Host
         public static int Main(string[] args)
         {
             if (args.Length == 2 && args[0] == "--prefs") PlayerPrefs.Path = args[1];
+            SceneManager.asyncLoadSeconds = 1;
             Scenes.Start();
             string line;
             while ((line = Console.ReadLine()) != null)

@@ -35,6 +35,7 @@ namespace Host
             Register();
             SceneManager.LoadScene("Level_01");
             PlayerLoop.Frame();
+            PlayerLoop.Frame();
         }
 
         // ---- building ----

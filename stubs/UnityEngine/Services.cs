@@ -56,7 +56,7 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static bool quiet = true;
+        public static bool quiet;
         public static void Log(object message) { if (!quiet) Console.Error.WriteLine(message); }
         public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
         public static void LogWarning(object message) { Log(message); }
