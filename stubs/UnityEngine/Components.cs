@@ -10,7 +10,6 @@ namespace UnityEngine
 {
     public class Sprite : Object { }
     public class AudioClip : Object { }
-    public class Material : Object { }
 
     public class Animator : Behaviour
     {
@@ -64,10 +63,7 @@ namespace UnityEngine
         public void SetPosition(int index, Vector3 position) { positions[index] = position; }
     }
 
-    public class Collider2D : Behaviour
-    {
-        public bool isTrigger = true;
-    }
+    public class Collider2D : Behaviour { }
 
     public class BoxCollider2D : Collider2D
     {
@@ -97,8 +93,6 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         protected readonly List<Delegate> listeners = new List<Delegate>();
-        public void RemoveAllListeners() { listeners.Clear(); }
-        public int GetListenerCount() { return listeners.Count; }
 
         // A copy for an Instantiate'd object: listeners on the original's objects move to the copy's.
         internal UnityEventBase CopyFor(Dictionary<Object, Object> map)
@@ -150,7 +144,6 @@ namespace UnityEngine.UI
     public class Graphic : UIBehaviour
     {
         public Color color = Color.white;
-        public bool raycastTarget = true;
     }
 
     public class Text : Graphic

@@ -176,8 +176,6 @@ namespace UnityEngine
             if (value) PlayerLoop.Activate(transform);
         }
 
-        public bool CompareTag(string t) { return tag == t; }
-
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type)
         {
@@ -227,7 +225,6 @@ namespace UnityEngine
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
-        public bool CompareTag(string t) { return gameObject.CompareTag(t); }
     }
 
     public class Behaviour : Component
@@ -255,9 +252,7 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) { PlayerLoop.AddInvoke(this, methodName, time, repeatRate); }
         public void CancelInvoke() { PlayerLoop.CancelInvoke(this, null); }
         public void CancelInvoke(string methodName) { PlayerLoop.CancelInvoke(this, methodName); }
-        public bool IsInvoking(string methodName) { return PlayerLoop.IsInvoking(this, methodName); }
         public Coroutine StartCoroutine(IEnumerator routine) { return PlayerLoop.StartCoroutine(this, routine); }
-        public void StopAllCoroutines() { PlayerLoop.StopCoroutines(this); }
         public static void print(object message) { Debug.Log(message); }
     }
 
@@ -334,26 +329,16 @@ namespace UnityEngine
             get { return localRotation.eulerAngles; }
             set { localRotation = Quaternion.Euler(value); }
         }
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
         public Vector3 up
         {
             get { return rotation * Vector3.up; }
             set { rotation = Quaternion.FromToRotation(Vector3.up, value); }
         }
-        public Vector3 right
-        {
-            get { return rotation * Vector3.right; }
-            set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
-        }
+        public Vector3 right { get { return rotation * Vector3.right; } }
     }
 
     public class RectTransform : Transform
     {
-        public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
         public Rect rect { get { return new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y); } }
     }
 

@@ -207,10 +207,6 @@ namespace UnityEngine
         {
             invokes.RemoveAll(i => i.mb == mb && (name == null || i.name == name));
         }
-        internal static bool IsInvoking(MonoBehaviour mb, string name)
-        {
-            return invokes.Exists(i => i.mb == mb && i.name == name);
-        }
         static void RunInvokes()
         {
             foreach (var i in invokes.ToArray())
@@ -233,7 +229,6 @@ namespace UnityEngine
             Step(co);
             return co;
         }
-        internal static void StopCoroutines(MonoBehaviour mb) { coroutines.RemoveAll(r => r.owner == mb); }
         static void RunCoroutines()
         {
             foreach (var co in coroutines.ToArray())

@@ -24,23 +24,21 @@ namespace UnityEngine
     public static class Input
     {
         public static Vector3 mousePosition;
-        static bool held, down, up;
+        static bool held, down;
         static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
 
         /// <summary>The host presses (true) or releases (false) the mouse button for the next frame.</summary>
         public static void SetMouseButton(bool pressed)
         {
             if (pressed && !held) down = true;
-            if (!pressed && held) up = true;
             held = pressed;
         }
         /// <summary>The host taps a key: down and up in the next frame.</summary>
         public static void TapKey(KeyCode key) { keysDown.Add(key); keysUp.Add(key); }
-        internal static void EndFrame() { down = up = false; keysDown.Clear(); keysUp.Clear(); }
+        internal static void EndFrame() { down = false; keysDown.Clear(); keysUp.Clear(); }
 
         public static bool GetMouseButton(int button) { return button == 0 && held; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
-        public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
         public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
     }
@@ -51,7 +49,6 @@ namespace UnityEngine
         public static void InitState(int seed) { random = new System.Random(seed); }
         public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
         public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
-        public static float value { get { return (float)random.NextDouble(); } }
     }
 
     public static class Debug
@@ -59,7 +56,6 @@ namespace UnityEngine
         public static bool quiet;
         public static void Log(object message) { if (!quiet) Console.Error.WriteLine(message); }
         public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
-        public static void LogWarning(object message) { Log(message); }
         public static void LogWarningFormat(string format, params object[] args) { Log(string.Format(format, args)); }
         public static void LogError(object message) { Console.Error.WriteLine(message); }
         /// <summary>The exceptions that scripts threw; the player loop logs them and goes on, as the engine does.</summary>
@@ -88,7 +84,7 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        class Store { public Dictionary<string, int> ints = new Dictionary<string, int>(); public Dictionary<string, float> floats = new Dictionary<string, float>(); public Dictionary<string, string> strings = new Dictionary<string, string>(); }
+        class Store { public Dictionary<string, int> ints = new Dictionary<string, int>(); public Dictionary<string, string> strings = new Dictionary<string, string>(); }
         static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
         static string path = System.IO.Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.json");
         static Store store = Read();
@@ -109,12 +105,9 @@ namespace UnityEngine
         }
 
         public static int GetInt(string key, int defaultValue = 0) { return store.ints.TryGetValue(key, out int v) ? v : defaultValue; }
-        public static float GetFloat(string key, float defaultValue = 0) { return store.floats.TryGetValue(key, out float v) ? v : defaultValue; }
         public static string GetString(string key, string defaultValue = "") { return store.strings.TryGetValue(key, out string v) ? v : defaultValue; }
         public static void SetInt(string key, int value) { store.ints[key] = value; dirty = true; }
-        public static void SetFloat(string key, float value) { store.floats[key] = value; dirty = true; }
         public static void SetString(string key, string value) { store.strings[key] = value; dirty = true; }
-        public static bool HasKey(string key) { return store.ints.ContainsKey(key) || store.floats.ContainsKey(key) || store.strings.ContainsKey(key); }
         public static void DeleteAll() { store = new Store(); dirty = true; }
         public static void Save()
         {
