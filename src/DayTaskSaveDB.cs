@@ -211,592 +211,258 @@ public class DayTaskSaveDB
         PlayerPrefs.SetString("DayTaskICoin", m_DayTaskICoin.ToString());
     }
 
-    static int m_TodayPlayGameCount;
-
     /// <summary>
     /// Rounds played today; GetChangeDayTask resets it on a new day.
     /// </summary>
     public static int GetTodayPlayGameCount
     {
-        get
-        {
-            m_TodayPlayGameCount = PlayerPrefs.GetInt("TodayPlayGameCount", 0);
-            return m_TodayPlayGameCount;
-        }
+        get { return PlayerPrefs.GetInt("TodayPlayGameCount", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the count to 0, anything else adds one.
-    /// </summary>
     public static void SetTodayPlayGameCount(int v)
     {
-        if (v < 0)
-        {
-            m_TodayPlayGameCount = 0;
-        }
-        else
-        {
-            m_TodayPlayGameCount = GetTodayPlayGameCount;
-            m_TodayPlayGameCount++;
-        }
-        PlayerPrefs.SetInt("TodayPlayGameCount", m_TodayPlayGameCount);
+        AddCount("TodayPlayGameCount", v);
     }
-
-    static int m_TodayPlayTimer;
 
     /// <summary>
     /// Minutes played today; GetChangeDayTask resets it on a new day.
     /// </summary>
     public static int GetTodayPlayTimer
     {
-        get
-        {
-            m_TodayPlayTimer = PlayerPrefs.GetInt("TodayPlayTimer", 0);
-            return m_TodayPlayTimer;
-        }
+        get { return PlayerPrefs.GetInt("TodayPlayTimer", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the minutes to 0, anything else adds one.
-    /// </summary>
     public static void SetTodayPlayTimer(int v)
     {
-        if (v < 0)
-        {
-            m_TodayPlayTimer = 0;
-        }
-        else
-        {
-            m_TodayPlayTimer = GetTodayPlayTimer;
-            m_TodayPlayTimer++;
-        }
-        PlayerPrefs.SetInt("TodayPlayTimer", m_TodayPlayTimer);
+        AddCount("TodayPlayTimer", v);
     }
-
-    static int m_AllPlayTimer;
 
     /// <summary>
     /// Minutes played over all days.
     /// </summary>
     public static int GetAllPlayTimer
     {
-        get
-        {
-            m_AllPlayTimer = PlayerPrefs.GetInt("AllPlayTimer", 0);
-            return m_AllPlayTimer;
-        }
+        get { return PlayerPrefs.GetInt("AllPlayTimer", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the minutes to 0, anything else adds one.
-    /// </summary>
     public static void SetAllPlayTimer(int v)
     {
-        if (v < 0)
-        {
-            m_AllPlayTimer = 0;
-        }
-        else
-        {
-            m_AllPlayTimer = GetAllPlayTimer;
-            m_AllPlayTimer++;
-        }
-        PlayerPrefs.SetInt("AllPlayTimer", m_AllPlayTimer);
+        AddCount("AllPlayTimer", v);
     }
-
-    static int m_AllLookAds;
 
     /// <summary>
     /// Daily task progress: ads watched on the old map since the day's tasks were rolled.
     /// </summary>
     public static int GetAllLookAds
     {
-        get
-        {
-            m_AllLookAds = PlayerPrefs.GetInt("DayTaskAllLookAds", 0);
-            return m_AllLookAds;
-        }
+        get { return PlayerPrefs.GetInt("DayTaskAllLookAds", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the count to 0, anything else adds one.
-    /// </summary>
     public static void SetAllLookAds(int v)
     {
-        if (v < 0)
-        {
-            m_AllLookAds = 0;
-        }
-        else
-        {
-            m_AllLookAds = GetAllLookAds;
-            m_AllLookAds++;
-        }
-        PlayerPrefs.SetInt("DayTaskAllLookAds", m_AllLookAds);
+        AddCount("DayTaskAllLookAds", v);
     }
-
-    static int m_AllPlayGame;
 
     /// <summary>
     /// Daily task progress: rounds played on the old map since the day's tasks were rolled.
     /// </summary>
     public static int GetAllPlayGame
     {
-        get
-        {
-            m_AllPlayGame = PlayerPrefs.GetInt("DayTaskAllPlayGame", 0);
-            return m_AllPlayGame;
-        }
+        get { return PlayerPrefs.GetInt("DayTaskAllPlayGame", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the count to 0, anything else adds one.
-    /// </summary>
     public static void SetAllPlayGame(int v)
     {
-        if (v < 0)
-        {
-            m_AllPlayGame = 0;
-        }
-        else
-        {
-            m_AllPlayGame = GetAllPlayGame;
-            m_AllPlayGame++;
-        }
-        PlayerPrefs.SetInt("DayTaskAllPlayGame", m_AllPlayGame);
+        AddCount("DayTaskAllPlayGame", v);
     }
-
-    static int m_AllPerfact;
 
     /// <summary>
     /// Daily task progress: perfect sinks on the old map since the day's tasks were rolled.
     /// </summary>
     public static int GetAllPerfact
     {
-        get
-        {
-            m_AllPerfact = PlayerPrefs.GetInt("DayTaskAllPerfact", 0);
-            return m_AllPerfact;
-        }
+        get { return PlayerPrefs.GetInt("DayTaskAllPerfact", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the count to 0, anything else adds one.
-    /// </summary>
     public static void SetAllPerfact(int v)
     {
-        if (v < 0)
-        {
-            m_AllPerfact = 0;
-        }
-        else
-        {
-            m_AllPerfact = GetAllPerfact;
-            m_AllPerfact++;
-        }
-        PlayerPrefs.SetInt("DayTaskAllPerfact", m_AllPerfact);
+        AddCount("DayTaskAllPerfact", v);
     }
-
-    static int m_UpDepth;
 
     /// <summary>
     /// Daily task progress: depth upgrades on the old map since the day's tasks were rolled.
     /// </summary>
     public static int GetUpDepth
     {
-        get
-        {
-            m_UpDepth = PlayerPrefs.GetInt("DayTaskUpDepth", 0);
-            return m_UpDepth;
-        }
+        get { return PlayerPrefs.GetInt("DayTaskUpDepth", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the count to 0, anything else adds one.
-    /// </summary>
     public static void SetUpDepth(int v)
     {
-        if (v < 0)
-        {
-            m_UpDepth = 0;
-        }
-        else
-        {
-            m_UpDepth = GetUpDepth;
-            m_UpDepth++;
-        }
-        PlayerPrefs.SetInt("DayTaskUpDepth", m_UpDepth);
+        AddCount("DayTaskUpDepth", v);
     }
-
-    static int m_UpNet;
 
     /// <summary>
     /// Daily task progress: net upgrades on the old map since the day's tasks were rolled.
     /// </summary>
     public static int GetUpNet
     {
-        get
-        {
-            m_UpNet = PlayerPrefs.GetInt("DayTaskUpNet", 0);
-            return m_UpNet;
-        }
+        get { return PlayerPrefs.GetInt("DayTaskUpNet", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the count to 0, anything else adds one.
-    /// </summary>
     public static void SetUpNet(int v)
     {
-        if (v < 0)
-        {
-            m_UpNet = 0;
-        }
-        else
-        {
-            m_UpNet = GetUpNet;
-            m_UpNet++;
-        }
-        PlayerPrefs.SetInt("DayTaskUpNet", m_UpNet);
+        AddCount("DayTaskUpNet", v);
     }
-
-    static int m_UpOffLine;
 
     /// <summary>
     /// Daily task progress: offline-income upgrades on the old map since the day's tasks were rolled.
     /// </summary>
     public static int GetUpOffLine
     {
-        get
-        {
-            m_UpOffLine = PlayerPrefs.GetInt("DayTaskUpOffLine", 0);
-            return m_UpOffLine;
-        }
+        get { return PlayerPrefs.GetInt("DayTaskUpOffLine", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the count to 0, anything else adds one.
-    /// </summary>
     public static void SetUpOffLine(int v)
     {
-        if (v < 0)
-        {
-            m_UpOffLine = 0;
-        }
-        else
-        {
-            m_UpOffLine = GetUpOffLine;
-            m_UpOffLine++;
-        }
-        PlayerPrefs.SetInt("DayTaskUpOffLine", m_UpOffLine);
+        AddCount("DayTaskUpOffLine", v);
     }
-
-    static int m_AllSpecailFishCount;
 
     /// <summary>
     /// Daily task progress: rare fish caught on the old map since the day's tasks were rolled.
     /// </summary>
     public static int GetAllSpecailFishCount
     {
-        get
-        {
-            m_AllSpecailFishCount = PlayerPrefs.GetInt("DayTaskAllSpecailFishCount", 0);
-            return m_AllSpecailFishCount;
-        }
+        get { return PlayerPrefs.GetInt("DayTaskAllSpecailFishCount", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the count to 0, anything else adds one.
-    /// </summary>
     public static void SetAllSpecailFishCount(int v)
     {
-        if (v < 0)
-        {
-            m_AllSpecailFishCount = 0;
-        }
-        else
-        {
-            m_AllSpecailFishCount = GetAllSpecailFishCount;
-            m_AllSpecailFishCount++;
-        }
-        PlayerPrefs.SetInt("DayTaskAllSpecailFishCount", m_AllSpecailFishCount);
+        AddCount("DayTaskAllSpecailFishCount", v);
     }
-
-    static int m_AllOpenBox;
 
     /// <summary>
     /// Daily task progress: boxes opened on the old map since the day's tasks were rolled.
     /// </summary>
     public static int GetAllOpenBox
     {
-        get
-        {
-            m_AllOpenBox = PlayerPrefs.GetInt("DayTaskAllOpenBox", 0);
-            return m_AllOpenBox;
-        }
+        get { return PlayerPrefs.GetInt("DayTaskAllOpenBox", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the count to 0, anything else adds one.
-    /// </summary>
     public static void SetAllOpenBox(int v)
     {
-        if (v < 0)
-        {
-            m_AllOpenBox = 0;
-        }
-        else
-        {
-            m_AllOpenBox = GetAllOpenBox;
-            m_AllOpenBox++;
-        }
-        PlayerPrefs.SetInt("DayTaskAllOpenBox", m_AllOpenBox);
+        AddCount("DayTaskAllOpenBox", v);
     }
-
-    static int m_AllLookAds_NewMap;
 
     /// <summary>
     /// Daily task progress: ads watched on the new map since the day's tasks were rolled.
     /// </summary>
     public static int GetAllLookAds_NewMap
     {
-        get
-        {
-            m_AllLookAds_NewMap = PlayerPrefs.GetInt("DayTaskAllLookAds_NewMap", 0);
-            return m_AllLookAds_NewMap;
-        }
+        get { return PlayerPrefs.GetInt("DayTaskAllLookAds_NewMap", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the count to 0, anything else adds one.
-    /// </summary>
     public static void SetAllLookAds_NewMap(int v)
     {
-        if (v < 0)
-        {
-            m_AllLookAds_NewMap = 0;
-        }
-        else
-        {
-            m_AllLookAds_NewMap = GetAllLookAds_NewMap;
-            m_AllLookAds_NewMap++;
-        }
-        PlayerPrefs.SetInt("DayTaskAllLookAds_NewMap", m_AllLookAds_NewMap);
+        AddCount("DayTaskAllLookAds_NewMap", v);
     }
-
-    static int m_AllPlayGame_NewMap;
 
     /// <summary>
     /// Daily task progress: rounds played on the new map since the day's tasks were rolled.
     /// </summary>
     public static int GetAllPlayGame_NewMap
     {
-        get
-        {
-            m_AllPlayGame_NewMap = PlayerPrefs.GetInt("DayTaskAllPlayGame_NewMap", 0);
-            return m_AllPlayGame_NewMap;
-        }
+        get { return PlayerPrefs.GetInt("DayTaskAllPlayGame_NewMap", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the count to 0, anything else adds one.
-    /// </summary>
     public static void SetAllPlayGame_NewMap(int v)
     {
-        if (v < 0)
-        {
-            m_AllPlayGame_NewMap = 0;
-        }
-        else
-        {
-            m_AllPlayGame_NewMap = GetAllPlayGame_NewMap;
-            m_AllPlayGame_NewMap++;
-        }
-        PlayerPrefs.SetInt("DayTaskAllPlayGame_NewMap", m_AllPlayGame_NewMap);
+        AddCount("DayTaskAllPlayGame_NewMap", v);
     }
-
-    static int m_AllPerfact_NewMap;
 
     /// <summary>
     /// Daily task progress: perfect sinks on the new map since the day's tasks were rolled.
     /// </summary>
     public static int GetAllPerfact_NewMap
     {
-        get
-        {
-            m_AllPerfact_NewMap = PlayerPrefs.GetInt("DayTaskAllPerfact_NewMap", 0);
-            return m_AllPerfact_NewMap;
-        }
+        get { return PlayerPrefs.GetInt("DayTaskAllPerfact_NewMap", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the count to 0, anything else adds one.
-    /// </summary>
     public static void SetAllPerfact_NewMap(int v)
     {
-        if (v < 0)
-        {
-            m_AllPerfact_NewMap = 0;
-        }
-        else
-        {
-            m_AllPerfact_NewMap = GetAllPerfact_NewMap;
-            m_AllPerfact_NewMap++;
-        }
-        PlayerPrefs.SetInt("DayTaskAllPerfact_NewMap", m_AllPerfact_NewMap);
+        AddCount("DayTaskAllPerfact_NewMap", v);
     }
-
-    static int m_UpDepth_NewMap;
 
     /// <summary>
     /// Daily task progress: depth upgrades on the new map since the day's tasks were rolled.
     /// </summary>
     public static int GetUpDepth_NewMap
     {
-        get
-        {
-            m_UpDepth_NewMap = PlayerPrefs.GetInt("DayTaskUpDepth_NewMap", 0);
-            return m_UpDepth_NewMap;
-        }
+        get { return PlayerPrefs.GetInt("DayTaskUpDepth_NewMap", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the count to 0, anything else adds one.
-    /// </summary>
     public static void SetUpDepth_NewMap(int v)
     {
-        if (v < 0)
-        {
-            m_UpDepth_NewMap = 0;
-        }
-        else
-        {
-            m_UpDepth_NewMap = GetUpDepth_NewMap;
-            m_UpDepth_NewMap++;
-        }
-        PlayerPrefs.SetInt("DayTaskUpDepth_NewMap", m_UpDepth_NewMap);
+        AddCount("DayTaskUpDepth_NewMap", v);
     }
-
-    static int m_UpNet_NewMap;
 
     /// <summary>
     /// Daily task progress: net upgrades on the new map since the day's tasks were rolled.
     /// </summary>
     public static int GetUpNet_NewMap
     {
-        get
-        {
-            m_UpNet_NewMap = PlayerPrefs.GetInt("DayTaskUpNet_NewMap", 0);
-            return m_UpNet_NewMap;
-        }
+        get { return PlayerPrefs.GetInt("DayTaskUpNet_NewMap", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the count to 0, anything else adds one.
-    /// </summary>
     public static void SetUpNet_NewMap(int v)
     {
-        if (v < 0)
-        {
-            m_UpNet_NewMap = 0;
-        }
-        else
-        {
-            m_UpNet_NewMap = GetUpNet_NewMap;
-            m_UpNet_NewMap++;
-        }
-        PlayerPrefs.SetInt("DayTaskUpNet_NewMap", m_UpNet_NewMap);
+        AddCount("DayTaskUpNet_NewMap", v);
     }
-
-    static int m_UpOffLine_NewMap;
 
     /// <summary>
     /// Daily task progress: offline-income upgrades on the new map since the day's tasks were rolled.
     /// </summary>
     public static int GetUpOffLine_NewMap
     {
-        get
-        {
-            m_UpOffLine_NewMap = PlayerPrefs.GetInt("DayTaskUpOffLine_NewMap", 0);
-            return m_UpOffLine_NewMap;
-        }
+        get { return PlayerPrefs.GetInt("DayTaskUpOffLine_NewMap", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the count to 0, anything else adds one.
-    /// </summary>
     public static void SetUpOffLine_NewMap(int v)
     {
-        if (v < 0)
-        {
-            m_UpOffLine_NewMap = 0;
-        }
-        else
-        {
-            m_UpOffLine_NewMap = GetUpOffLine_NewMap;
-            m_UpOffLine_NewMap++;
-        }
-        PlayerPrefs.SetInt("DayTaskUpOffLine_NewMap", m_UpOffLine_NewMap);
+        AddCount("DayTaskUpOffLine_NewMap", v);
     }
-
-    static int m_AllSpecailFishCount_NewMap;
 
     /// <summary>
     /// Daily task progress: rare fish caught on the new map since the day's tasks were rolled.
     /// </summary>
     public static int GetAllSpecailFishCount_NewMap
     {
-        get
-        {
-            m_AllSpecailFishCount_NewMap = PlayerPrefs.GetInt("DayTaskAllSpecailFishCount_NewMap", 0);
-            return m_AllSpecailFishCount_NewMap;
-        }
+        get { return PlayerPrefs.GetInt("DayTaskAllSpecailFishCount_NewMap", 0); }
     }
 
-    /// <summary>
-    /// A negative v resets the count to 0, anything else adds one.
-    /// </summary>
     public static void SetAllSpecailFishCount_NewMap(int v)
     {
-        if (v < 0)
-        {
-            m_AllSpecailFishCount_NewMap = 0;
-        }
-        else
-        {
-            m_AllSpecailFishCount_NewMap = GetAllSpecailFishCount_NewMap;
-            m_AllSpecailFishCount_NewMap++;
-        }
-        PlayerPrefs.SetInt("DayTaskAllSpecailFishCount_NewMap", m_AllSpecailFishCount_NewMap);
+        AddCount("DayTaskAllSpecailFishCount_NewMap", v);
     }
-
-    static int m_AllOpenBox_NewMap;
 
     /// <summary>
     /// Daily task progress: boxes opened on the new map since the day's tasks were rolled.
     /// </summary>
     public static int GetAllOpenBox_NewMap
     {
-        get
-        {
-            m_AllOpenBox_NewMap = PlayerPrefs.GetInt("DayTaskAllOpenBox_NewMap", 0);
-            return m_AllOpenBox_NewMap;
-        }
+        get { return PlayerPrefs.GetInt("DayTaskAllOpenBox_NewMap", 0); }
+    }
+
+    public static void SetAllOpenBox_NewMap(int v)
+    {
+        AddCount("DayTaskAllOpenBox_NewMap", v);
     }
 
     /// <summary>
-    /// A negative v resets the count to 0, anything else adds one.
+    /// A negative v resets the count kept under key to 0, anything else adds one.
     /// </summary>
-    public static void SetAllOpenBox_NewMap(int v)
+    static void AddCount(string key, int v)
     {
-        if (v < 0)
-        {
-            m_AllOpenBox_NewMap = 0;
-        }
-        else
-        {
-            m_AllOpenBox_NewMap = GetAllOpenBox_NewMap;
-            m_AllOpenBox_NewMap++;
-        }
-        PlayerPrefs.SetInt("DayTaskAllOpenBox_NewMap", m_AllOpenBox_NewMap);
+        PlayerPrefs.SetInt(key, v < 0 ? 0 : PlayerPrefs.GetInt(key, 0) + 1);
     }
 }
