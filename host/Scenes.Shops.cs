@@ -70,12 +70,7 @@ namespace Host
 
             var ex = Add<ExchangeCoin>("ExchangeCoinPanel", canvas, false);
             ui.m_ExchangeCoinPanel = ex.gameObject;
-            ex.m_addBtn = Held(ex.transform, "ClickAddBtn", ex.AddFingerDown, ex.AddFingerUp);
-            ex.m_downBtn = Held(ex.transform, "ClickDwonBtn", ex.DownFingerDown, ex.DownFingerUp);
-            ex.m_minBtn = Add<Button>("ClickMinBtn", ex.transform);
-            ex.m_maxBtn = Add<Button>("ClickMaxBtn", ex.transform);
-            ex.m_exchangeBtn = Add<Button>("ClickExchangeBtn", ex.transform);
-            ex.m_closeBtn = Add<Button>("ClickCloseBtn", ex.transform);
+            ExchangeButtons(ex);
         }
 
         /// <summary>
@@ -85,12 +80,7 @@ namespace Host
         static void MapExchange(UI_Level_Map map)
         {
             var ex = Add<MapExchangeCoin>("MapExchangeCoinPanel", canvas, false);
-            ex.m_addBtn = Held(ex.transform, "ClickAddBtn", ex.AddFingerDown, ex.AddFingerUp);
-            ex.m_downBtn = Held(ex.transform, "ClickDwonBtn", ex.DownFingerDown, ex.DownFingerUp);
-            ex.m_minBtn = Add<Button>("ClickMinBtn", ex.transform);
-            ex.m_maxBtn = Add<Button>("ClickMaxBtn", ex.transform);
-            ex.m_exchangeBtn = Add<Button>("ClickExchangeBtn", ex.transform);
-            ex.m_closeBtn = Add<Button>("ClickCloseBtn", ex.transform);
+            ExchangeButtons(ex);
             ex.m_mapIdAddBtn = Add<Button>("ClickChangeMapAdd", ex.transform);
             ex.m_mapIdDownBtn = Add<Button>("ClickChangeMapDown", ex.transform);
 
@@ -106,6 +96,18 @@ namespace Host
             item.m_closeBtn = Add<Button>("ClickCloseBtn", item.m_unlockExShopPanel.transform);
             item.m_mapExCoinPanel = ex.gameObject;
             item.m_boatObj = ex.m_boatObj = map.m_boatObj;
+        }
+
+        /// <summary>The buttons both exchange panels have: + and - (held to repeat), min, max, exchange, close.</summary>
+        static void ExchangeButtons(MonoBehaviour panel)
+        {
+            dynamic ex = panel;
+            ex.m_addBtn = Held(panel.transform, "ClickAddBtn", Handler(panel, "AddFingerDown"), Handler(panel, "AddFingerUp"));
+            ex.m_downBtn = Held(panel.transform, "ClickDwonBtn", Handler(panel, "DownFingerDown"), Handler(panel, "DownFingerUp"));
+            ex.m_minBtn = Add<Button>("ClickMinBtn", panel.transform);
+            ex.m_maxBtn = Add<Button>("ClickMaxBtn", panel.transform);
+            ex.m_exchangeBtn = Add<Button>("ClickExchangeBtn", panel.transform);
+            ex.m_closeBtn = Add<Button>("ClickCloseBtn", panel.transform);
         }
 
         /// <summary>A + or - button whose press and release (the pointer down and up handlers) start and stop the repeat.</summary>
