@@ -1,10 +1,9 @@
 using System.Collections.Generic;
-using System.Text;
 using UnityEngine;
 
 /// <summary>
 /// Saves the ids of the unowned fish that can be got now, in PlayerPrefs as ids each followed by a
-/// comma, like OwnFisnIdDB: the list [3, 7] becomes "3,7,".
+/// comma, as NewFishDB writes its list: the list [3, 7] becomes "3,7,".
 /// </summary>
 public class CanGetFishDB
 {
@@ -16,12 +15,6 @@ public class CanGetFishDB
     /// </summary>
     public void SaveId(List<int> list)
     {
-        StringBuilder builder = new StringBuilder();
-        for (int i = 0; i < list.Count; i++)
-        {
-            builder.Append(list[i]);
-            builder.Append(",");
-        }
-        PlayerPrefs.SetString(canGetFishKey, builder.ToString());
+        PlayerPrefs.SetString(canGetFishKey, NewFishDB.Instance.GetTxtByList(list));
     }
 }
