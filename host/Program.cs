@@ -5,6 +5,8 @@
 //   mouse X Y down|up move the pointer to screen pixel X,Y and press or release it
 //   key NAME          tap a key (Escape)
 //   show              print the scene's name and every active text
+//   ads on|off        a video and an interstitial are loaded, or none (none at start)
+//   network on|off    the device is online or not (online at start)
 //   quit              leave the game (the app is paused, as closing it on a phone does)
 using System;
 using System.IO;
@@ -52,8 +54,14 @@ namespace Host
                     return "key " + w[1];
                 case "show":
                     return Scenes.Show();
+                case "ads":
+                    ASCSDKInterface.Instance.videoReady = ASCSDKInterface.Instance.intersReady = w[1] == "on";
+                    return "ads " + w[1];
+                case "network":
+                    Application.internetReachability = w[1] == "on" ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
+                    return "network " + w[1];
                 default:
-                    return "commands: click NAME, wait SECONDS, mouse X Y down|up, key NAME, show, quit";
+                    return "commands: click NAME, wait SECONDS, mouse X Y down|up, key NAME, show, ads on|off, network on|off, quit";
             }
         }
     }

@@ -53,6 +53,7 @@ namespace Host
                 return pop;
             });
             var content = Go("Content", home.transform);
+            home.gameObject.AddComponent<ScrollRect>().content = (RectTransform)content.transform;
             home.cellLevelPrefabParent_1 = content.transform;
             home.JianTouObj = Go("JianTou", home.transform, false);
             content.AddComponent<ControllerJianTou>().jiantou = home.JianTouObj;

@@ -47,9 +47,11 @@ namespace Host
             fly.m_commonFlyFishBtn = Add<Button>("CommonFlyFish", f, false);
             fly.m_goldFlyFishBtn = Add<Button>("GoldFlyFish", f, false);
             fly.m_FlyFishList = new List<GameObject> { fly.m_commonFlyFishBtn.gameObject, fly.m_goldFlyFishBtn.gameObject };
-            fly.m_FlyFishPanelObj = Go("FlyFishPanel", f, false);
-            fly.m_collectFlyCoin = Add<Button>("ClickCollectBtn", ((GameObject)fly.m_FlyFishPanelObj).transform);
-            fly.m_collectFlyDoubleCoin = Add<Button>("ClickCollectDouble", ((GameObject)fly.m_FlyFishPanelObj).transform);
+            Transform flyPanel = (fly.m_FlyFishPanelObj = Go("FlyFishPanel", f, false)).transform;
+            fly.m_collectFlyCoin = Add<Button>("ClickCollectBtn", flyPanel);
+            fly.m_collectFlyDoubleCoin = Add<Button>("ClickCollectDouble", flyPanel);
+            fly.m_AddCoinText = Add<Text>("m_AddCoinText", flyPanel);
+            fly.m_CollectMoreText = Add<Text>("m_CollectMoreText", flyPanel);
 
             Add<ControllerDayTask>("ControllerDayTask", canvas);
             Add<ControllerAchiveTask>("ControllerAchiveTask", canvas);
@@ -88,7 +90,8 @@ namespace Host
             hookOnBg.transform.localPosition = new Vector3(0, 140, 0);
             ui.m_pansentBg = hookOnBg.transform;
             ui.m_pansentCanvas = ui.m_Canvas = canvas;
-            GameObject line = ui.m_YuXianAndGou = Go("YuXianAndGou", hookOnBg.transform);
+            // The line and hook wake at each dive (SetXianAndGouPansent), as Gou's per-cast reset expects.
+            GameObject line = ui.m_YuXianAndGou = Go("YuXianAndGou", hookOnBg.transform, false);
             line.transform.localPosition = new Vector3(0, -840, 0);
             var rope = Add<Rope>("Rope", line.transform);
             rope.m_line = rope.gameObject.AddComponent<LineRenderer>();
@@ -113,7 +116,8 @@ namespace Host
             ((GameObject)ui.m_FishPictureObj).AddComponent<Animator>();
             ui.PowerResultSpriteList = Many(4, i => Art("Power " + i));
 
-            var ctrl = Add<SimplePlayerCtrl>("SimplePlayerCtrl", canvas);
+            // The rod control reads Gou.Instence every tick: it lives on the line, so it starts with the hook.
+            var ctrl = line.AddComponent<SimplePlayerCtrl>();
             ctrl.m_targetTran = hook.transform;
             ctrl.m_lastRP = Add<RopePoint>("LastRopePoint", line.transform);
             // The drag is read in world units and moves the hook in canvas pixels: the hook follows the finger.
@@ -121,6 +125,8 @@ namespace Host
             var drag = Add<DragShopBg>("DragShopBg", canvas);
             drag.m_UIPanelTra = Add<Image>("UIPanel", canvas).rectTransform();
             drag.m_UIPanelTra.sizeDelta = new Vector2(1080, 1920);
+            // The new map's scene has no button back to the old map's: a hidden one keeps Wire from adding it.
+            if (newMap) Add<Button>("ReturnBtn", drag.transform, false);
 
             var player = Add<ControllerPlayerCreat>("ControllerPlayerCreat", canvas);
             player.m_NvPlayerPrefab = Player("PlayerNv");

@@ -1,5 +1,5 @@
-// The offline earnings panel of each map, the button to the world map, and the new map's unlock
-// panel with the ten unlock fish it shows.
+// The offline earnings panel of each map, the button to the world map, the event's button, and the
+// new map's unlock panel with the ten unlock fish it shows.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -21,6 +21,8 @@ namespace Host
             // Awake adds ClickGoMapSence to this button.
             c.m_goMapBtn = Add<Button>("ClickGoMapSence", ui.transform);
             c.m_unlockMapBtn = Btn(ui.transform, Handler(ui, "ClickUnlockMapBtn")).gameObject;
+            // The event's button is m_ChriBtn itself: OnEnable hides it once the event's days are over.
+            c.m_ChriBtn = Btn(ui.transform, Handler(ui, "ClickChriBtn")).gameObject;
             var unlock = Add<ControllerUnlockNewMap>("UnlockNewMapPanel", canvas, false);
             Transform u = unlock.transform;
             unlock.m_AllFishObjList = Many(10, i =>

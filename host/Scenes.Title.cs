@@ -27,10 +27,21 @@ namespace Host
             config.FishSprite = table.ConvertAll(info => Art("Fish " + info.Id));
             config.NewFishSprite = table.ConvertAll(info => Art("New fish " + info.Id));
             Add<AdmobModeCeShi>("AdmobModeCeShi", canvas);
-            Add<UI_UnityAds>("UI_UnityAds", canvas);
+            var ads = Add<UI_UnityAds>("UI_UnityAds", canvas);
+            ads.m_NoNetWorkTip = Tip(ads.transform, "m_NoNetWorkTip", 49);
+            ads.m_AdFailedTip = Tip(ads.transform, "m_AdFailedTip", 56);
+            ads.m_OfflineNoNetWorkTip = Tip(ads.transform, "m_OfflineNoNetWorkTip", 57);
             Add<VoiceContorller>("VoiceContorller", canvas);
             Add<UmengAnalytics>("UmengAnalytics", canvas);
             Add<HandleSystemCommonEvent>("HandleSystemCommonEvent", canvas);
+        }
+
+        /// <summary>A tip, hidden until the code shows it, labelled with entry id of the language table.</summary>
+        static GameObject Tip(Transform parent, string name, int id)
+        {
+            var tip = Go(name, parent, false);
+            Label(tip.transform, id);
+            return tip;
         }
 
         /// <summary>A fish as it swims in a scene: FishData loads the rest from the table by its id.</summary>

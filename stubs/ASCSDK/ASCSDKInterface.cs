@@ -1,6 +1,7 @@
-// Stand-in for the ad SDK behind ASCSDKInterface. No ad is loaded unless a test's own call sets
-// videoReady or intersReady; ShowVideo then reports Succeed through OnVideoCallBack. OnRate and
-// SDKExit only record that they were called.
+// Stand-in for the ad SDK behind ASCSDKInterface. No ad is loaded unless a test's own call or the
+// host's `ads on` command sets videoReady or intersReady; ShowVideo then reports Succeed through
+// OnVideoCallBack. Nothing is bought: ads are not purchases. OnRate and SDKExit only record that
+// they were called.
 using System;
 
 public enum CallBackStatus { Succeed, Failed }

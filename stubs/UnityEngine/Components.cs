@@ -217,7 +217,15 @@ namespace UnityEngine.UI
     {
         public RectTransform content;
         public Vector2 velocity;
+        Vector3 pointer;
         protected virtual void Start() { }
+
+        // A vertical drag of the pointer moves the content with it.
+        void Update()
+        {
+            if (Input.GetMouseButton(0) && !Input.GetMouseButtonDown(0)) content.localPosition += new Vector3(0, Input.mousePosition.y - pointer.y, 0);
+            pointer = Input.mousePosition;
+        }
     }
 
     public class VertexHelper

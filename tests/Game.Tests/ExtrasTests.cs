@@ -303,8 +303,13 @@ namespace Game.Tests
             Click("ClickFishHomeBtn");
             var arrow = CreatHomeFish.Instence.JianTouObj;
             Assert.Equal(shown, arrow.activeSelf);
-            CreatHomeFish.Instence.cellLevelPrefabParent_1.localPosition += new Vector3(0, 300, 0);
+            // A drag up the screen scrolls the list.
+            Input.mousePosition = new Vector3(540, 600, 0);
+            Input.SetMouseButton(true);
+            Wait(0.02f);
+            Input.mousePosition = new Vector3(540, 900, 0);
             Wait(0.1f);
+            Input.SetMouseButton(false);
             Click("FishHomePanel/ReturnBtn");
             Click("ClickFishHomeBtn");
             Assert.False(arrow.activeSelf);

@@ -121,7 +121,7 @@ namespace Game.Tests
             Click("ClickUnlockMapBtn");
             Assert.Equal(9, UnlockPanel.m_AllFishObjList.Count(f => f.activeSelf));
             Click("ClickReturnAndOKBtn");
-            // The fourth round of the count (the first cast of a session nets three, whatever the level).
+            // The fourth round of the count.
             PlayRound();
             Click("ClickCollect");
             Wait(3);
@@ -226,6 +226,25 @@ namespace Game.Tests
             Assert.False(Scenes.Click("Map_Item2/Unlocked/ClickEnterBtn"));
             Click("Map_Item2/Locked/ClickHintBtn");
             Assert.True(card.m_unlockBgObj.activeSelf);
+        }
+
+        [Fact]
+        public void TheNewMapOffersNoWayBackToTheOldMapsScene()
+        {
+            Load(true);
+
+            Assert.False(Scenes.Click("DragShopBg/ReturnBtn"));
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void TheEndedEventsButtonStaysHidden(bool newMap)
+        {
+            Load(newMap);
+
+            Assert.True(LimitActivitySaveDB.GetHaveDay() < 0);
+            Assert.False(Scenes.Click("ClickChriBtn"));
         }
 
         /// <summary>Ads are offered from eight unlock fish on, when a video is ready.</summary>

@@ -59,8 +59,8 @@ namespace Game.Tests
 
         /// <summary>The ad offered when the screen opened has gone by the time it is pressed, or the network has.</summary>
         [Theory]
-        [InlineData(NetworkReachability.ReachableViaLocalAreaNetwork, "m_AdFailedTip")]
-        [InlineData(NetworkReachability.NotReachable, "m_NoNetWorkTip")]
+        [InlineData(NetworkReachability.ReachableViaLocalAreaNetwork, "m_AdFailedTip/Label: ")]
+        [InlineData(NetworkReachability.NotReachable, "m_NoNetWorkTip/Label: ")]
         public void AnAdThatCannotPlayShowsItsTipAndPaysNothing(NetworkReachability network, string tip)
         {
             ASCSDKInterface.Instance.videoReady = true;
@@ -69,10 +69,10 @@ namespace Game.Tests
             Application.internetReachability = network;
             Click("ClickDoubleBtn");
 
-            Assert.True(UI_UnityAds.Instance.transform.Find(tip).gameObject.activeSelf);
+            Assert.Contains(tip, Shown());
             Assert.Equal(0, PlayerAccountDB.GetAllCoin);
             Wait(1.5f);
-            Assert.False(UI_UnityAds.Instance.transform.Find(tip).gameObject.activeSelf);
+            Assert.DoesNotContain(tip, Shown());
             Click("ClickCollect");
             Assert.Equal(100, PlayerAccountDB.GetAllCoin);
         }
@@ -117,6 +117,7 @@ namespace Game.Tests
             Click("ClickCollect");
             Wait(3);
             long before = Total(newMap);
+            Assert.DoesNotContain("m_AddCoinText", Shown());
             dynamic fly = newMap ? (object)ControllerFlyFish_NewMap.Instence : ControllerFlyFish.Instence;
             Click(((List<GameObject>)fly.m_FlyFishList)[0].activeSelf ? "CommonFlyFish" : "GoldFlyFish");
             long coins = long.Parse(((string)fly.m_AddCoinText.text).Substring(1));

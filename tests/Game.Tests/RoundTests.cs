@@ -126,6 +126,17 @@ namespace Game.Tests
             Assert.Equal("3 / 3", UI_GameController.Instence.m_FishCountText.text);
         }
 
+        [Fact]
+        public void TheFirstCastOfASessionNetsAsManyAsTheNetHolds()
+        {
+            PlayerPrefs.SetInt("NetLevel", 2);
+            Enter(false);
+            Dive(false, -540);
+            for (int i = 0; i < 4; i++) Meet(1);
+
+            Assert.Equal(4, UI_GameController.Instence.FishList.Count);
+        }
+
         /// <summary>
         /// The net of three holds the first fish and fish 1 and 2 (20 and 24 coins), or 1 and 1: common
         /// and special fish pay their value, a rare fish adds 15% to the round, rubbish takes room and

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Host;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -26,6 +28,19 @@ namespace Game.Tests
 
             Assert.Equal(earned, PlayerAccountDB.GetAllCoin);
             Assert.Contains("m_CurrentCoinText: " + earned, Shown());
+        }
+
+        [Fact]
+        public void ThePlayerTurnsAdsAndTheNetworkOnAndOff()
+        {
+            var output = new StringWriter();
+            Console.SetIn(new StringReader("ads on\nnetwork off\nquit\n"));
+            Console.SetOut(output);
+            Program.Main(new[] { "--prefs", PrefsFile });
+
+            Assert.Equal("ads on" + Environment.NewLine + "network off" + Environment.NewLine, output.ToString());
+            Assert.True(ASCSDKInterface.Instance.GetVideoFlag() && ASCSDKInterface.Instance.GetIntersFlag());
+            Assert.Equal(NetworkReachability.NotReachable, Application.internetReachability);
         }
 
         [Fact]
