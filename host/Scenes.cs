@@ -113,7 +113,7 @@ namespace Host
         {
             for (; t != null && t.Assembly == game; t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (f.IsPublic || f.IsDefined(typeof(SerializeField))) yield return f;
+                    if (f.IsPublic) yield return f;
         }
 
         static object Fill(Component c, FieldInfo f, List<Component> all)
@@ -139,7 +139,7 @@ namespace Host
         {
             foreach (var r in Roots().ToList())
                 foreach (var b in r.GetComponentsInChildren<Button>())
-                    if (b.interactable && b.enabled && (b.name == name || Path(b.transform).EndsWith("/" + name)))
+                    if (b.enabled && (b.name == name || Path(b.transform).EndsWith("/" + name)))
                     {
                         try { b.onClick.Invoke(); }
                         catch (Exception e) { Debug.LogException(e); }

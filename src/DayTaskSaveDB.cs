@@ -49,7 +49,7 @@ public class DayTaskSaveDB
 
     /// <summary>
     /// Seconds the boss has left: BossShowSeconds minus the time since SaveCurrentTime, never
-    /// below 0 nor above BossShowSeconds. Returns 0 when no time was saved.
+    /// below 0. Returns 0 when no time was saved.
     /// </summary>
     public static int GetBossHaveTime()
     {
@@ -59,10 +59,6 @@ public class DayTaskSaveDB
         if (left < 0)
         {
             left = 0;
-        }
-        else if (left > BossShowSeconds)
-        {
-            left = BossShowSeconds;
         }
         return (int)left;
     }

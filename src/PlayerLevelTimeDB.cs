@@ -44,8 +44,7 @@ public class PlayerLevelTimeDB
     }
 
     /// <summary>
-    /// Whole seconds from the time saved under key to now, 0 when nothing is saved or the clock
-    /// is behind the saved time, at most int.MaxValue.
+    /// Whole seconds from the time saved under key to now, 0 when nothing is saved.
     /// </summary>
     private int GetSecondsSince(string key)
     {
@@ -54,15 +53,6 @@ public class PlayerLevelTimeDB
         {
             return 0;
         }
-        long seconds = (DateTime.UtcNow.Ticks - long.Parse(saved)) / TimeSpan.TicksPerSecond;
-        if (seconds < 0)
-        {
-            return 0;
-        }
-        if (seconds > int.MaxValue)
-        {
-            return int.MaxValue;
-        }
-        return (int)seconds;
+        return (int)((DateTime.UtcNow.Ticks - long.Parse(saved)) / TimeSpan.TicksPerSecond);
     }
 }

@@ -11,11 +11,11 @@ public class ASCSDKInterface
     public static ASCSDKInterface Instance = new ASCSDKInterface();
 
     public Action<CallBackStatus> OnVideoCallBack;
-    public bool videoReady, intersReady, bannerHidden;
-    public int initCount, videoCount, intersCount, rateCount, exitCount;
+    public bool videoReady, intersReady;
+    public int videoCount, intersCount, rateCount, exitCount;
 
-    public void Init() { initCount++; }
-    public void HideBanner() { bannerHidden = true; }
+    public void Init() { }
+    public void HideBanner() { }
     public bool GetIntersFlag() { return intersReady; }
     public void ShowInters(string placement) { if (intersReady) intersCount++; }
     public bool GetVideoFlag() { return videoReady; }

@@ -8,10 +8,9 @@ namespace Analytics
     {
         /// <summary>Each event as "id" or "id:label", in order.</summary>
         public static readonly List<string> events = new List<string>();
-        public static int level;
 
         public static void Event(string id) { events.Add(id); }
         public static void Event(string id, string label) { events.Add(id + ":" + label); }
-        public static void SetUserLevel(int value) { level = value; }
+        public static void SetUserLevel(int value) { }
     }
 }

@@ -8,7 +8,6 @@ namespace Spine
 {
     public class TrackEntry
     {
-        public int TrackIndex;
         public string Animation;
         public bool Loop;
         public float TrackTime;
@@ -24,7 +23,7 @@ namespace Spine
 
         public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
         {
-            return tracks[trackIndex] = new TrackEntry { TrackIndex = trackIndex, Animation = animationName, Loop = loop };
+            return tracks[trackIndex] = new TrackEntry { Animation = animationName, Loop = loop };
         }
         public void ClearTrack(int trackIndex) { tracks.Remove(trackIndex); }
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's built-in components and UI: plain holders of what the code sets,
-// recording what was asked of them (Animator.Play, AudioSource.Play, PlayableDirector.Play), with
+// recording what was asked of them (AudioSource.PlayOneShot, PlayableDirector.Play), with
 // the events the code uses (UnityEvent, Button.onClick) and the box overlap that 2D triggers need.
 // Text also builds its mesh when read (a quad a character) and lets its BaseMeshEffects modify it.
 using System;
@@ -13,22 +13,17 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        /// <summary>The states that Play was asked for, in order.</summary>
-        public readonly List<string> played = new List<string>();
-        public void Play(string stateName) { played.Add(stateName); }
+        public void Play(string stateName) { }
     }
 
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float volume = 1;
-        public bool loop, mute;
-        /// <summary>How many times Play was called, and each clip PlayOneShot played.</summary>
-        public int playCount;
+        /// <summary>Each clip PlayOneShot played.</summary>
         public readonly List<AudioClip> oneShots = new List<AudioClip>();
-        public void Play() { playCount++; }
+        public void Play() { }
         public void PlayOneShot(AudioClip clip) { oneShots.Add(clip); }
-        public void Stop() { }
     }
 
     public class Camera : Behaviour
@@ -68,11 +63,10 @@ namespace UnityEngine
     public class BoxCollider2D : Collider2D
     {
         public Vector2 size = new Vector2(1, 1);
-        public Vector2 offset;
 
         internal bool Overlaps(BoxCollider2D o)
         {
-            Vector3 a = transform.position + Vector3.Scale(transform.lossyScale, offset), b = o.transform.position + Vector3.Scale(o.transform.lossyScale, o.offset);
+            Vector3 a = transform.position, b = o.transform.position;
             Vector3 sa = transform.lossyScale, sb = o.transform.lossyScale;
             return Math.Abs(a.x - b.x) * 2 < Math.Abs(size.x * sa.x) + Math.Abs(o.size.x * sb.x)
                 && Math.Abs(a.y - b.y) * 2 < Math.Abs(size.y * sa.y) + Math.Abs(o.size.y * sb.y);
@@ -127,10 +121,7 @@ namespace UnityEngine.EventSystems
         public virtual bool IsActive() { return isActiveAndEnabled; }
     }
 
-    public class PointerEventData
-    {
-        public Vector2 position;
-    }
+    public class PointerEventData { }
 
     public interface IBeginDragHandler { void OnBeginDrag(PointerEventData eventData); }
     public interface IDragHandler { void OnDrag(PointerEventData eventData); }
@@ -185,10 +176,7 @@ namespace UnityEngine.UI
         public void SetNativeSize() { }
     }
 
-    public class Selectable : UIBehaviour
-    {
-        public bool interactable = true;
-    }
+    public class Selectable : UIBehaviour { }
 
     public class Button : Selectable
     {

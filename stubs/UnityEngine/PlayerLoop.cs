@@ -223,8 +223,7 @@ namespace UnityEngine
         // ---- Coroutines ----
         internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
         {
-            var co = new Coroutine { owner = mb };
-            co.stack.Push(routine);
+            var co = new Coroutine { owner = mb, routine = routine };
             coroutines.Add(co);
             Step(co);
             return co;
@@ -236,20 +235,10 @@ namespace UnityEngine
         }
         static void Step(Coroutine co)
         {
-            co.wait = null;
-            while (co.stack.Count > 0)
-            {
-                var e = co.stack.Peek();
-                if (!e.MoveNext()) { co.stack.Pop(); continue; }
-                var y = e.Current;
-                if (y is IEnumerator) { co.stack.Push((IEnumerator)y); continue; }
-                if (y is WaitForSeconds) { float until = Time.time + ((WaitForSeconds)y).seconds; co.wait = () => Time.time >= until - 1e-4f; }
-                else if (y is AsyncOperation) { var op = (AsyncOperation)y; co.wait = () => op.isDone; }
-                else if (y is Coroutine) { var other = (Coroutine)y; co.wait = () => !coroutines.Contains(other); }
-                else { int frame = Time.frameCount; co.wait = () => Time.frameCount > frame; }
-                return;
-            }
-            coroutines.Remove(co);
+            if (!co.routine.MoveNext()) { coroutines.Remove(co); return; }
+            var op = co.routine.Current as AsyncOperation;
+            int frame = Time.frameCount;
+            co.wait = op != null ? () => op.isDone : () => Time.frameCount > frame;
         }
 
         // ---- 2D triggers ----
@@ -282,15 +271,9 @@ namespace UnityEngine
     public class Coroutine
     {
         internal MonoBehaviour owner;
-        internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        internal IEnumerator routine;
         internal Func<bool> wait;
         internal bool Ready() { return wait == null || wait(); }
-    }
-
-    public class WaitForSeconds
-    {
-        internal float seconds;
-        public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
     public class AsyncOperation

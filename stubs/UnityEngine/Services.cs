@@ -19,7 +19,7 @@ namespace UnityEngine
         public static float realtimeSinceStartup { get { return time; } }
     }
 
-    public enum KeyCode { None, Escape, F7 }
+    public enum KeyCode { Escape, F7 }
 
     public static class Input
     {
@@ -53,8 +53,7 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static bool quiet;
-        public static void Log(object message) { if (!quiet) Console.Error.WriteLine(message); }
+        public static void Log(object message) { Console.Error.WriteLine(message); }
         public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
         public static void LogWarningFormat(string format, params object[] args) { Log(string.Format(format, args)); }
         public static void LogError(object message) { Console.Error.WriteLine(message); }
@@ -64,7 +63,7 @@ namespace UnityEngine
     }
 
     public enum SystemLanguage { English, Chinese, ChineseSimplified }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {
