@@ -366,6 +366,8 @@ public class UI_OverScript : MonoBehaviour {
     isHaveSurvey = false;
     if(!UnlockNewMapTenFish.Instence.IsNewUnlock && !isHaveGoldGou && PlayerAccountDB.GetSubmitSurvey == 0 && DayTaskSaveDB.GetTodayPlayGameCount > 10 && DayTaskSaveDB.GetTodayPlayTimer < 20 && DayTaskSaveDB.GetAllPlayTimer >= 30)
     {
+      isHaveSurvey = true;
+      m_SurveyPanel.SetActive(true);
     }
 
 

@@ -139,19 +139,26 @@ namespace Game.Tests
             Assert.True(UI_GameController.Instence.isStartChouQuEnegy);
         }
 
+        /// <summary>Ten games today before this one, 30 minutes in all; this round is the eighth game, where the rating would ask.</summary>
         [Fact]
-        public void Job23_TheSurveyPaysItsRewardOnce()
+        public void AfterTenGamesTodayARoundOpensTheSurveyNotTheRatingAndItPaysOnce()
         {
+            DayTaskSaveDB.GetChangeDayTask();
+            PlayerPrefs.SetInt("TodayPlayGameCount", 10);
+            PlayerPrefs.SetInt("AllPlayTimer", 30);
+            PlayerPrefs.SetInt("PlayAllGameCount", 7);
             Open("Level_Shop");
-            // The result panel's survey branch is empty in the code: the panel opens as it would.
+            PlayRound();
+            Click("ClickCollect");
+            Wait(1);
             var survey = Find<SurveyQustion>();
-            survey.gameObject.SetActive(true);
-            Wait(0.1f);
-            Assert.False(survey.m_ShoujiBtn.gameObject.activeSelf);
+            Assert.True(survey.gameObject.activeSelf && !survey.m_ShoujiBtn.gameObject.activeSelf);
+            Assert.False(Find<UI_OverScript>().m_StarPanel.activeSelf);
+            long coins = PlayerAccountDB.GetAllCoin;
             Click("Answer2");
             Click("SurveyPanel/ClickCollect");
             Wait(3);
-            Assert.Equal(20000, PlayerAccountDB.GetAllCoin);
+            Assert.Equal(coins + 20000, PlayerAccountDB.GetAllCoin);
             Assert.Equal(1, PlayerAccountDB.GetSubmitSurvey);
             Assert.Contains("QUE_2_levelUP", Analytics.AnalyticsService.events);
             Assert.False(survey.gameObject.activeSelf);
