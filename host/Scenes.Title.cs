@@ -28,9 +28,11 @@ namespace Host
             config.NewFishSprite = table.ConvertAll(info => Art("New fish " + info.Id));
             Add<AdmobModeCeShi>("AdmobModeCeShi", canvas);
             Add<UI_UnityAds>("UI_UnityAds", canvas);
-            Add<VoiceContorller>("VoiceContorller", canvas);
+            var voice = Add<VoiceContorller>("VoiceContorller", canvas);
             Add<UmengAnalytics>("UmengAnalytics", canvas);
-            Add<HandleSystemCommonEvent>("HandleSystemCommonEvent", canvas);
+            var handle = Add<HandleSystemCommonEvent>("HandleSystemCommonEvent", canvas);
+            handle.AudioSourceMusic = voice.m_BgAudioSource = Add<AudioSource>("m_BgAudioSource", voice.transform);
+            handle.AudioSourceSound = voice.m_SoundAudioSource = Add<AudioSource>("m_SoundAudioSource", voice.transform);
         }
 
         /// <summary>A fish as it swims in a scene: FishData loads the rest from the table by its id.</summary>

@@ -124,6 +124,7 @@ public class UIButton_SingleBox : MonoBehaviour {
                 PlayerAccountDB.SetSettingSound(0);
                 Debug.LogFormat("{0} sound btnSound state:{1}", Time.time, 0);
             }
+            SendCommonEvent.Instance.Send_UpdateUILanguageEvent(OpenCloseSettign.Sound);
         }
         else if (ID == 2)
         {
@@ -137,6 +138,7 @@ public class UIButton_SingleBox : MonoBehaviour {
                 PlayerAccountDB.SetSettingMusic(0);
                 Debug.LogFormat("{0} btnSound state:{1}", Time.time, 0);
             }
+            SendCommonEvent.Instance.Send_UpdateUILanguageEvent(OpenCloseSettign.Music);
         }
     }
 

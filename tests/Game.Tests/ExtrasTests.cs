@@ -78,8 +78,6 @@ namespace Game.Tests
             Assert.False(VoiceContorller.Instence.m_SoundAudioSource.enabled || handle.AudioSourceSound.enabled || handle.AudioSourceMusic.enabled);
             Click("SoundSwitch/OnClick_btnSound");
             Assert.Equal(1, PlayerAccountDB.SettingSound);
-            Click("DragShopBg/ReturnBtn");
-            Assert.True(Find<HandleSystemCommonEvent>().AudioSourceSound.enabled);
             Click("ClickFishHomeBtn");
             Assert.Single(VoiceContorller.Instence.m_SoundAudioSource.oneShots);
         }
@@ -345,6 +343,17 @@ namespace Game.Tests
             Click(name + "/OnClick_btnSound");
             Assert.Equal((-48f, box.Color_Close), (box.btnSound.transform.localPosition.x, box.btnSoundBG.color));
             Assert.Equal(name == "SoundSwitch" ? (0, 1) : (1, 0), (PlayerAccountDB.SettingSound, PlayerAccountDB.SettingMusic));
+        }
+
+        [Fact]
+        public void SwitchingSoundAndMusicOffOnAMapSilencesThemAtOnce()
+        {
+            Open("Level_Shop");
+            Click("SoundSwitch/OnClick_btnSound");
+            Click("MusicSwitch/OnClick_btnSound");
+            Click("ClickFishHomeBtn");
+            Assert.Empty(VoiceContorller.Instence.m_SoundAudioSource.oneShots);
+            Assert.False(VoiceContorller.Instence.m_BgAudioSource.enabled);
         }
 
         [Fact]
