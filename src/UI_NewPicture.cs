@@ -100,6 +100,10 @@ public class UI_NewPicture : MonoBehaviour {
         (PlayerAccountDB.GetcurrentPlayerPst == 0 ? UI_GameController.Instence.m_OpenBoxPanel : UI_GameController_NewMap.Instence.m_OpenBoxPanel).SetActive(true);
         PlayerAccountDB.SetHaveBox(0);
       }
+      else if (Gou.Instence.m_isCatchBoss == 2)
+      {
+        (PlayerAccountDB.GetcurrentPlayerPst == 0 ? UI_GameController.Instence.m_BossAwardPanel : UI_GameController_NewMap.Instence.m_BossAwardPanel).SetActive(true);
+      }
       else {
         // The summary panel opens 0.1 s later instead of directly; the delay is scheduled on this
         // component, which was just deactivated.

@@ -228,5 +228,32 @@ namespace Game.Tests
             Assert.Equal(caught, Gou.Instence.m_isCatchBoss);
             Assert.Equal(caught == 2, award.activeSelf);
         }
+
+        /// <summary>Enters the map with boss 701 out, dives to the left edge and taps the boss down; first: a fish met before it.</summary>
+        static void BeatBoss(bool newMap, int first = 0)
+        {
+            PlayerAccountDB.SetcurrentHaveBoss(1);
+            PlayerAccountDB.SetcurrentBossPst(newMap ? 1 : 0);
+            Enter(newMap);
+            Dive(newMap, -540);
+            if (first > 0) Meet(first);
+            SteerOnto(newMap, Move(newMap).m_bossList[0]);
+            while (Gou.Instence.m_isCatchBoss == 1) Click("ClickTapCapchBossBtn");
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ABossBeatenInARoundWithANewSpeciesOpensItsPrizeAfterThePhoto(bool newMap)
+        {
+            BeatBoss(newMap, 1);
+            GameObject photo = Ui(newMap).m_PicturePanel;
+            WaitFor(() => photo.activeSelf);
+            while (photo.activeSelf) Click("ClickContinueBtn");
+            Wait(0.2f);
+
+            Assert.True(((GameObject)Ui(newMap).m_BossAwardPanel).activeSelf);
+            Assert.False(((GameObject)Ui(newMap).m_OverPanel).activeSelf);
+        }
     }
 }
