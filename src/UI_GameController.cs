@@ -200,6 +200,10 @@ public class UI_GameController : MonoBehaviour
         // Reset and music are delayed 0.1 s after enabling, not run in the same frame.
         Invoke("SetDefalut", 0.1f);
     }
+    void OnDisable()
+    {
+        SystemCommonEvent.Instance.GameUnityADEvent.RemoveListener(OnEvent_ShowAD_Click);
+    }
     void SetDefalut()
     {        
         ResetData();

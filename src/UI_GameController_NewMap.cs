@@ -191,6 +191,11 @@ public class UI_GameController_NewMap : MonoBehaviour
         Invoke("SetDefalut",0.1f);
     }
 
+    private void OnDisable()
+    {
+        SystemCommonEvent.Instance.GameUnityADEvent.RemoveListener(OnEvent_ShowAD_Click);
+    }
+
     void SetDefalut()
     {
 		ResetData ();

@@ -388,5 +388,25 @@ namespace Game.Tests
             Assert.Contains("AchiveTask13/m_SliderText: 5/10", Shown());
             Assert.Equal(coins, PlayerAccountDB.GetAllCoin);
         }
+
+        /// <summary>Old map, new map, old map: a video for the net upgrade counts once for "watch a video" (task 8).</summary>
+        [Fact]
+        public void AVideoCountsOnceAfterTheMapsWereChanged()
+        {
+            DayTasks(8, 3, 4, 1000);
+            PlayerPrefs.SetInt("CanLookAd_Net", 1);
+            ASCSDKInterface.Instance.videoReady = true;
+            PlayerAccountDB.SetTheCoreMapLock();
+            foreach (int map in new[] { 0, 1, 0 })
+            {
+                PlayerAccountDB.SetcurrentPlayerPst(map);
+                Load(map == 0 ? "Level_Shop" : "Level_NewMap");
+                Wait(0.5f);
+            }
+            Click("ClickAddNet");
+            Wait(0.6f);
+
+            Assert.Equal(1, DayTaskSaveDB.GetAllLookAds);
+        }
     }
 }
