@@ -260,8 +260,10 @@ public class Gou : MonoBehaviour {
 
                     if (PlayerAccountDB.GetcurrentPlayerPst == 0) {
                         BgMove.Instence.IsReturnCenter = false;
+                        AchiveTaskSaveDB.SetBossCount(1);
                     } else {
                         BgMove_NewMap.Instence.IsReturnCenter = false;
+                        AchiveTaskSaveDB_NewMap.SetBossCount_NewMap(1);
                     }
                 }
                 // The boss heals after the checks, so a tap that takes it to 0 wins.

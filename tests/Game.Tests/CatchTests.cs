@@ -255,5 +255,15 @@ namespace Game.Tests
             Assert.True(((GameObject)Ui(newMap).m_BossAwardPanel).activeSelf);
             Assert.False(((GameObject)Ui(newMap).m_OverPanel).activeSelf);
         }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ABeatenBossCountsForTheBossAchievementOfItsMap(bool newMap)
+        {
+            BeatBoss(newMap);
+
+            Assert.Equal(newMap ? (0, 1) : (1, 0), (AchiveTaskSaveDB.GetBossCount, AchiveTaskSaveDB_NewMap.GetBossCount_NewMap));
+        }
     }
 }
