@@ -226,7 +226,7 @@ public class AchiveTaskItem : MonoBehaviour {
             }
             else if (achivieTaskType == e_AchivieTaskType.UnlockFish)
             {
-                currentTaskFinishCount = OwnFisnIdDB.Instance.GetDict().Count;
+                currentTaskFinishCount = OwnFisnIdDB.Instance.GetDict().Count - 1;
                 m_TaskEventId = "UnlockFish_" + SelfId + "_" + currentFinishLevel;
             }
         }
@@ -283,7 +283,7 @@ public class AchiveTaskItem : MonoBehaviour {
             }
             else if (achivieTaskType == e_AchivieTaskType.UnlockFish)
             {
-                currentTaskFinishCount = OwnNewMapFishIdDB.Instance.GetDict().Count;
+                currentTaskFinishCount = OwnNewMapFishIdDB.Instance.GetDict().Count - 1;
             }
         }
         // A completed card adds its reward to the map's claimable total when it joins the map's

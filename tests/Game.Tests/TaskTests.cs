@@ -367,7 +367,7 @@ namespace Game.Tests
             DayTasks(3, 4, 1, 1000);
             DayTaskSaveDB.SetUpDepth(1);
             DayTaskSaveDB.SetUpDepth(1);
-            OwnFisnIdDB.Instance.SaveTime(Enumerable.Range(1, 4).ToList());
+            OwnFisnIdDB.Instance.SaveTime(Enumerable.Range(1, 5).ToList());
             PlayerAccountDB.SetFinishTaskId();
             PlayerAccountDB.SetTaskGot(0);
             Load("Level_Shop");
@@ -407,6 +407,31 @@ namespace Game.Tests
             Wait(0.6f);
 
             Assert.Equal(1, DayTaskSaveDB.GetAllLookAds);
+        }
+
+        /// <summary>"Discover 5 kinds" (13 on the old map, 26 on the new) with four species found.</summary>
+        [Theory]
+        [InlineData(false, 13)]
+        [InlineData(true, 26)]
+        public void DiscoverKindsCountsTheSpeciesFoundOnly(bool newMap, int id)
+        {
+            var four = Enumerable.Range(1, 4).ToList();
+            if (newMap)
+            {
+                PlayerAccountDB.SetcurrentPlayerPst(1);
+                PlayerAccountDB.SetTheCoreMapLock();
+                OwnNewMapFishIdDB.Instance.SaveTime(four);
+            }
+            else
+            {
+                OwnFisnIdDB.Instance.SaveTime(four);
+            }
+            Load(newMap ? "Level_NewMap" : "Level_Shop");
+            Wait(0.5f);
+            OpenTasks();
+
+            Assert.Contains("AchiveTask" + id + "/m_SliderText: 4/5", Shown());
+            Assert.False(CanClaim("AchiveTask" + id));
         }
     }
 }
