@@ -99,9 +99,9 @@ public class SelectLevelCell : MonoBehaviour
         if (m_StateOpen == 2)
         {
             PlayerAccountDB.SetTaskGot(1);
-            GameConTask.Instence.SetTaskText();
             PlayerAccountDB.SetFristFinishTaskCount(0);
             PlayerAccountDB.SetSecondFinishTaskCount(0);
+            GameConTask.Instence.SetTaskText();
             PlayerAccountDB.SetAllCoin(Info.AwardCoinCount);
 
             UI_GameController.Instence.SetTextNumber();

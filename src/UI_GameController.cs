@@ -207,6 +207,7 @@ public class UI_GameController : MonoBehaviour
     void SetDefalut()
     {        
         ResetData();
+        GameConTask.Instence.LoadTask();
         SetCurrentBgMusicClip(false);
         SetDownCoin();
     }

@@ -199,6 +199,7 @@ public class UI_GameController_NewMap : MonoBehaviour
     void SetDefalut()
     {
 		ResetData ();
+		GameConTask.Instence.LoadTask ();
 		SetCurrentBgMusicClip (false);
 
 		SetDownCoin ();

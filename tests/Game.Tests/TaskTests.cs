@@ -433,5 +433,31 @@ namespace Game.Tests
             Assert.Contains("AchiveTask" + id + "/m_SliderText: 4/5", Shown());
             Assert.False(CanClaim("AchiveTask" + id));
         }
+
+        /// <summary>"Get 2 perfect casts" (task 4) open since the map started, or just opened by claiming "Dive 150 m" (task 3, 150 saved).</summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void APerfectCastCountsOneForTheOpenLevelTask(bool claim)
+        {
+            for (int i = 0; i < 3; i++) PlayerAccountDB.SetFinishTaskId();
+            if (claim)
+            {
+                PlayerAccountDB.SetTaskGot(0);
+                PlayerAccountDB.SetFristFinishTaskCount(150);
+            }
+            Load("Level_Shop");
+            Wait(0.5f);
+            if (claim)
+            {
+                OpenTasks();
+                Click("cell_3/CanGet/ClickGetAward");
+            }
+            Click("ClickEnegy");
+            while (UI_GameController.Instence.m_EnegyImage.fillAmount < 0.96f) Wait(0.02f);
+            Click("ClickEnegy");
+
+            Assert.Equal((3, 1), (PlayerAccountDB.GetFinishTaskId, PlayerAccountDB.GetFristFinishTaskCount));
+        }
     }
 }
