@@ -31,9 +31,11 @@ namespace Host
             ads.m_NoNetWorkTip = Tip(ads.transform, "m_NoNetWorkTip", 49);
             ads.m_AdFailedTip = Tip(ads.transform, "m_AdFailedTip", 56);
             ads.m_OfflineNoNetWorkTip = Tip(ads.transform, "m_OfflineNoNetWorkTip", 57);
-            Add<VoiceContorller>("VoiceContorller", canvas);
+            var voice = Add<VoiceContorller>("VoiceContorller", canvas);
             Add<UmengAnalytics>("UmengAnalytics", canvas);
-            Add<HandleSystemCommonEvent>("HandleSystemCommonEvent", canvas);
+            var handle = Add<HandleSystemCommonEvent>("HandleSystemCommonEvent", canvas);
+            handle.AudioSourceMusic = voice.m_BgAudioSource = Add<AudioSource>("m_BgAudioSource", voice.transform);
+            handle.AudioSourceSound = voice.m_SoundAudioSource = Add<AudioSource>("m_SoundAudioSource", voice.transform);
         }
 
         /// <summary>A tip, hidden until the code shows it, labelled with entry id of the language table.</summary>

@@ -367,7 +367,7 @@ namespace Game.Tests
             DayTasks(3, 4, 1, 1000);
             DayTaskSaveDB.SetUpDepth(1);
             DayTaskSaveDB.SetUpDepth(1);
-            OwnFisnIdDB.Instance.SaveTime(Enumerable.Range(1, 4).ToList());
+            OwnFisnIdDB.Instance.SaveTime(Enumerable.Range(1, 5).ToList());
             PlayerAccountDB.SetFinishTaskId();
             PlayerAccountDB.SetTaskGot(0);
             Load("Level_Shop");
@@ -387,6 +387,77 @@ namespace Game.Tests
             Assert.False(Host.Scenes.Click("cell_1/CanGet/ClickGetAward"));
             Assert.Contains("AchiveTask13/m_SliderText: 5/10", Shown());
             Assert.Equal(coins, PlayerAccountDB.GetAllCoin);
+        }
+
+        /// <summary>Old map, new map, old map: a video for the net upgrade counts once for "watch a video" (task 8).</summary>
+        [Fact]
+        public void AVideoCountsOnceAfterTheMapsWereChanged()
+        {
+            DayTasks(8, 3, 4, 1000);
+            PlayerPrefs.SetInt("CanLookAd_Net", 1);
+            ASCSDKInterface.Instance.videoReady = true;
+            PlayerAccountDB.SetTheCoreMapLock();
+            foreach (int map in new[] { 0, 1, 0 })
+            {
+                PlayerAccountDB.SetcurrentPlayerPst(map);
+                Load(map == 0 ? "Level_Shop" : "Level_NewMap");
+                Wait(0.5f);
+            }
+            Click("ClickAddNet");
+            Wait(0.6f);
+
+            Assert.Equal(1, DayTaskSaveDB.GetAllLookAds);
+        }
+
+        /// <summary>"Discover 5 kinds" (13 on the old map, 26 on the new) with four species found.</summary>
+        [Theory]
+        [InlineData(false, 13)]
+        [InlineData(true, 26)]
+        public void DiscoverKindsCountsTheSpeciesFoundOnly(bool newMap, int id)
+        {
+            var four = Enumerable.Range(1, 4).ToList();
+            if (newMap)
+            {
+                PlayerAccountDB.SetcurrentPlayerPst(1);
+                PlayerAccountDB.SetTheCoreMapLock();
+                OwnNewMapFishIdDB.Instance.SaveTime(four);
+            }
+            else
+            {
+                OwnFisnIdDB.Instance.SaveTime(four);
+            }
+            Load(newMap ? "Level_NewMap" : "Level_Shop");
+            Wait(0.5f);
+            OpenTasks();
+
+            Assert.Contains("AchiveTask" + id + "/m_SliderText: 4/5", Shown());
+            Assert.False(CanClaim("AchiveTask" + id));
+        }
+
+        /// <summary>"Get 2 perfect casts" (task 4) open since the map started, or just opened by claiming "Dive 150 m" (task 3, 150 saved).</summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void APerfectCastCountsOneForTheOpenLevelTask(bool claim)
+        {
+            for (int i = 0; i < 3; i++) PlayerAccountDB.SetFinishTaskId();
+            if (claim)
+            {
+                PlayerAccountDB.SetTaskGot(0);
+                PlayerAccountDB.SetFristFinishTaskCount(150);
+            }
+            Load("Level_Shop");
+            Wait(0.5f);
+            if (claim)
+            {
+                OpenTasks();
+                Click("cell_3/CanGet/ClickGetAward");
+            }
+            Click("ClickEnegy");
+            while (UI_GameController.Instence.m_EnegyImage.fillAmount < 0.96f) Wait(0.02f);
+            Click("ClickEnegy");
+
+            Assert.Equal((3, 1), (PlayerAccountDB.GetFinishTaskId, PlayerAccountDB.GetFristFinishTaskCount));
         }
     }
 }
