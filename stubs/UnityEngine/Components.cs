@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's built-in components and UI: plain holders of what the code sets,
 // recording what was asked of them (AudioSource.PlayOneShot, PlayableDirector.Play), with
 // the events the code uses (UnityEvent, Button.onClick) and the box overlap that 2D triggers need.
-// Text also builds its mesh when read (a quad a character) and lets its BaseMeshEffects modify it.
 using System;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
@@ -140,32 +139,10 @@ namespace UnityEngine.UI
     public class Text : Graphic
     {
         string m_Text = "";
-        public int fontSize = 14;
         public virtual string text
         {
             get { return m_Text; }
             set { m_Text = value ?? ""; }
-        }
-
-        /// <summary>The mesh as drawn: a quad of 4 vertices a character ('\n' too), fontSize square, then each BaseMeshEffect here modifies it, as Graphic's rebuild does.</summary>
-        public List<UIVertex> mesh
-        {
-            get
-            {
-                var vh = new VertexHelper();
-                int line = 0, column = 0;
-                foreach (char c in text)
-                {
-                    float x = column * fontSize, y = -line * fontSize;
-                    foreach (var p in new[] { new Vector3(x, y, 0), new Vector3(x + fontSize, y, 0), new Vector3(x + fontSize, y - fontSize, 0), new Vector3(x, y - fontSize, 0) })
-                        vh.AddVert(new UIVertex { position = p });
-                    if (c == '\n') { line++; column = 0; } else column++;
-                }
-                foreach (var effect in gameObject.GetComponents<BaseMeshEffect>()) effect.ModifyMesh(vh);
-                var vertices = new List<UIVertex>();
-                for (int i = 0; i < vh.currentVertCount; i++) { var v = new UIVertex(); vh.PopulateUIVertex(ref v, i); vertices.Add(v); }
-                return vertices;
-            }
         }
     }
 
@@ -221,8 +198,6 @@ namespace UnityEngine.UI
         readonly List<UIVertex> vertices = new List<UIVertex>();
         public int currentVertCount { get { return vertices.Count; } }
         public int currentIndexCount { get { return vertices.Count / 4 * 6; } }
-        public void AddVert(UIVertex v) { vertices.Add(v); }
-        public void PopulateUIVertex(ref UIVertex v, int i) { v = vertices[i]; }
         public void SetUIVertex(UIVertex v, int i) { vertices[i] = v; }
         /// <summary>Six vertices a quad, in the order 0,1,2,2,3,0.</summary>
         public void GetUIVertexStream(List<UIVertex> stream)

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs 6, 7 and 8: what a catch can bring besides coins: a new species' photo, the mystery box, the boss.</summary>
+    /// <summary>What a catch can bring besides coins: a new species' photo, the mystery box, the boss.</summary>
     public class CatchTests : RoundTest
     {
         static List<int> Owned(bool newMap) { return newMap ? OwnNewMapFishIdDB.Instance.GetDict() : OwnFisnIdDB.Instance.GetDict(); }

@@ -4,16 +4,13 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Job 18: the world map's exchange between the maps (unlocked for coins) and the new map's exchange for tokens.</summary>
+    /// <summary>The world map's exchange between the maps (unlocked for coins) and the new map's exchange for tokens.</summary>
     public class ExchangeTests : GameTest
     {
         static void EnterNewMap(long coins)
         {
-            PlayerAccountDB.SetcurrentPlayerPst(1);
-            PlayerAccountDB.SetTheCoreMapLock();
             PlayerAccountDB_NewMap.SetTheCoreMapAllCoin(coins);
-            Load("Level_NewMap");
-            Wait(0.5f);
+            Enter(true);
         }
 
         /// <summary>Holds a button down (its pointer-down handler), waits, and lets go (its pointer-up handler).</summary>

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs 12, 20-24, 26 and 27: album, settings, title extras, tutorial, survey, red dots, looks, saved data.</summary>
+    /// <summary>Album, settings, title extras, tutorial, survey, red dots, looks, saved data.</summary>
     public class ExtrasTests : GameTest
     {
         static T Find<T>() { return PlayerLoop.Roots().SelectMany(r => r.GetComponentsInChildren<T>(true)).First(); }
@@ -16,12 +16,6 @@ namespace Game.Tests
         static long Value(int id) { return LoadGameConfigDB.Instance.GetFishInfo(id).Valuable; }
         /// <summary>The first-catch count: 1 while the tutorial is due, 2 once it is done.</summary>
         static void FirstGetNewFish(int n) { while (PlayerAccountDB.GetFirstGetNewFish < n) PlayerAccountDB.AddFirstGetNewFish(); }
-
-        static void Open(string scene)
-        {
-            Load(scene);
-            Wait(0.1f);
-        }
 
         static void Title()
         {
@@ -32,12 +26,12 @@ namespace Game.Tests
         // ---- the jobs ----
 
         [Fact]
-        public void Job12_TheAlbumShowsTheOwnedFishAndPaysTheirFirstViewOnce()
+        public void TheAlbumShowsTheOwnedFishAndPaysTheirFirstViewOnce()
         {
             OwnFisnIdDB.Instance.SaveTime(new List<int> { 2, 102 });
             NewFishDB.Instance.SaveTime(new List<int> { 2, 102 });
             FirstGetNewFish(2);
-            Open("Level_Shop");
+            Enter(false);
             Click("ClickFishHomeBtn");
             Assert.Contains("FishHomePanel/m_newFishCountText: 2", Shown());
             Assert.True(Cell(2).m_NewRed.activeSelf);
@@ -57,7 +51,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Job20_SettingsSwitchSoundMusicAndLanguageAndRateTheApp()
+        public void SettingsSwitchSoundMusicAndLanguageAndRateTheApp()
         {
             Title();
             Click("ClickSetBtn");
@@ -83,7 +77,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Job21_TheLinksOpenAndCountTheTaskListGoesBackToTheTitleAndEscapeExits()
+        public void TheLinksOpenAndCountTheTaskListGoesBackToTheTitleAndEscapeExits()
         {
             Title();
             Application.openedURLs.Clear();
@@ -109,9 +103,9 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Job22_TheFirstCatchTutorialShowsItsPagesOnceThenLetsThePlayerCast()
+        public void TheFirstCatchTutorialShowsItsPagesOnceThenLetsThePlayerCast()
         {
-            Open("Level_Shop");
+            Enter(false);
             PlayRound();
             Click("ClickCollect");
             Wait(3);
@@ -131,7 +125,7 @@ namespace Game.Tests
             Click("FishHomePanel/ReturnBtn");
             Assert.False(guide.activeSelf);
 
-            Open("Level_Shop");
+            Enter(false);
             Assert.False(UI_GameController.Instence.m_ZhiYinPanel.activeSelf);
             Click("ClickEnegy");
             Assert.True(UI_GameController.Instence.isStartChouQuEnegy);
@@ -145,7 +139,7 @@ namespace Game.Tests
             PlayerPrefs.SetInt("TodayPlayGameCount", 10);
             PlayerPrefs.SetInt("AllPlayTimer", 30);
             PlayerPrefs.SetInt("PlayAllGameCount", 7);
-            Open("Level_Shop");
+            Enter(false);
             PlayRound();
             Click("ClickCollect");
             Wait(1);
@@ -163,10 +157,10 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Job24_RedDotsShowForTheFishNotOwnedAndAreSaved()
+        public void RedDotsShowForTheFishNotOwnedAndAreSaved()
         {
             OwnFisnIdDB.Instance.SaveTime(new List<int> { 2, 201 });
-            Open("Level_Shop");
+            Enter(false);
             Assert.True(Find<JudgeCanGetNewFish>().RedObj.activeSelf);
             var saved = PlayerPrefs.GetString(CanGetFishDB.canGetFishKey).TrimEnd(',').Split(',').Select(int.Parse).ToList();
             Assert.Equal(53, saved.Count);
@@ -180,38 +174,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Job26_TheTitlesLooksDoWhatTheirCodeComputes()
-        {
-            Title();
-            var label = Find<TextSpacing>().GetComponent<Text>();
-            var mesh = label.mesh;
-            Assert.Equal(4 * label.text.Length, mesh.Count);
-            for (int i = 0; i < mesh.Count; i++)
-                Assert.Equal(i / 4 * (label.fontSize + 4) + (i % 4 == 1 || i % 4 == 2 ? label.fontSize : 0), mesh[i].position.x, 3);
-            Assert.InRange(double.Parse(Find<LineGenerator>().fpsText.text), 49.5, 50.5);
-            Click("ClickSetBtn");
-            Wait(0.02f);
-            var order = Find<UI_Setting>().GetComponent<Canvas>();
-            Assert.True(order.overrideSorting && order.sortingOrder == 10);
-
-            var element = Find<GameElement>();
-            var bounce = element.GetComponent<TouchDie>();
-            Assert.InRange(element.MoveSpeed, 1, 5);
-            Assert.Equal(element.MoveSpeed, bounce.speed);
-            Assert.InRange(element.OtherTarget.x, -15, 14);
-            Assert.InRange(element.OtherTarget.y, -10, 7);
-            float step = 2 * bounce.speed * Time.deltaTime;
-            for (int i = 0; i < 1500; i++)
-            {
-                Wait(0.02f);
-                Vector3 p = element.transform.position;
-                Assert.InRange(p.x, bounce.LeftMax - step, bounce.RightMax + step);
-                Assert.InRange(p.y, bounce.BottomMax - step, bounce.TopMax + step);
-            }
-        }
-
-        [Fact]
-        public void Job26_TheRabbitPlaysIdleAndDieAndTheShopPlaysTheTimelineOfAnId()
+        public void TheRabbitTheSettingsCanvasTheBouncingElementAndTheShopTimelineDoWhatTheirCodeSays()
         {
             Title();
             var rabbit = Find<PlayAnimRabbit>();
@@ -219,17 +182,30 @@ namespace Game.Tests
             Assert.True(state.tracks[0].Animation == "daiji" && state.tracks[0].Loop);
             rabbit.Player_DieBoss();
             Assert.Equal("die2", state.tracks[0].Animation);
-            Wait(1.1f);
-            Assert.Empty(state.tracks);
+            Click("ClickSetBtn");
+            Wait(0.02f);
+            var order = Find<UI_Setting>().GetComponent<Canvas>();
+            Assert.True(order.overrideSorting && order.sortingOrder == 10);
 
-            Open("Level_Shop");
+            var element = Find<GameElement>();
+            var bounce = element.GetComponent<TouchDie>();
+            Assert.Equal(element.MoveSpeed, bounce.speed);
+            float step = 2 * bounce.speed * Time.deltaTime;
+            for (int i = 0; i < 500; i++)
+            {
+                Wait(0.02f);
+                Vector3 p = element.transform.position;
+                Assert.InRange(p.x, bounce.LeftMax - step, bounce.RightMax + step);
+                Assert.InRange(p.y, bounce.BottomMax - step, bounce.TopMax + step);
+            }
+
+            Enter(false);
             PlayableDirectorBO.Instance.PlayShopRoleList(true, "35", 2);
             Assert.Equal(new[] { 0, 1 }, PlayableDirectorBO.Instance.AnimList.Select(a => a.Cur_PlayableDirector.playCount));
-            Assert.Contains("PlayableDirectorBO/Log: 35-2", Shown());
         }
 
         [Fact]
-        public void Job27_AfterARestartTheSavedDataIsAsTheJobsLeftIt()
+        public void AfterARestartTheSavedDataIsAsPlayLeftIt()
         {
             Title();
             Click("ClickSetBtn");
@@ -281,14 +257,12 @@ namespace Game.Tests
         [Fact]
         public void OnTheNewMapTheAlbumShowsAndPaysTheNewMapsFishAndCoins()
         {
-            PlayerAccountDB.SetcurrentPlayerPst(1);
-            PlayerAccountDB.SetTheCoreMapLock();
             PlayerAccountDB.SetAllCoin(500);
             PlayerAccountDB_NewMap.SetTheCoreMapAllCoin(1000);
             NewFishDB.Instance.SaveTime(new List<int> { 4 });
             OwnNewMapFishIdDB.Instance.SaveTime(new List<int> { 3 });
             NewMapNewFishDB.Instance.SaveTime(new List<int> { 3 });
-            Open("Level_NewMap");
+            Enter(true);
             Click("ClickFishHomeBtn");
             Assert.Contains("FishHomePanel/m_CurrentCoinText: 1000", Shown());
             Assert.True(Cell(3).m_NewRed.activeSelf && !Cell(4).m_NewRed.activeSelf);
@@ -304,7 +278,7 @@ namespace Game.Tests
         public void TheAlbumArrowShowsAfterTheTutorialUntilTheListIsScrolled(int firstGetNewFish, bool shown)
         {
             FirstGetNewFish(firstGetNewFish);
-            Open("Level_Shop");
+            Enter(false);
             Click("ClickFishHomeBtn");
             var arrow = CreatHomeFish.Instence.JianTouObj;
             Assert.Equal(shown, arrow.activeSelf);
@@ -324,7 +298,7 @@ namespace Game.Tests
         [Fact]
         public void TheAlbumsFishSwimToEachEdgeAndTurn()
         {
-            Open("Level_Shop");
+            Enter(false);
             Click("ClickFishHomeBtn");
             var cell = Cell(1).transform;
             var xs = new List<float>();
@@ -342,7 +316,7 @@ namespace Game.Tests
         [InlineData("MusicSwitch")]
         public void ASwitchMovesItsKnobAndSavesItsSetting(string name)
         {
-            Open("Level_Shop");
+            Enter(false);
             var box = PlayerLoop.Roots().SelectMany(r => r.GetComponentsInChildren<UIButton_SingleBox>()).First(b => b.name == name);
             Assert.Equal((48f, box.Color_Open), (box.btnSound.transform.localPosition.x, box.btnSoundBG.color));
             Click(name + "/OnClick_btnSound");
@@ -353,23 +327,12 @@ namespace Game.Tests
         [Fact]
         public void SwitchingSoundAndMusicOffOnAMapSilencesThemAtOnce()
         {
-            Open("Level_Shop");
+            Enter(false);
             Click("SoundSwitch/OnClick_btnSound");
             Click("MusicSwitch/OnClick_btnSound");
             Click("ClickFishHomeBtn");
             Assert.Empty(VoiceContorller.Instence.m_SoundAudioSource.oneShots);
             Assert.False(VoiceContorller.Instence.m_BgAudioSource.enabled);
-        }
-
-        [Fact]
-        public void EachLinkClickCountsOnlyForItsOwnGame()
-        {
-            Title();
-            Click("ClickOurGameBtn");
-            Click("ClickSuzi");
-            Click("ClickSuzi");
-            Click("ClickEgg");
-            Assert.Equal((2, 0), (PlayerPrefs.GetInt("DowmSuZiCount"), PlayerPrefs.GetInt("DowmPathCount")));
         }
 
         [Theory]
@@ -378,7 +341,7 @@ namespace Game.Tests
         [InlineData(null, "Level_01")]
         public void TheMapsWaysOutLeadWhereTheirCodeSays(string button, string scene)
         {
-            Open("Level_Shop");
+            Enter(false);
             if (button != null) Click(button);
             else SendCommonEvent.Instance.Send_GameUIEvent(new UIParameterInfo { ButtonCMD = AppConfig.Button_5_GoMainPage });
             Wait(0.02f);

@@ -75,15 +75,35 @@ namespace Game.Tests
             Click("ClickEnegy");
         }
 
+        /// <summary>Enters the old map, or the new one unlocked.</summary>
+        protected static void Enter(bool newMap)
+        {
+            if (newMap)
+            {
+                PlayerAccountDB.SetcurrentPlayerPst(1);
+                PlayerAccountDB.SetTheCoreMapLock();
+            }
+            Load(newMap ? "Level_NewMap" : "Level_Shop");
+            Wait(0.5f);
+        }
+
+        protected static dynamic Ui(bool newMap) { return newMap ? (object)UI_GameController_NewMap.Instence : UI_GameController.Instence; }
+
         /// <summary>Plays a round on the old map to its result screen, past the new-species photos; during: what the player does after the cast.</summary>
         protected static void PlayRound(Action during = null)
         {
             Cast();
             if (during != null) during();
-            WaitFor(() => UI_GameController.Instence.m_OverPanel.activeSelf || UI_GameController.Instence.m_PicturePanel.activeSelf);
-            while (UI_GameController.Instence.m_PicturePanel.activeSelf)
-                Click("ClickContinueBtn");
-            WaitFor(() => UI_GameController.Instence.m_OverPanel.activeSelf);
+            ToResult(false);
+        }
+
+        /// <summary>Waits for the result panel, looking through the new-species photos on the way.</summary>
+        protected static void ToResult(bool newMap)
+        {
+            GameObject over = Ui(newMap).m_OverPanel, photo = Ui(newMap).m_PicturePanel;
+            WaitFor(() => over.activeSelf || photo.activeSelf);
+            while (photo.activeSelf) Click("ClickContinueBtn");
+            WaitFor(() => over.activeSelf);
         }
 
         protected static string Shown()

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs 16, 17 and 19: offline earnings, the world map, unlocking the new map; then their rules.</summary>
+    /// <summary>Offline earnings, the world map, unlocking the new map; then their rules.</summary>
     public class MapTests : GameTest
     {
         /// <summary>Moves a map's saved leave time back, as if the player had been away that long.</summary>
@@ -15,17 +15,6 @@ namespace Game.Tests
         {
             long left = long.Parse(PlayerPrefs.GetString(key));
             PlayerPrefs.SetString(key, (left - TimeSpan.FromMinutes(minutes).Ticks).ToString());
-        }
-
-        static void Load(bool newMap)
-        {
-            if (newMap)
-            {
-                PlayerAccountDB.SetcurrentPlayerPst(1);
-                PlayerAccountDB.SetTheCoreMapLock();
-            }
-            Load(newMap ? "Level_NewMap" : "Level_Shop");
-            Wait(1);
         }
 
         /// <summary>The player leaves the map (the app is paused), is away that long, and comes back.</summary>
@@ -80,7 +69,7 @@ namespace Game.Tests
             PlayerAccountDB.SetcurrentHaveBoss(1);
             PlayerAccountDB.SetcurrentBossPst(1);
             DayTaskSaveDB.SaveCurrentTime();
-            Load(false);
+            Enter(false);
 
             Click("ClickGoMapSence");
             Wait(1);
@@ -117,7 +106,7 @@ namespace Game.Tests
             PlayerPrefs.SetInt("FirstGetNewFish", 2);
             PlayerPrefs.SetInt("UnlockNewMapPlayAllGameCount", 4);
             Caught(9);
-            Load(false);
+            Enter(false);
             Click("ClickUnlockMapBtn");
             Assert.Equal(9, UnlockPanel.m_AllFishObjList.Count(f => f.activeSelf));
             Click("ClickReturnAndOKBtn");
@@ -169,7 +158,7 @@ namespace Game.Tests
         public void OfflineCoinsAreCappedAtFourHours(bool newMap, int level, int minutes, int coins)
         {
             PlayerPrefs.SetInt(newMap ? "TheCoreMapLostLevel" : "LostLevel", level);
-            Load(newMap);
+            Enter(newMap);
             LeaveAndReturn(newMap, minutes);
 
             dynamic offline = newMap ? (MonoBehaviour)OffLine_newMap.Instence : OffLine.Instence;
@@ -180,7 +169,7 @@ namespace Game.Tests
         [Fact]
         public void NoOfflineCoinsWithoutNetwork()
         {
-            Load(false);
+            Enter(false);
             PlayerLoop.Pause(true);
             Away(PlayerLevelTimeDB.OldMapDateKey, 10);
             string left = PlayerPrefs.GetString(PlayerLevelTimeDB.OldMapDateKey);
@@ -202,7 +191,7 @@ namespace Game.Tests
         public void AFinishedAdDoublesTheOfflineCoins(bool newMap, long coins)
         {
             ASCSDKInterface.Instance.videoReady = true;
-            Load(newMap);
+            Enter(newMap);
             LeaveAndReturn(newMap, 10);
             Click("OffLinePanel/ClickCollectDouble");
             Wait(1);
@@ -214,7 +203,7 @@ namespace Game.Tests
         [Fact]
         public void ALockedNewMapCannotBeEntered()
         {
-            Load(false);
+            Enter(false);
             Click("ClickGoMapSence");
             Wait(1);
             var card = UI_Level_Map.Instence.m_mapItemList[1];
@@ -231,7 +220,7 @@ namespace Game.Tests
         [Fact]
         public void TheNewMapOffersNoWayBackToTheOldMapsScene()
         {
-            Load(true);
+            Enter(true);
 
             Assert.False(Scenes.Click("DragShopBg/ReturnBtn"));
         }
@@ -241,7 +230,7 @@ namespace Game.Tests
         [InlineData(true)]
         public void TheEndedEventsButtonStaysHidden(bool newMap)
         {
-            Load(newMap);
+            Enter(newMap);
 
             Assert.True(LimitActivitySaveDB.GetHaveDay() < 0);
             Assert.False(Scenes.Click("ClickChriBtn"));
@@ -256,7 +245,7 @@ namespace Game.Tests
         {
             ASCSDKInterface.Instance.videoReady = video;
             Caught(caught);
-            Load(false);
+            Enter(false);
             Click("ClickUnlockMapBtn");
 
             Assert.Equal(caught, UnlockPanel.m_AllFishObjList.Count(f => f.activeSelf));
@@ -270,7 +259,7 @@ namespace Game.Tests
         {
             ASCSDKInterface.Instance.videoReady = true;
             Caught(8);
-            Load(false);
+            Enter(false);
             Click("ClickUnlockMapBtn");
             Click("ClickCheckLookAds");
             Click("ClickCheckLookAds");
@@ -281,7 +270,7 @@ namespace Game.Tests
             Assert.Equal(1, PlayerAccountDB.GetTheCoreMapLock);
             Assert.True(UnlockPanel.m_CheckObj.activeSelf);
             Assert.Equal(10, UnlockPanel.m_AllFishObjList.Count(f => f.activeSelf));
-            Load(false);
+            Enter(false);
             Assert.False(Scenes.Click("ClickUnlockMapBtn"));
         }
     }

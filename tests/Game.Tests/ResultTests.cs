@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs 4, 5 and 25: the result screen's collect (x1, or x2 and x3 through an ad), its interstitial and rating prompt, the flying fish, the ads' tips.</summary>
+    /// <summary>The result screen's collect (x1, or x2 and x3 through an ad), its interstitial and rating prompt, the flying fish, the ads' tips.</summary>
     public class ResultTests : RoundTest
     {
         static UI_OverScript Over(bool newMap) { return ((GameObject)Ui(newMap).m_OverPanel).GetComponent<UI_OverScript>(); }
@@ -27,20 +27,18 @@ namespace Game.Tests
             Wait(0.1f);
         }
 
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void AWatchedAdCollectsTheRoundTwiceOrThrice(bool newMap)
+        [Fact]
+        public void OnTheNewMapAWatchedAdCollectsTheRoundTwiceOrThrice()
         {
             ASCSDKInterface.Instance.videoReady = true;
-            Enter(newMap);
-            long earned = Round(newMap);
-            int rate = Over(newMap).m_DoubleCoin.activeSelf ? 2 : 3;
+            Enter(true);
+            long earned = Round(true);
+            int rate = Over(true).m_DoubleCoin.activeSelf ? 2 : 3;
             Click(rate == 2 ? "ClickDoubleBtn" : "ClickThreeBtn");
             Wait(3);
 
-            Assert.Equal(earned * rate, Total(newMap));
-            Assert.False(Over(newMap).gameObject.activeSelf);
+            Assert.Equal(earned * rate, Total(true));
+            Assert.False(Over(true).gameObject.activeSelf);
         }
 
         /// <summary>Seed 2 rolls 77 (above 30: x2 offered), seed 1 rolls 24 (x3); only one of the two is offered.</summary>

@@ -9,19 +9,6 @@ namespace Game.Tests
     /// <summary>The round on either map: its controller and background, the hook, the player's drag.</summary>
     public abstract class RoundTest : GameTest
     {
-        /// <summary>Enters the old map, or the new one unlocked.</summary>
-        protected static void Enter(bool newMap)
-        {
-            if (newMap)
-            {
-                PlayerAccountDB.SetcurrentPlayerPst(1);
-                PlayerAccountDB.SetTheCoreMapLock();
-            }
-            Load(newMap ? "Level_NewMap" : "Level_Shop");
-            Wait(0.5f);
-        }
-
-        protected static dynamic Ui(bool newMap) { return newMap ? (object)UI_GameController_NewMap.Instence : UI_GameController.Instence; }
         protected static dynamic Move(bool newMap) { return newMap ? (object)BgMove_NewMap.Instence : BgMove.Instence; }
         protected static long Total(bool newMap) { return newMap ? PlayerAccountDB_NewMap.GetTheCoreMapAllCoin : PlayerAccountDB.GetAllCoin; }
         protected static Transform Hook { get { return Gou.Instence.transform; } }
@@ -65,18 +52,9 @@ namespace Game.Tests
             Input.SetMouseButton(false);
             Wait(0.02f);
         }
-
-        /// <summary>Waits for the result panel, looking through the new-species photos on the way.</summary>
-        protected static void ToResult(bool newMap)
-        {
-            GameObject over = Ui(newMap).m_OverPanel, photo = Ui(newMap).m_PicturePanel;
-            WaitFor(() => over.activeSelf || photo.activeSelf);
-            while (photo.activeSelf) Click("ClickContinueBtn");
-            WaitFor(() => over.activeSelf);
-        }
     }
 
-    /// <summary>Jobs 2 and 3: a round on each map, from the cast to the collected coins; the rules of the catch.</summary>
+    /// <summary>A round on each map, from the cast to the collected coins; the rules of the catch.</summary>
     public class RoundTests : RoundTest
     {
         [Theory]

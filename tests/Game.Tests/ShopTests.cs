@@ -4,25 +4,21 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs 10 and 11: the old map's rod and role shop, the new map's boat and prop shop.</summary>
+    /// <summary>The old map's rod and role shop, the new map's boat and prop shop.</summary>
     public class ShopTests : GameTest
     {
         static void OpenOldShop(long coins)
         {
             PlayerAccountDB.SetAllCoin(coins);
-            Load("Level_Shop");
-            Wait(0.5f);
+            Enter(false);
             Click("ClickShopBtn");
         }
 
         static void OpenNewShop(long coins, long tokens)
         {
-            PlayerAccountDB.SetcurrentPlayerPst(1);
-            PlayerAccountDB.SetTheCoreMapLock();
             PlayerAccountDB_NewMap.SetTheCoreMapAllCoin(coins);
             PlayerAccountDB.SetAllTokenCoin(tokens);
-            Load("Level_NewMap");
-            Wait(0.5f);
+            Enter(true);
             Click("ClickShopBtn");
         }
 
@@ -54,8 +50,7 @@ namespace Game.Tests
             OpenOldShop(30000);
             Click("Role51/ClickBuyBtn");
             Click("cell_2/ClickBuyBtn");
-            Load("Level_Shop");
-            Wait(0.5f);
+            Enter(false);
             Click("ClickShopBtn");
 
             Assert.Equal(new[] { 1, 2 }, FishRodSaveDB.Instance.GetDict());

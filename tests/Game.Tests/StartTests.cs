@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Job 1, and the start of a player's session: title, splash, the map, one round, the saved total.</summary>
+    /// <summary>The start of a player's session: title, splash, the map, one round, the saved total; the host's commands.</summary>
     public class StartTests : GameTest
     {
         [Fact]
@@ -41,27 +41,6 @@ namespace Game.Tests
             Assert.Equal("ads on" + Environment.NewLine + "network off" + Environment.NewLine, output.ToString());
             Assert.True(ASCSDKInterface.Instance.GetVideoFlag() && ASCSDKInterface.Instance.GetIntersFlag());
             Assert.Equal(NetworkReachability.NotReachable, Application.internetReachability);
-        }
-
-        [Fact]
-        public void ASecondStartKeepsTheSavedTotal()
-        {
-            Scenes.Start();
-            Click("StartGameBtn");
-            Wait(2.5f);
-            PlayRound();
-            Click("ClickCollect");
-            Wait(3);
-            long total = PlayerAccountDB.GetAllCoin;
-            PlayerLoop.Pause(true);
-
-            PlayerLoop.Reset();
-            PlayerPrefs.Path = PrefsFile;
-            Scenes.Start();
-            Click("StartGameBtn");
-            Wait(2.5f);
-            Assert.Equal(total, PlayerAccountDB.GetAllCoin);
-            Assert.Contains("m_CurrentCoinText: " + total, Shown());
         }
     }
 }

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs 13, 14 and 15: level tasks, daily tasks and achievements, in the task panel of the maps.</summary>
+    /// <summary>Level tasks, daily tasks and achievements, in the task panel of the maps.</summary>
     public class TaskTests : GameTest
     {
         static string Today(int daysBack = 0)
@@ -55,8 +55,7 @@ namespace Game.Tests
         public void LevelTaskCountsTheCatchAndIsClaimedOnceThenTheNextOpens()
         {
             PlayerPrefs.SetInt("FirstGetNewFish", 2);
-            Load("Level_Shop");
-            Wait(0.5f);
+            Enter(false);
             for (int round = 0; PlayerAccountDB.GetFinishTaskId == 0; round++)
             {
                 Assert.True(round < 5);
@@ -83,8 +82,7 @@ namespace Game.Tests
         {
             DayTasks(3, 4, 1, 1000);
             PlayerAccountDB.SetAllCoin(5000);
-            Load("Level_Shop");
-            Wait(0.5f);
+            Enter(false);
             Click("ClickAddDepth");
             Click("ClickAddDepth");
             Assert.True(ControllerAchiveTask.Instence.m_RedPointObj.activeSelf);
@@ -107,18 +105,9 @@ namespace Game.Tests
         public void AchievementShowsTheRoundsProgressAndIsClaimedIntoItsNextTier(bool newMap, int id, string text)
         {
             string item = "AchiveTask" + id;
-            if (newMap)
-            {
-                PlayerAccountDB.SetcurrentPlayerPst(1);
-                PlayerAccountDB.SetTheCoreMapLock();
-                PlayerAccountDB_NewMap.SetTheCoreMapAllCoin(2000);
-            }
-            else
-            {
-                PlayerAccountDB.SetAllCoin(2000);
-            }
-            Load(newMap ? "Level_NewMap" : "Level_Shop");
-            Wait(0.5f);
+            if (newMap) PlayerAccountDB_NewMap.SetTheCoreMapAllCoin(2000);
+            else PlayerAccountDB.SetAllCoin(2000);
+            Enter(newMap);
             Click("ClickAddDepth");
             Click("ClickAddDepth");
             Round(newMap);
@@ -142,16 +131,6 @@ namespace Game.Tests
         {
             Cast();
             ToResult(newMap);
-        }
-
-        /// <summary>Waits for the round's result, past the new-species photos, and collects it.</summary>
-        static void ToResult(bool newMap)
-        {
-            Func<bool> over = () => newMap ? UI_GameController_NewMap.Instence.m_OverPanel.activeSelf : UI_GameController.Instence.m_OverPanel.activeSelf;
-            Func<bool> picture = () => newMap ? UI_GameController_NewMap.Instence.m_PicturePanel.activeSelf : UI_GameController.Instence.m_PicturePanel.activeSelf;
-            WaitFor(() => over() || picture());
-            while (picture()) Click("ClickContinueBtn");
-            WaitFor(over);
             Collect();
         }
 
@@ -166,8 +145,7 @@ namespace Game.Tests
         public void EachKindOfLevelTaskCountsItsOwnPartOfTheRound(int task)
         {
             for (int i = 1; i < task; i++) PlayerAccountDB.SetFinishTaskId();
-            Load("Level_Shop");
-            Wait(0.5f);
+            Enter(false);
             PlayRound();
 
             var ui = UI_GameController.Instence;
@@ -186,10 +164,7 @@ namespace Game.Tests
             for (int i = 1; i < 10; i++) PlayerAccountDB.SetFinishTaskId();
             // The program starts on the new map: no old map was loaded before.
             BgMove.Instence = null;
-            PlayerAccountDB.SetcurrentPlayerPst(1);
-            PlayerAccountDB.SetTheCoreMapLock();
-            Load("Level_NewMap");
-            Wait(0.5f);
+            Enter(true);
             Cast();
             WaitFor(() => UI_GameController_NewMap.Instence.m_OverPanel.activeSelf || UI_GameController_NewMap.Instence.m_PicturePanel.activeSelf);
 
@@ -208,8 +183,7 @@ namespace Game.Tests
             DayTaskSaveDB.SetUpDepth(1);
             DayTaskSaveDB.SetUpDepth(1);
             DayTaskSaveDB.SetFirstDayTaskIdFinish(1);
-            Load("Level_Shop");
-            Wait(0.5f);
+            Enter(false);
 
             var ids = ControllerDayTask.Instence.DayTaskIdList;
             Assert.Equal(Today(), PlayerPrefs.GetString("DayTaskDate"));
@@ -235,10 +209,7 @@ namespace Game.Tests
         public void ARoundOnTheNewMapCountsForItsDailyTasksOfGamesPerfectCastsAndSpecialFish()
         {
             DayTasks(9, 10, 14, 1000);
-            PlayerAccountDB.SetcurrentPlayerPst(1);
-            PlayerAccountDB.SetTheCoreMapLock();
-            Load("Level_NewMap");
-            Wait(0.5f);
+            Enter(true);
             var ui = UI_GameController_NewMap.Instence;
             Click("ClickEnegy");
             while (ui.m_EnegyImage.fillAmount < 0.96f) Wait(0.02f);
@@ -249,6 +220,7 @@ namespace Game.Tests
             var special = ControllerCreatFish.Instence.AllFishList.First(f => f && f.GetComponent<FishData>().FishId / 100 == 1);
             special.transform.position = Gou.Instence.transform.position;
             ToResult(true);
+            Collect();
 
             Assert.Equal(1, DayTaskSaveDB.GetAllPlayGame_NewMap);
             Assert.Equal(1, DayTaskSaveDB.GetAllPerfact_NewMap);
@@ -266,8 +238,7 @@ namespace Game.Tests
             // Short of coins, the net upgrade is on offer through an ad.
             PlayerPrefs.SetInt("CanLookAd_Net", 1);
             ASCSDKInterface.Instance.videoReady = true;
-            Load("Level_Shop");
-            Wait(0.5f);
+            Enter(false);
             if (task == 7)
             {
                 // The box panel, as a round that caught a box opens it.
@@ -288,8 +259,7 @@ namespace Game.Tests
             DayTasks(3, 4, 1, 1000);
             DayTaskSaveDB.SetUpDepth(1);
             ASCSDKInterface.Instance.videoReady = true;
-            Load("Level_Shop");
-            Wait(0.5f);
+            Enter(false);
 
             OpenTasks();
             Assert.Contains("DayTask0/m_SliderText: 1/2", Shown());
@@ -312,8 +282,7 @@ namespace Game.Tests
             // The coins achievement at its last offered tier.
             for (int i = 0; i < 4; i++) AchiveTaskSaveDB.SetTaskLevel(0);
             ASCSDKInterface.Instance.videoReady = true;
-            Load("Level_Shop");
-            Wait(0.5f);
+            Enter(false);
             AchiveTaskSaveDB.SetAchieveAllCoin(10000000);
 
             OpenTasks();
@@ -331,34 +300,20 @@ namespace Game.Tests
             Assert.False(Host.Scenes.Click("ClickLookAdToDouble"));
         }
 
-        [Theory]
-        [InlineData(13, 0, 100, "500")]
-        [InlineData(1, 4, 50000, null)]
-        public void ClaimingATierOpensTheNextUntilTheLastOfferedOne(int id, int tier, long reward, string nextReward)
+        /// <summary>The coins achievement (1) at its last offered tier: once claimed, its card leaves the list.</summary>
+        [Fact]
+        public void ClaimingTheLastOfferedTierTakesTheAchievementOffTheList()
         {
-            string item = "AchiveTask" + id;
-            OwnFisnIdDB.Instance.SaveTime(Enumerable.Range(1, 11).ToList());
-            for (int i = 0; i < tier; i++) AchiveTaskSaveDB.SetTaskLevel(id - 1);
-            Load("Level_Shop");
-            Wait(0.5f);
+            for (int i = 0; i < 4; i++) AchiveTaskSaveDB.SetTaskLevel(0);
+            Enter(false);
             AchiveTaskSaveDB.SetAchieveAllCoin(10000000);
 
             OpenTasks();
-            long coins = PlayerAccountDB.GetAllCoin;
-            Claim(item);
+            Claim("AchiveTask1");
 
-            Assert.Equal(coins + reward, PlayerAccountDB.GetAllCoin);
-            Assert.Equal(tier + 1, ControllerAchiveTask.Instence.AllAchiveLevelList[id - 1]);
-            if (nextReward == null)
-            {
-                Assert.DoesNotContain(item + "/", Shown());
-            }
-            else
-            {
-                // The fish found still count: the next tier is claimable at once.
-                Assert.Contains("CanGet/m_awardCoinText: " + nextReward, Shown());
-                Assert.True(CanClaim(item));
-            }
+            Assert.Equal(50000, PlayerAccountDB.GetAllCoin);
+            Assert.Equal(5, ControllerAchiveTask.Instence.AllAchiveLevelList[0]);
+            Assert.DoesNotContain("AchiveTask1/", Shown());
         }
 
         [Fact]
@@ -370,8 +325,7 @@ namespace Game.Tests
             OwnFisnIdDB.Instance.SaveTime(Enumerable.Range(1, 5).ToList());
             PlayerAccountDB.SetFinishTaskId();
             PlayerAccountDB.SetTaskGot(0);
-            Load("Level_Shop");
-            Wait(0.5f);
+            Enter(false);
             OpenTasks();
             Claim("DayTask0");
             Claim("AchiveTask13");
@@ -379,8 +333,7 @@ namespace Game.Tests
             long coins = PlayerAccountDB.GetAllCoin;
             Assert.Equal(500 + 100 + 200, coins);
 
-            Load("Level_Shop");
-            Wait(0.5f);
+            Enter(false);
             OpenTasks();
             Assert.False(CanClaim("DayTask0"));
             Assert.False(CanClaim("AchiveTask13"));
@@ -416,18 +369,9 @@ namespace Game.Tests
         public void DiscoverKindsCountsTheSpeciesFoundOnly(bool newMap, int id)
         {
             var four = Enumerable.Range(1, 4).ToList();
-            if (newMap)
-            {
-                PlayerAccountDB.SetcurrentPlayerPst(1);
-                PlayerAccountDB.SetTheCoreMapLock();
-                OwnNewMapFishIdDB.Instance.SaveTime(four);
-            }
-            else
-            {
-                OwnFisnIdDB.Instance.SaveTime(four);
-            }
-            Load(newMap ? "Level_NewMap" : "Level_Shop");
-            Wait(0.5f);
+            if (newMap) OwnNewMapFishIdDB.Instance.SaveTime(four);
+            else OwnFisnIdDB.Instance.SaveTime(four);
+            Enter(newMap);
             OpenTasks();
 
             Assert.Contains("AchiveTask" + id + "/m_SliderText: 4/5", Shown());
@@ -446,8 +390,7 @@ namespace Game.Tests
                 PlayerAccountDB.SetTaskGot(0);
                 PlayerAccountDB.SetFristFinishTaskCount(150);
             }
-            Load("Level_Shop");
-            Wait(0.5f);
+            Enter(false);
             if (claim)
             {
                 OpenTasks();

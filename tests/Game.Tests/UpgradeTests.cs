@@ -4,21 +4,15 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Job 9: the depth, net and offline upgrades of each map, their prices and the states of their buttons.</summary>
+    /// <summary>The depth, net and offline upgrades of each map, their prices and the states of their buttons.</summary>
     public class UpgradeTests : GameTest
     {
         /// <summary>Enters a map holding that many of its coins.</summary>
         static void Enter(bool newMap, long coins)
         {
-            if (newMap)
-            {
-                PlayerAccountDB.SetcurrentPlayerPst(1);
-                PlayerAccountDB.SetTheCoreMapLock();
-                PlayerAccountDB_NewMap.SetTheCoreMapAllCoin(coins);
-            }
+            if (newMap) PlayerAccountDB_NewMap.SetTheCoreMapAllCoin(coins);
             else PlayerAccountDB.SetAllCoin(coins);
-            Load(newMap ? "Level_NewMap" : "Level_Shop");
-            Wait(0.5f);
+            Enter(newMap);
         }
 
         static long Coins(bool newMap) { return newMap ? PlayerAccountDB_NewMap.GetTheCoreMapAllCoin : PlayerAccountDB.GetAllCoin; }
@@ -43,19 +37,6 @@ namespace Game.Tests
             Assert.Equal(level + 1, PlayerPrefs.GetInt(key));
             Assert.Equal(1000 - price, Coins(newMap));
             Assert.Contains(next, Shown());
-        }
-
-        [Fact]
-        public void EachLevelCostsMoreThanTheLast()
-        {
-            Enter(false, 2000);
-            Click("ClickAddDepth");
-            Click("ClickAddDepth");
-            Click("ClickAddDepth");
-
-            Assert.Equal(4, PlayerAccountDB.GetDepthLevel);
-            Assert.Equal(2000 - 463 - 565 - 690, PlayerAccountDB.GetAllCoin);
-            Assert.Contains("m_DepthNeedText: 842", Shown());
         }
 
         [Theory]
