@@ -50,6 +50,11 @@ public class ControllerUnlockNewMap : MonoBehaviour
         SystemCommonEvent.Instance.GameUnityADEvent.AddListener(OnEvent_ShowAD_Click);
     }
 
+    void OnDestroy()
+    {
+        SystemCommonEvent.Instance.GameUnityADEvent.RemoveListener(OnEvent_ShowAD_Click);
+    }
+
     private void OnEvent_ShowAD_Click(ShowResult_Ad result_Ad)
     {
         switch (result_Ad)

@@ -78,8 +78,7 @@ public class CreatHomeFish: MonoBehaviour {
     /// </summary>
 
     public void FillLevel() {
-        // Destroys old cells but does not clear FishList, so the destroyed entries stay in the
-        // list ahead of the new ones.
+        // Destroys and forgets the old cells before the new ones are added.
         DeleteAll();
         for (int i = IdStart; i <= IdEnd; i++)
         {
@@ -96,10 +95,10 @@ public class CreatHomeFish: MonoBehaviour {
             tempObj.transform.localPosition = new Vector3(posX, -440 - (i - 1) * 120, 0);
             tempObj.name = string.Format("cell_{0}", i);
 
-            if (i > 44)
+            if (i > 50)
             {
-                // Ids past 44 jump into the 200 range: i = 45 becomes 201.
-                tempObj.SetLevelText(this, i - 44 + 200);
+                // Ids past 50 jump into the 200 range: i = 51 becomes 201.
+                tempObj.SetLevelText(this, i - 50 + 200);
             }
             else
             {
@@ -116,8 +115,7 @@ public class CreatHomeFish: MonoBehaviour {
 
             if (i > 49)
             {
-                // Here the cutoff is index 49, unlike FillLevel's 44: index 50 becomes 201, index
-                // 49 becomes 50.
+                // Index 50 becomes 201 and index 49 becomes 50, as in FillLevel.
                 tempObj.SetLevelText(this, i - 49 + 200);
             }
             else
@@ -137,6 +135,7 @@ public class CreatHomeFish: MonoBehaviour {
                 Destroy(tempObj.gameObject);
             }
         }
+        FishList.Clear();
     }
 
     public void ClickClose() {
@@ -182,9 +181,9 @@ public class CreatHomeFish: MonoBehaviour {
     /// </summary>
     void OneAddCoin()
     {
-        // Stops once the remainder reaches zero or below; if num is under 10, aveAddCoin is 0 and
-        // the remainder never shrinks.
-        if (CurrentAddCoinCount > 0)
+        // Stops once the remainder reaches zero or below, or at once when num is under 10 and
+        // the step is 0.
+        if (CurrentAddCoinCount > 0 && aveAddCoin > 0)
         {
             CurrentAllCoinCount += aveAddCoin;
             m_CurrentCoinText.text = UmengAnalytics.Instence.CoinRate(CurrentAllCoinCount);
@@ -247,7 +246,8 @@ public class CreatHomeFish: MonoBehaviour {
         Destroy(currentObj, 0.5f);
         VoiceContorller.Instence.PlayCoinFly();
         // First tick comes after 0.3 s, then every 0.05 s; a second call before the first finishes
-        // adds another repeat.
+        // replaces its repeat.
+        CancelInvoke("OneAddCoin");
         InvokeRepeating("OneAddCoin", 0.3f, 0.05f);
     }
 

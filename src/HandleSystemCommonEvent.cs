@@ -25,9 +25,8 @@ public class HandleSystemCommonEvent : MonoBehaviour
 
     void OnDestroy()
     {
-        // Only the UI listener is removed; the language listener stays registered after this
-        // object is destroyed.
         SystemCommonEvent.Instance.GameUIEvent.RemoveListener(OnEvent_Click);
+        SystemCommonEvent.Instance.UpdateUILanguageEvent.RemoveListener(OnLanguageEvent_Click);
     }
 
     private void OnEvent_Click(UIParameterInfo arg0)

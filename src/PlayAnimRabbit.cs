@@ -38,7 +38,7 @@ public class PlayAnimRabbit : MonoBehaviour
         // attackAnimation4.
         spineAnimationState.SetAnimation(0, attackAnimation3, false);
         // The animation does not loop, so Complete fires once it ends and the handler empties
-        // track 0, leaving the skeleton on its last pose.
+        // track 0, leaving the skeleton on its last pose, and removes itself.
         spineAnimationState.Complete += On_CompleteClick;
     }
   
@@ -61,7 +61,8 @@ public class PlayAnimRabbit : MonoBehaviour
 
     private void On_CompleteClick(TrackEntry trackEntry)
     {
-        // Runs for any completed entry on this state, not only the one started by the caller.
+        // Runs once, for the death animation that added it; idle then loops on.
+        spineAnimationState.Complete -= On_CompleteClick;
         spineAnimationState.ClearTrack(0);
     }
 }

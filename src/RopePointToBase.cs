@@ -30,7 +30,7 @@ public class RopePointToBase : RopePointBase
                 }
 
                 Vector3 tempV3 = this.transform.position;
-                tempV3.x = Mathf.Lerp(nowPosX, this.m_downRP.transform.position.x, 0.2f);
+                tempV3.x = Mathf.Lerp(nowPosX, this.m_downRP.transform.position.x, t);
                 this.transform.position = tempV3;
             }
         }

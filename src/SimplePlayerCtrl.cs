@@ -34,6 +34,11 @@ public class  SimplePlayerCtrl : MonoBehaviour {
     /// </summary>
     private Vector3 m_targetPickPos = Vector3.zero;
 
+    /// <summary>
+    /// Held at the last check: the frame of the press itself may fall between two checks.
+    /// </summary>
+    private bool m_isPressed;
+
 	// Use this for initialization
 	void Start () {
         this.m_targetTran.position = this.m_lastRP.transform.position;
@@ -50,6 +55,8 @@ public class  SimplePlayerCtrl : MonoBehaviour {
     }
     void InputDrag()
     {
+        bool isDown = Input.GetMouseButton(0) && !m_isPressed;
+        m_isPressed = Input.GetMouseButton(0);
         if (BgMove.Instence != null)
         {
             if (Gou.Instence.m_isCatchBoss == 1)
@@ -59,7 +66,7 @@ public class  SimplePlayerCtrl : MonoBehaviour {
             //回到中心的时候 不让滑动
             if (BgMove.Instence.IsReturnCenter == false)
             {
-                if (Input.GetMouseButtonDown(0))
+                if (isDown)
                 {
                     this.m_pickPos_mouse = this.m_cam.ScreenToWorldPoint(Input.mousePosition);
                     this.m_targetPickPos = this.m_targetTran.localPosition;
@@ -110,6 +117,8 @@ public class  SimplePlayerCtrl : MonoBehaviour {
 
     void InputDrag_NewMap()
     {
+        bool isDown = Input.GetMouseButton(0) && !m_isPressed;
+        m_isPressed = Input.GetMouseButton(0);
         if (BgMove_NewMap.Instence != null)
         {
             if (Gou.Instence.m_isCatchBoss == 1)
@@ -119,7 +128,7 @@ public class  SimplePlayerCtrl : MonoBehaviour {
             //回到中心的时候 不让滑动
             if (BgMove_NewMap.Instence.IsReturnCenter == false)
             {
-                if (Input.GetMouseButtonDown(0))
+                if (isDown)
                 {
                     this.m_pickPos_mouse = this.m_cam.ScreenToWorldPoint(Input.mousePosition);
                     this.m_targetPickPos = this.m_targetTran.localPosition;

@@ -340,7 +340,8 @@ public class UI_GameController : MonoBehaviour
     //增加金币
     void OneAddCoin()
     {
-        if (CurrentAddCoinCount > 0)
+        // A step of 0 (fewer coins than steps) ends at once with the saved total.
+        if (CurrentAddCoinCount > 0 && aveAddCoin > 0)
         {
             CurrentAllCoinCount += aveAddCoin;
             m_CurrentCoinText.text = UmengAnalytics.Instence.CoinRate(CurrentAllCoinCount);
@@ -363,7 +364,7 @@ public class UI_GameController : MonoBehaviour
         if (isFish)
         {
             AchiveTaskSaveDB.SetSigleEarnCoin(num);
-            if (num == 0||currentFishCount==0)
+            if (num == 0||CurrentFishCount==0)
             {
                 aveAddCoin = 0;
             }
@@ -417,9 +418,9 @@ public class UI_GameController : MonoBehaviour
     //更换背景音乐
     void ChangeBgMusic(bool isdown)
     {
-        // A negative day count uses the normal day track. Zero or more uses the event track, and
-        // the other source is switched off.
-        if (LimitActivitySaveDB.GetHaveDay() < 0)
+        // With no day left the normal day track plays. While the event runs the event track plays,
+        // and the other source is switched off.
+        if (LimitActivitySaveDB.GetHaveDay() <= 0)
         {
             m_currentAudioSouceBG = m_audioSourceBG1;
             m_AudioSouceBG2.enabled = false;

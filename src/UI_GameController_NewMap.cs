@@ -337,10 +337,9 @@ public class UI_GameController_NewMap : MonoBehaviour
         if (isFish)
         {
             AchiveTaskSaveDB_NewMap.SetSigleEarnCoin_NewMap(num);
-            // This check reads currentFishCount, but the division below uses CurrentFishCount.
-            // They are separate fields: ShowFishTest sets the first, and CreatCoin advances the
-            // second.
-            if (num == 0 || currentFishCount == 0)
+            // CreatCoin advances CurrentFishCount over FishList; a round of rare fish only leaves it
+            // at 0.
+            if (num == 0 || CurrentFishCount == 0)
             {
                 aveAddCoin = 0;
             }
@@ -424,9 +423,9 @@ public class UI_GameController_NewMap : MonoBehaviour
 
     void ChangeBgMusic(bool isdown)
 	{
-        // A negative day count selects source 1. Zero or above selects source 2, and the unused
+        // With no day left source 1 is selected. While the event runs source 2 is, and the unused
         // source is disabled.
-        if (LimitActivitySaveDB.GetHaveDay() < 0)
+        if (LimitActivitySaveDB.GetHaveDay() <= 0)
         {
             m_currentAudioSouceBG = m_audioSourceBG1;
             m_AudioSouceBG2.enabled = false;

@@ -189,9 +189,8 @@ public class UI_NewMapShop : MonoBehaviour
     }
     public void ClickLeftBtn()
     {
-        // From 1 this goes to 0 and plays "1100-0". From 0 it drops to -1, still plays "1100-0"
-        // and is reset to 0.
-        if (ClickCount >= 0)
+        // From 1 this goes to 0 and plays "1100-0". At 0 the preview is already leftmost.
+        if (ClickCount > 0)
         {
             ClickCount--;
             VoiceContorller.Instence.PlayDianjiBtn();

@@ -172,8 +172,6 @@ public class UI_Shop : MonoBehaviour {
       go.transform.localPosition = new Vector3(-250 + (i - 1) * 230, PstY, 0);
       go.name = string.Format("cell_{0}" ,i);
       go.SetLevelText(this,i);
-      // Old cells are destroyed but their entries stay in the list, so it keeps growing across
-      // refills; the null check in DeleteAll skips destroyed ones.
       levelList.Add(go);
 
       if (OwnFishRodIdList.Contains(i) == false)
@@ -237,10 +235,11 @@ public class UI_Shop : MonoBehaviour {
       // Cells are 910 apart; id 6 sits at x = 0.
       go.transform.localPosition = new Vector3((i - 6) * 910, 250, 0);
       go.name = string.Format("cell_{0}", i);
-      go.SetLevelText(this, i);
+      // Character ids are list index plus 50, as in FillLevel.
+      go.SetLevelText(this, i - IdStart + 50);
       PlayerlList.Add(go);
 
-      if (OwnPlayerIdList.Contains(i) == false)
+      if (OwnPlayerIdList.Contains(i - IdStart + 50) == false)
       {
         go.Unpurchased();
       }
@@ -265,6 +264,7 @@ public class UI_Shop : MonoBehaviour {
         Destroy(go.gameObject);
       }
     }
+    levelList.Clear();
   }
 
   /// <summary>
@@ -280,6 +280,7 @@ public class UI_Shop : MonoBehaviour {
         Destroy(go.gameObject);
       }
     }
+    PlayerlList.Clear();
   }
 
   public void ChangePlayerFishRod()

@@ -18,6 +18,7 @@ namespace Game.Tests
         protected GameTest()
         {
             PlayerLoop.Reset();
+            Time.deltaTime = 0.02f;
             PlayerPrefs.Path = PrefsFile;
             PlayerPrefs.DeleteAll();
             PlayerPrefs.Save();

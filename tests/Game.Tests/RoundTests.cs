@@ -75,6 +75,17 @@ namespace Game.Tests
             Drag(100);
             Assert.Equal(100, Hook.localPosition.x, 1);
             Release();
+            // At 100 frames a second the rod's check runs every other frame: a new press, on
+            // either frame, takes the hook on from where it is.
+            Time.deltaTime = 0.01f;
+            for (int i = 0; i < 2; i++)
+            {
+                Drag(0);
+                Assert.Equal(100, Hook.localPosition.x, 1);
+                Release();
+                Wait(0.01f);
+            }
+            Time.deltaTime = 0.02f;
             ToResult(newMap);
 
             Assert.Equal("3 / 3", ui.m_FishCountText.text);
