@@ -54,6 +54,11 @@ public class ControllerFlyFish : MonoBehaviour
         // The ad event is shared; adEnum decides whether a result belongs to this panel.
         SystemCommonEvent.Instance.GameUnityADEvent.AddListener(OnEvent_ShowAD_Click);
     }
+
+    void OnDestroy()
+    {
+        SystemCommonEvent.Instance.GameUnityADEvent.RemoveListener(OnEvent_ShowAD_Click);
+    }
     /// <summary>
     /// 设置不显示飞鱼
     /// </summary>

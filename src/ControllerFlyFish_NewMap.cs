@@ -63,6 +63,11 @@ public class ControllerFlyFish_NewMap : MonoBehaviour {
         SystemCommonEvent.Instance.GameUnityADEvent.AddListener(OnEvent_ShowAD_Click);
     }
 
+    void OnDestroy()
+    {
+        SystemCommonEvent.Instance.GameUnityADEvent.RemoveListener(OnEvent_ShowAD_Click);
+    }
+
     public void SetNotShowFlyFish()
     {
         this.m_FlyFishList[1].SetActive(false);

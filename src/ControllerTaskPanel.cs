@@ -82,6 +82,11 @@ public class ControllerTaskPanel : MonoBehaviour
         m_getAllClickBtn.onClick.AddListener(ClickLookAdToDouble);
         SystemCommonEvent.Instance.GameUnityADEvent.AddListener(OnEvent_ShowAD_Click);
     }
+
+    void OnDestroy()
+    {
+        SystemCommonEvent.Instance.GameUnityADEvent.RemoveListener(OnEvent_ShowAD_Click);
+    }
    
     /// <summary>
     /// Only a finished video whose request came from this panel claims the rewards; the flag is

@@ -58,9 +58,14 @@ public class UI_OverScript : MonoBehaviour {
 
   void Start()
   {
-    // The listener is added in Start and never removed, so any ad result raised while this panel
-    // exists reaches this handler.
+    // The listener is added in Start and removed in OnDestroy, so any ad result raised while this
+    // panel exists reaches this handler.
     SystemCommonEvent.Instance.GameUnityADEvent.AddListener(OnEvent_ShowAD_Click);
+  }
+
+  void OnDestroy()
+  {
+    SystemCommonEvent.Instance.GameUnityADEvent.RemoveListener(OnEvent_ShowAD_Click);
   }
 
   void OnEvent_ShowAD_Click(ShowResult_Ad arg0)
