@@ -3,8 +3,8 @@ using UnityEngine.UI;
 using System.Text;
 
 /// <summary>
-/// Grants coins for time away. SaveDate toggles the enter/exit flag on start and on every pause, so
-/// each call is treated as either a return or a departure.
+/// Grants coins for time away. SaveDate toggles the enter/exit flag; start and each pause or resume
+/// call it only when they change the state, so each call is a return or a departure.
 /// </summary>
 public class OffLine : MonoBehaviour
 {
@@ -31,7 +31,7 @@ public class OffLine : MonoBehaviour
         Application.targetFrameRate = 60;
         SystemCommonEvent.Instance.GameUnityADEvent.AddListener(OnEvent_ShowAD_Click);
         CheckHaveVideo();
-        SaveDate();
+        OnApplicationPause(false);
     }
 
     /// <summary>
@@ -65,11 +65,15 @@ public class OffLine : MonoBehaviour
     }
 
     /// <summary>
-    /// This runs on both pause and resume, which is what flips GetEnterGame.
+    /// A pause while in the game is a departure and a resume after one a return; a repeated call,
+    /// such as the engine's resume call at start, leaves GetEnterGame as it is.
     /// </summary>
-    void OnApplicationPause()
+    void OnApplicationPause(bool pause)
     {
-        SaveDate();
+        if (pause == (PlayerAccountDB.GetEnterGame == 0))
+        {
+            SaveDate();
+        }
     }
 
     public void SaveDate()

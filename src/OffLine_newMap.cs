@@ -31,7 +31,7 @@ public class OffLine_newMap : MonoBehaviour
         Application.targetFrameRate = 60;
         SystemCommonEvent.Instance.GameUnityADEvent.AddListener(OnEvent_ShowAD_Click);//广告
         CheckHaveVideo();
-        SaveDate();
+        OnApplicationPause(false);
     }
     void OnEvent_ShowAD_Click(ShowResult_Ad arg0)
     {
@@ -62,12 +62,15 @@ public class OffLine_newMap : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs on pause and resume alike; SaveDate flips the stored enter flag, so calls are expected
-    /// to alternate between leaving and entering.
+    /// SaveDate flips the stored enter flag, so it runs only when the call changes the state: a
+    /// pause after entering is a leave, a resume after leaving an enter; repeated calls do nothing.
     /// </summary>
-    void OnApplicationPause()
+    void OnApplicationPause(bool pause)
     {
-        SaveDate();
+        if (pause == (PlayerAccountDB_NewMap.GetTheCoreMapEnterGame == 0))
+        {
+            SaveDate();
+        }
     }
 
     public void SaveDate()

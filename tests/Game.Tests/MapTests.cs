@@ -159,6 +159,8 @@ namespace Game.Tests
         {
             PlayerPrefs.SetInt(newMap ? "TheCoreMapLostLevel" : "LostLevel", level);
             Enter(newMap);
+            // The engine's resume call as the map starts changes nothing.
+            PlayerLoop.Pause(false);
             LeaveAndReturn(newMap, minutes);
 
             dynamic offline = newMap ? (MonoBehaviour)OffLine_newMap.Instence : OffLine.Instence;
