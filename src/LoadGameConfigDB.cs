@@ -140,13 +140,13 @@ public class LoadGameConfigDB : MonoBehaviour
     /// </summary>
     public void CalculateHaveBoss()
     {
-        // temp is computed but not read below; at rate level 1 it is 5, and each level adds 0.2.
+        // temp is the show rate in percent: at rate level 1 it is 5, and each level adds 0.2.
         float temp = (1 + 4) + (PlayerAccountDB_NewMap.GetBossShowRateLevel - 1) * 0.2f;
 
         // Random.Range with ints excludes the upper bound, so dd is 0 to 99.
         int dd = Random.Range(0, 100);
 
-        if (dd < 100)
+        if (dd < temp)
         {
             m_haveBossObj.SetActive(true);
 

@@ -170,9 +170,10 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// With the new map open and past its depth level 7, the fifth counted game's collect rolls a boss:
-        /// seed 3 rolls 69 (45 and up: the new map) and 86 (75 and up: the shark, 702). A round there
-        /// meets it, the tap button beats it, and its prize (seed 2 rolls 77: coins) is saved.
+        /// With the new map open and past its depth level 7, from the fifth counted game each collect rolls
+        /// for a boss at the show rate, 5 in 100: seed 3 rolls 29, no boss; seed 146 rolls 0, a boss, 65
+        /// (45 and up: the new map) and 82 (75 and up: the shark, 702). A round there meets it, the tap
+        /// button beats it, and its prize (seed 2 rolls 77: coins) is saved.
         /// </summary>
         [Fact]
         public void ABossRolledAfterFiveGamesIsFoughtOnItsMapAndItsPrizeSaved()
@@ -183,10 +184,15 @@ namespace Game.Tests
             PlayerPrefs.SetInt("TheCoreMapDepthLevel", 8);
             PlayerPrefs.SetInt("IntervalGameCountBoss", 4);
             Enter(false);
-            Cast();
-            ToResult(false);
-            Random.InitState(3);
-            Click("ClickCollect");
+            foreach (int seed in new[] { 3, 146 })
+            {
+                Wait(3);
+                Cast();
+                ToResult(false);
+                Random.InitState(seed);
+                Click("ClickCollect");
+                Assert.Equal(seed == 146 ? 1 : 0, PlayerAccountDB.GetcurrentHaveBoss);
+            }
             Assert.Equal(new[] { 1, 1, 702 }, new[] { PlayerAccountDB.GetcurrentHaveBoss, PlayerAccountDB.GetcurrentBossPst, PlayerAccountDB.GetcurrentBossId });
 
             Enter(true);
