@@ -12,7 +12,7 @@ public class Singleton<T>
     static Singleton()
     {
         //调用无参构造函数
-        ms_instance = Activator.CreateInstance<T>();
+        ms_instance = (T)Activator.CreateInstance(typeof(T), true);
     }
 
     public static T Instance
