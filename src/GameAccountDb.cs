@@ -13,8 +13,7 @@ public class GameAccountDb  {
 
 	public static void SetDepth(int v)
 	{
-		// Ignores v and adds one to the cached value, which is 0 until GetDepth has been read.
-		m_Depth ++;
+		m_Depth = v;
 		PlayerPrefs.SetInt ("Depth", m_Depth);
 	}
 	

@@ -118,7 +118,10 @@ public class PlayerAccountDB
     {
         m_DepthLevel = GetDepthLevel;
         m_DepthLevel++;
-        UmengAnalytics.Instence.SetLevel(m_DepthLevel);
+        if (UmengAnalytics.Instence != null)
+        {
+            UmengAnalytics.Instence.SetLevel(m_DepthLevel);
+        }
         // Maps level to a depth of 30 plus 10 per level above 1. Level 8 gives 30 + 70 = 100, so
         // DepthProp_100 is sent; levels 18 and 28 send 200 and 300.
         int num = 30 + (m_DepthLevel - 1) * 10;
@@ -418,8 +421,7 @@ public class PlayerAccountDB
 
     public static void AddFirstGetNewFish()
     {
-        // Increments the cached field, which holds the saved count only after the getter has been
-        // read during this run.
+        m_FirstGetNewFish = GetFirstGetNewFish;
         m_FirstGetNewFish++;
         PlayerPrefs.SetInt("FirstGetNewFish", m_FirstGetNewFish);
     }
@@ -884,9 +886,7 @@ public class PlayerAccountDB
         PlayerPrefs.SetInt("UnlockExShop", m_UnlockExShop);
         if (UmengAnalytics.Instence != null)
         {
-            // The event carries the cached m_LostLevel, which reflects storage only if
-            // GetLostLevel or SetLostLevel has run during this run.
-            UmengAnalytics.Instence.AnalyticsEvent("UnlockExchangeShop", m_LostLevel.ToString());
+            UmengAnalytics.Instence.AnalyticsEvent("UnlockExchangeShop", GetLostLevel.ToString());
         }
     }
 
@@ -902,8 +902,8 @@ public class PlayerAccountDB
 
     public static void SetClickDownBoss(int v)
     {
-        // v is ignored. Each call adds 1 to the cached field, which matches storage only after
-        // GetClickDownBoss has been read.
+        // v is ignored. Each call adds 1 to the stored count.
+        m_ClickDownBoss = GetClickDownBoss;
         m_ClickDownBoss++;
 
         PlayerPrefs.SetInt("ClickDownBoss", m_ClickDownBoss);

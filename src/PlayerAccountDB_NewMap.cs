@@ -393,12 +393,9 @@ public class PlayerAccountDB_NewMap {
             return m_TheCoreMapFirstGetNewFish;
         }
     }
-    /// <summary>
-    /// Adds to the cached field without reading PlayerPrefs first. The getter must run earlier in
-    /// the session, or the count restarts from 0 and overwrites the stored value.
-    /// </summary>
     public static void AddFirstGetNewFishTheCoreMap()
     {
+        m_TheCoreMapFirstGetNewFish = GetTheCoreMapFirstGetNewFish;
         m_TheCoreMapFirstGetNewFish++;
         PlayerPrefs.SetInt("TheCoreMapFirstGetNewFish", m_TheCoreMapFirstGetNewFish);
     }
@@ -437,8 +434,7 @@ public class PlayerAccountDB_NewMap {
         }
     }
     /// <summary>
-    /// Also adds one to the daily game count. That count is written under the key
-    /// "OnDayPlayAllGameCount", not the key its getter reads.
+    /// Also adds one to the daily game count.
     /// </summary>
     public static void SetPlayAllGameCount()
     {
@@ -616,9 +612,7 @@ public class PlayerAccountDB_NewMap {
         }
     }
     /// <summary>
-    /// A negative v resets the count to 0, and any other value adds one. The write goes to
-    /// "OnDayPlayAllGameCount". The getter reads "OnDayPlayAllGameCountTheCoreMap", which is never
-    /// written here, so the increment starts from that key's value, or 0 if absent.
+    /// A negative v resets the count to 0, and any other value adds one to the stored count.
     /// </summary>
     public static void SetOnDayPlayAllGameCountTheCoreMap(int v)
     {
@@ -631,7 +625,7 @@ public class PlayerAccountDB_NewMap {
             m_OnDayPlayAllGameCountTheCoreMap= GetOnDayPlayAllGameCountTheCoreMap;
             m_OnDayPlayAllGameCountTheCoreMap++;
         }       
-        PlayerPrefs.SetInt("OnDayPlayAllGameCount", m_OnDayPlayAllGameCountTheCoreMap);
+        PlayerPrefs.SetInt("OnDayPlayAllGameCountTheCoreMap", m_OnDayPlayAllGameCountTheCoreMap);
     }
     #endregion
 
