@@ -385,11 +385,11 @@ public class DayTaskItem : MonoBehaviour {
     {
         if (Info.mapType == e_mapType.e_oldMap)
         {
-            // The coin total is added on every call. The Contains check keeps the list itself from
-            // getting duplicate entries when SetTaskInfo runs again.
-            ControllerTaskPanel.Instence.AllCanAwardCoin += currentTaskAwardCoin;
+            // The coins are added with the list entry, so running SetTaskInfo again adds neither
+            // twice.
             if (!ControllerTaskPanel.Instence.HaveAwardDayItemList.Contains(this))
             {
+                ControllerTaskPanel.Instence.AllCanAwardCoin += currentTaskAwardCoin;
                 ControllerTaskPanel.Instence.HaveAwardDayItemList.Add(this);
             }
         }
@@ -398,9 +398,9 @@ public class DayTaskItem : MonoBehaviour {
     {
         if (Info.mapType == e_mapType.e_newMap)
         {
-            ControllerTaskPanel.Instence.AllCanAwardCoin_NewMap += currentTaskAwardCoin;
             if (!ControllerTaskPanel.Instence.HaveAwardDayItemList_NewMap.Contains(this))
             {
+                ControllerTaskPanel.Instence.AllCanAwardCoin_NewMap += currentTaskAwardCoin;
                 ControllerTaskPanel.Instence.HaveAwardDayItemList_NewMap.Add(this);
             }
         }
