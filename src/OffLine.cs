@@ -34,6 +34,11 @@ public class OffLine : MonoBehaviour
         OnApplicationPause(false);
     }
 
+    void OnDestroy()
+    {
+        SystemCommonEvent.Instance.GameUnityADEvent.RemoveListener(OnEvent_ShowAD_Click);
+    }
+
     /// <summary>
     /// Only a finished ad for the offline double pays double. The ad type is reset for every
     /// result.

@@ -33,6 +33,11 @@ public class OffLine_newMap : MonoBehaviour
         CheckHaveVideo();
         OnApplicationPause(false);
     }
+
+    void OnDestroy()
+    {
+        SystemCommonEvent.Instance.GameUnityADEvent.RemoveListener(OnEvent_ShowAD_Click);
+    }
     void OnEvent_ShowAD_Click(ShowResult_Ad arg0)
     {
         // The double reward is paid only for a finished ad that was requested from this panel;

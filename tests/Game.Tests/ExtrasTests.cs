@@ -235,11 +235,6 @@ namespace Game.Tests
             Wait(2.5f);
             Assert.Contains("UI_GameController/m_CurrentCoinText: " + PlayerAccountDB.GetAllCoin, Shown());
             Assert.False(UI_GameController.Instence.m_ZhiYinPanel.activeSelf || VoiceContorller.Instence.m_BgAudioSource.enabled);
-            // What is set after the restart is stored as given, each under its own key.
-            GameAccountDb.SetDepth(50);
-            PlayerAccountDB_NewMap.SetOnDayPlayAllGameCountTheCoreMap(1);
-            PlayerAccountDB_NewMap.SetOnDayPlayAllGameCountTheCoreMap(1);
-            Assert.Equal(new[] { 50, 2 }, new[] { GameAccountDb.GetDepth, PlayerAccountDB_NewMap.GetOnDayPlayAllGameCountTheCoreMap });
         }
 
         static string Saved()

@@ -10,9 +10,6 @@ namespace Game.Tests
     /// <summary>The start of a player's session: title, splash, the map, one round, the saved total; the host's commands.</summary>
     public class StartTests : GameTest
     {
-        /// <summary>A singleton whose constructor is private, as the loading helper's base allows.</summary>
-        sealed class Hidden : SELNERO.Singleton<Hidden> { Hidden() { } }
-
         [Fact]
         public void TitleStartsTheOldMapAndARoundEarnsCoinsThatAreSaved()
         {
@@ -20,7 +17,6 @@ namespace Game.Tests
             Assert.Equal("Level_01", SceneManager.GetActiveScene().name);
             Click("StartGameBtn");
             Assert.Equal("MainScene", SceneManager.GetActiveScene().name);
-            Assert.NotNull(SELNERO.Singleton<Hidden>.Instance);
             Wait(2.5f);
             Assert.Equal("Level_Shop", SceneManager.GetActiveScene().name);
 

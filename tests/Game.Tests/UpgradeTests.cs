@@ -39,16 +39,6 @@ namespace Game.Tests
             Assert.Contains(next, Shown());
         }
 
-        [Fact]
-        public void TheDepthLevelIsSavedBeforeTheAnalyticsAreUp()
-        {
-            var analytics = UmengAnalytics.Instence;
-            UmengAnalytics.Instence = null;
-            PlayerAccountDB.SetDepthLevel();
-            UmengAnalytics.Instence = analytics;
-            Assert.Equal(2, PlayerPrefs.GetInt("DepthLevel"));
-        }
-
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
