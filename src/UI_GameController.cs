@@ -214,7 +214,7 @@ public class UI_GameController : MonoBehaviour
     //回调接口
     private void OnEvent_ShowAD_Click(ShowResult_Ad arg0)
     {
-        // Only a finished ad grants the upgrade; skipped or failed results change nothing.
+        // Only a finished ad grants the upgrade; skipped or failed results only clear the request.
         if (arg0 == ShowResult_Ad.Finished)
         {
             if (ControllerDayTask.Instence.DayTaskTypeList.Contains(e_taskType.LookAd))
@@ -284,9 +284,9 @@ public class UI_GameController : MonoBehaviour
                 SetTextNumber();
                 SetDownCoin();
             }
-            // Cleared so a later ad result cannot grant the same upgrade twice.
-            adEnum = AdEnum.None;
         }
+        // Cleared on every result, so a later ad cannot grant an upgrade it did not ask for.
+        adEnum = AdEnum.None;
     }
     //重置数据
     public void ResetData()

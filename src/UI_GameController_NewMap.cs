@@ -283,10 +283,9 @@ public class UI_GameController_NewMap : MonoBehaviour
                 SetTextNumber();
 				SetDownCoin ();
             }
-            // Cleared after a finished ad, so a later ad event cannot grant the same upgrade
-            // twice.
-            adEnum = AdEnum_NewMap.None;
         }
+        // Cleared on every result, so a later ad cannot grant an upgrade it did not ask for.
+        adEnum = AdEnum_NewMap.None;
     }
 
 

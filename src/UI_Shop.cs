@@ -369,6 +369,9 @@ public class UI_Shop : MonoBehaviour {
       UI_GameController.m_TXYuPiao.SetActive(true);
       UI_GameController.m_UIObj.SetActive(true);
     UI_GameController.m_CD.SetActive(true);
+    // The upgrade buttons are weighed again against the coins the shop has left.
+    UI_GameController.SetDownCoin();
+    UI_GameController.SetTextNumber();
     m_ControllerPlayerCreat.CreatPlayer();
 
     UI_GameController.m_MainBgObj.SetActive(true);

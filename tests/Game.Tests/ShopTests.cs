@@ -25,18 +25,20 @@ namespace Game.Tests
         [Fact]
         public void ARodAndARoleBoughtAndUsedInTheShopFishTheNextRound()
         {
-            OpenOldShop(25000);
+            OpenOldShop(23400);
             Click("cell_3/ClickBuyBtn");
             Click("cell_3/ClickUseBtn");
             Click("Role51/ClickBuyBtn");
             Click("Role51/ClickUseBtn");
 
-            Assert.Equal(25000 - 3000 - 20000, PlayerAccountDB.GetAllCoin);
+            Assert.Equal(23400 - 3000 - 20000, PlayerAccountDB.GetAllCoin);
             Assert.Equal(new[] { 1, 3 }, FishRodSaveDB.Instance.GetDict());
             Assert.Equal(new[] { 50, 51 }, OwnPlayerDB.Instance.GetDict());
-            Assert.Contains("ShopPanel/currentCoinText: 2000", Shown());
+            Assert.Contains("ShopPanel/currentCoinText: 400", Shown());
 
             Click("ClickShopReturnBtn");
+            // 400 coins left: the depth upgrade (463) is no longer offered.
+            Assert.False(UI_GameController.Instence.Depth_buySetValue.m_clickBtn.enabled);
             Assert.Equal("PlayerNan", ControllerPlayerCreat.Instence.m_CurrentPlayerPrefab.name);
             Assert.Equal("Rod3", UI_GameController.Instence.m_Player.name);
             Cast();

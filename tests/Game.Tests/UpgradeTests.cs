@@ -80,9 +80,19 @@ namespace Game.Tests
             PlayerPrefs.SetInt(offer, 1);
             ASCSDKInterface.Instance.videoReady = true;
             Enter(newMap, 400);
+            // An ad gone by the time it is pressed leaves no request that the next ad, the
+            // result's, would grant.
+            ASCSDKInterface.Instance.videoReady = false;
+            Click("ClickAddDepth");
+            ASCSDKInterface.Instance.videoReady = true;
+            Ui(newMap).m_OverPanel.SetActive(true);
+            Wait(0.1f);
+            Assert.True(Scenes.Click("ClickDoubleBtn") || Scenes.Click("ClickThreeBtn"));
+            Wait(3);
+            Assert.Equal(level, PlayerPrefs.GetInt(key, level));
             Click("ClickAddDepth");
 
-            Assert.Equal(1, ASCSDKInterface.Instance.videoCount);
+            Assert.Equal(2, ASCSDKInterface.Instance.videoCount);
             Assert.Equal(level + 1, PlayerPrefs.GetInt(key));
             Assert.Equal(0, PlayerPrefs.GetInt(offer));
             Assert.Equal(400, Coins(newMap));
