@@ -80,13 +80,14 @@ public class AdmobModeCeShi : MonoBehaviour
     }
 
     /// <summary>
-    /// Rewarded video: not gated by GetHaveAds. When no video is ready, listeners get Failed right
-    /// away, so a reward never waits forever.
+    /// Rewarded video: not gated by GetHaveAds. With no network or no video ready, listeners get
+    /// Failed right away, so a reward never waits forever.
     /// </summary>
     public void Jone()
     {
         if (Application.internetReachability == NetworkReachability.NotReachable)
         {
+            SendCommonEvent.Instance.SendEvent_AD(ShowResult_Ad.Failed);
             UI_UnityAds.Instance.ADSNoNetWork();
             Debug.Log("当前没有网络+标记");
             return;

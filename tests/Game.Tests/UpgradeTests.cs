@@ -80,11 +80,13 @@ namespace Game.Tests
             PlayerPrefs.SetInt(offer, 1);
             ASCSDKInterface.Instance.videoReady = true;
             Enter(newMap, 400);
-            // An ad gone by the time it is pressed leaves no request that the next ad, the
-            // result's, would grant.
-            ASCSDKInterface.Instance.videoReady = false;
+            // An ad gone by the time it is pressed (on the new map, the network gone) leaves no
+            // request that the next ad, the result's, would grant.
+            ASCSDKInterface.Instance.videoReady = newMap;
+            if (newMap) Application.internetReachability = NetworkReachability.NotReachable;
             Click("ClickAddDepth");
             ASCSDKInterface.Instance.videoReady = true;
+            Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             Ui(newMap).m_OverPanel.SetActive(true);
             Wait(0.1f);
             Assert.True(Scenes.Click("ClickDoubleBtn") || Scenes.Click("ClickThreeBtn"));
