@@ -79,7 +79,7 @@ public class Map_Item : MonoBehaviour
             }
             // The rate is truncated before multiplying: level 0 gives 13 per unit, level 10 about
             // 108.
-            AddCoinCount = (addEnegy / 60) * (int)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB.GetLostLevel));
+            AddCoinCount = (addEnegy / 60) * (long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB.GetLostLevel));
             m_offlineCoinText.text = UmengAnalytics.Instence.CoinRate(AddCoinCount);
         }
         // The card for the map the player is on can't be clicked to move to.
@@ -135,7 +135,7 @@ public class Map_Item : MonoBehaviour
                 }
                 // Uses the new map's offline time and level with the same formula and cap as map
                 // 1.
-                AddCoinCount = (addEnegy / 60) * (int)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB_NewMap.GetTheCoreMapLostLevel));
+                AddCoinCount = (addEnegy / 60) * (long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB_NewMap.GetTheCoreMapLostLevel));
                 m_offlineCoinText.text = UmengAnalytics.Instence.CoinRate(AddCoinCount);
             }
             m_unlockObj.SetActive(false);

@@ -15,7 +15,7 @@ public class OffLine : MonoBehaviour
     public Text m_AddLineCoinText;
     public Text m_OffLineCoinText;
     //离线获得的钱
-    public int AddCoinCount;
+    public long AddCoinCount;
     public Text mLogTxt;
     private StringBuilder m_sLog = new StringBuilder();
 
@@ -141,6 +141,8 @@ public class OffLine : MonoBehaviour
                 else
                 {
                     CacluOffLineCoin();
+                    // The time away is paid once: the next return counts from the next departure.
+                    PlayerPrefs.SetString(PlayerLevelTimeDB.OldMapDateKey, "");
 
                     if (AddCoinCount <= 0)
                     {
@@ -172,6 +174,8 @@ public class OffLine : MonoBehaviour
     /// </summary>
     private void CacluOffLineCoin()
     {
+        // A reward still on show is kept when the player leaves and comes back before collecting.
+        if (m_OffLinePanel.activeSelf) return;
         int cutTime = PlayerLevelTimeDB.Instance.GetAddEnegy();
 
         Debug.Log(cutTime+"old");
@@ -187,7 +191,7 @@ public class OffLine : MonoBehaviour
             }
             // The integer cast happens before multiplying by the minutes, so the fractional part
             // of the rate per minute is dropped.
-            AddCoinCount = (cutTime / 60) * (int)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB.GetLostLevel));
+            AddCoinCount = (cutTime / 60) * (long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB.GetLostLevel));
         }
     }
 

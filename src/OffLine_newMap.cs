@@ -14,7 +14,7 @@ public class OffLine_newMap : MonoBehaviour
     public GameObject m_doubleBtnObj;  //双倍
     public Text m_AddLineCoinText; //计算的收益
     public Text m_OffLineCoinText; //单倍收集
-    public int AddCoinCount; //计算的收益
+    public long AddCoinCount; //计算的收益
 
     public Text mLogTxt;//广告打印信息
 
@@ -132,6 +132,8 @@ public class OffLine_newMap : MonoBehaviour
                 Debug.Log("*****");
                 //有离线时间才生效
                 CacluOffLineCoin();
+                // The time away is paid once: the next return counts from the next departure.
+                PlayerPrefs.SetString(PlayerLevelTimeDB.NewMapDateKey, "");
                 if (AddCoinCount <= 0)
                 {
                     //不显示
@@ -160,6 +162,8 @@ public class OffLine_newMap : MonoBehaviour
 
     void CacluOffLineCoin()
     {
+        // A reward still on show is kept when the player leaves and comes back before collecting.
+        if (m_OffLinePanel.activeSelf) return;
         int timeOffLine = PlayerLevelTimeDB.Instance.GetNewMapOfflineTime();
         Debug.Log(timeOffLine + "jiange");
         // Three minutes or less gives no reward. The time is capped at 240 minutes, e.g. 300
@@ -173,9 +177,9 @@ public class OffLine_newMap : MonoBehaviour
             {
                 timeOffLine = 3600 * 4;
             }
-            // Per-minute coins are 13.6*2.72^(0.2075*level), cut to an int; at level 0 that is 13,
+            // Per-minute coins are 13.6*2.72^(0.2075*level), cut to a whole number; at level 0 that is 13,
             // so 10 minutes give 130.
-            AddCoinCount = timeOffLine / 60 * ((int)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB_NewMap.GetTheCoreMapLostLevel)));
+            AddCoinCount = timeOffLine / 60 * ((long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB_NewMap.GetTheCoreMapLostLevel)));
         }
         Debug.Log(AddCoinCount + "qianshu");
     }

@@ -57,6 +57,13 @@ namespace Game.Tests
             Wait(1);
             Assert.Equal(160, PlayerAccountDB.GetAllCoin);
             Assert.Contains("m_CurrentCoinText: 160", Shown());
+
+            // Leaving while offline saves no time, and the time already paid is not paid again.
+            Application.internetReachability = NetworkReachability.NotReachable;
+            PlayerLoop.Pause(true);
+            Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+            PlayerLoop.Pause(false);
+            Assert.False(OffLine.Instence.m_OffLinePanel.activeSelf);
         }
 
         [Fact]
@@ -149,19 +156,23 @@ namespace Game.Tests
 
         // ---- the rules ----
 
-        /// <summary>Whole minutes away times the offline level's rate; nothing up to 2 minutes; at most 240 minutes.</summary>
+        /// <summary>Whole minutes away times the offline level's rate; nothing up to 2 minutes; at most 240 minutes; past an int at level 65 (a box or boss prize goes past the shop's 60).</summary>
         [Theory]
         [InlineData(false, 1, 2, 0)]
         [InlineData(false, 1, 3, 48)]
         [InlineData(false, 5, 300, 9120)]
         [InlineData(true, 3, 300, 6000)]
-        public void OfflineCoinsAreCappedAtFourHours(bool newMap, int level, int minutes, int coins)
+        [InlineData(false, 65, 300, 240L * 9880688)]
+        public void OfflineCoinsAreCappedAtFourHours(bool newMap, int level, int minutes, long coins)
         {
             PlayerPrefs.SetInt(newMap ? "TheCoreMapLostLevel" : "LostLevel", level);
             Enter(newMap);
             // The engine's resume call as the map starts changes nothing.
             PlayerLoop.Pause(false);
             LeaveAndReturn(newMap, minutes);
+            // The player looks away and back before collecting.
+            PlayerLoop.Pause(true);
+            PlayerLoop.Pause(false);
 
             dynamic offline = newMap ? (MonoBehaviour)OffLine_newMap.Instence : OffLine.Instence;
             Assert.Equal(coins, offline.AddCoinCount);
