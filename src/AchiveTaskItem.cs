@@ -449,6 +449,15 @@ public class AchiveTaskItem : MonoBehaviour {
             CheckTaskFinish();
             ControllerTaskPanel.Instence.CheckHaveAward();
         }
+        // The claim counts as a finished task of the card's map, as in the claim-all.
+        if (Info.mapType == e_mapType.e_oldMap)
+        {
+            AchiveTaskSaveDB.SetAllFinishTaskCount(1);
+        }
+        else
+        {
+            AchiveTaskSaveDB_NewMap.SetAllFinishTaskCount_NewMap(1);
+        }
     }
     /// <summary>
     /// 领取全部

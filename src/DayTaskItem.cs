@@ -490,16 +490,19 @@ public class DayTaskItem : MonoBehaviour {
             UI_GameController_NewMap.Instence.SetDownCoin();
         }
         // The coins go to the wallet of the task's own map. The entry and its coins are removed
-        // from the matching claimable list and total.
+        // from the matching claimable list and total, and the task counts as finished there, as in
+        // the claim-all.
         if (Info.mapType == e_mapType.e_oldMap)
         {
             PlayerAccountDB.SetAllCoin(currentTaskAwardCoin);
+            AchiveTaskSaveDB.SetAllFinishTaskCount(1);
             ControllerTaskPanel.Instence.HaveAwardDayItemList.Remove(this);
             ControllerTaskPanel.Instence.AllCanAwardCoin -= currentTaskAwardCoin;
         }
         else
         {
             PlayerAccountDB_NewMap.SetTheCoreMapAllCoin(currentTaskAwardCoin);
+            AchiveTaskSaveDB_NewMap.SetAllFinishTaskCount_NewMap(1);
             ControllerTaskPanel.Instence.HaveAwardDayItemList_NewMap.Remove(this);
             ControllerTaskPanel.Instence.AllCanAwardCoin_NewMap -= currentTaskAwardCoin;
         }

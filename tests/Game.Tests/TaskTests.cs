@@ -94,6 +94,7 @@ namespace Game.Tests
 
             Assert.Equal(coins + 500, PlayerAccountDB.GetAllCoin);
             Assert.Equal(1, DayTaskSaveDB.GetFirstDayTaskIdFinish);
+            Assert.Equal(1, AchiveTaskSaveDB.GetAllFinishTaskCount);
             Assert.False(ControllerAchiveTask.Instence.m_RedPointObj.activeSelf);
             Assert.False(CanClaim("DayTask0"));
             Assert.DoesNotContain("DayTask0/", Shown());
@@ -121,6 +122,7 @@ namespace Game.Tests
 
             Assert.Equal(before + 100, coins());
             Assert.Equal(1, ControllerAchiveTask.Instence.AllAchiveLevelList[id - 1]);
+            Assert.Equal(1, newMap ? AchiveTaskSaveDB_NewMap.GetAllFinishTaskCount_NewMap : AchiveTaskSaveDB.GetAllFinishTaskCount);
             Assert.Contains(item + "/m_SliderText: 0/100", Shown());
             Assert.Contains("NotFinish/m_CoinHuiText: 500", Shown());
             Assert.False(CanClaim(item));
