@@ -140,13 +140,13 @@ public class LoadGameConfigDB : MonoBehaviour
     /// </summary>
     public void CalculateHaveBoss()
     {
-        // temp is the show rate in percent: at rate level 1 it is 5, and each level adds 0.2.
-        float temp = (1 + 4) + (PlayerAccountDB_NewMap.GetBossShowRateLevel - 1) * 0.2f;
+        // showRate is in percent: at rate level 1 it is 5, and each level adds 0.2.
+        float showRate = (1 + 4) + (PlayerAccountDB_NewMap.GetBossShowRateLevel - 1) * 0.2f;
 
-        // Random.Range with ints excludes the upper bound, so dd is 0 to 99.
-        int dd = Random.Range(0, 100);
+        // Random.Range with ints excludes the upper bound, so roll is 0 to 99.
+        int roll = Random.Range(0, 100);
 
-        if (dd < temp)
+        if (roll < showRate)
         {
             m_haveBossObj.SetActive(true);
 
@@ -156,9 +156,9 @@ public class LoadGameConfigDB : MonoBehaviour
             //记录boss出现时间
             DayTaskSaveDB.SaveCurrentTime();
 
-            dd = Random.Range(0, 100);
-            // dd below 45 gives 45 of 100 outcomes for map 0, the remaining 55 for map 1.
-            if (dd < 45)
+            roll = Random.Range(0, 100);
+            // roll below 45 gives 45 of 100 outcomes for map 0, the remaining 55 for map 1.
+            if (roll < 45)
             {
                 //45%中等概率出现在金渔场
                 Debug.Log("在旧地图");
@@ -171,10 +171,10 @@ public class LoadGameConfigDB : MonoBehaviour
                 PlayerAccountDB.SetcurrentBossPst(1);
             }
 
-            int id = Random.Range(0, 100);
-            // id below 75 gives boss 701 three times in four, otherwise 702; the sprite chosen
+            int bossRoll = Random.Range(0, 100);
+            // bossRoll below 75 gives boss 701 three times in four, otherwise 702; the sprite chosen
             // matches SetCurrentBoss.
-            if (id < 75)
+            if (bossRoll < 75)
             {
                 PlayerAccountDB.SetcurrentBossId(701);
                 m_bossImage.sprite = m_commonBossSprite;
@@ -242,8 +242,7 @@ public class LoadGameConfigDB : MonoBehaviour
     public List<ShopBuyRoleInfo> GetShopRoleAll()
     {
         // Returns the table's own list, not a copy; changes by the caller alter the loaded table.
-        List<ShopBuyRoleInfo> _array = m_GameUIDataTable.ShopRoleList;
-        return _array;
+        return m_GameUIDataTable.ShopRoleList;
     }
 
     public ShopBuyRoleInfo GetShopBuyRoleInfo(int id)
