@@ -327,18 +327,18 @@ public class UI_GameController_NewMap : MonoBehaviour
     }
 
 	/// <summary>
-	/// Adds num to the saved coin total at once, then counts the on-screen number up every 0.05 s
+	/// Adds addCoin to the saved coin total at once, then counts the on-screen number up every 0.05 s
 	/// in OneAddCoin. When isFish is false, the count-up uses five equal steps.
 	/// </summary>
-	public void RepatingAddCoin(long num,bool isFish)
+	public void RepatingAddCoin(long addCoin,bool isFish)
 	{
-        AchiveTaskSaveDB_NewMap.SetAchieveAllCoin_NewMap(num);
+        AchiveTaskSaveDB_NewMap.SetAchieveAllCoin_NewMap(addCoin);
         if (isFish)
         {
-            AchiveTaskSaveDB_NewMap.SetSigleEarnCoin_NewMap(num);
+            AchiveTaskSaveDB_NewMap.SetSigleEarnCoin_NewMap(addCoin);
             // CreatCoin advances CurrentFishCount over FishList; a round of rare fish only leaves it
             // at 0.
-            if (num == 0 || CurrentFishCount == 0)
+            if (addCoin == 0 || CurrentFishCount == 0)
             {
                 aveAddCoin = 0;
             }
@@ -346,22 +346,22 @@ public class UI_GameController_NewMap : MonoBehaviour
             {
                 // Integer step per tick. For example, 1000 coins over 3 fish gives 333 per tick,
                 // and the remainder is covered by the final ledger refresh.
-                aveAddCoin = num / CurrentFishCount;
+                aveAddCoin = addCoin / CurrentFishCount;
             }
         }
         else
         {
             AchiveTaskSaveDB_NewMap.SetAllGetOffLineCount_NewMap(1);
             // Example: 1000 offline coins gives steps of 200, so five ticks.
-            aveAddCoin = num/5;
+            aveAddCoin = addCoin/5;
         }
         // The starting value is read before the total is saved, so the count-up runs from the old
         // total toward the new one.
         CurrentAllCoinCount = PlayerAccountDB_NewMap.GetTheCoreMapAllCoin;
 
-        PlayerAccountDB_NewMap.SetTheCoreMapAllCoin(num);
+        PlayerAccountDB_NewMap.SetTheCoreMapAllCoin(addCoin);
 
-        CurrentAddCoinCount = num;
+        CurrentAddCoinCount = addCoin;
         InvokeRepeating("OneAddCoin",0,0.05f);
 	}
 
@@ -567,40 +567,40 @@ m_LosNumText.text = "+"+((long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccount
 
     void CheckNeedMoney()
     {
-		int l = PlayerAccountDB_NewMap.GetTheCoreMapDepthLevel;
-		int n = PlayerAccountDB_NewMap.GetTheCoreMapNetLevel;
-		int o = PlayerAccountDB_NewMap.GetTheCoreMapLostLevel;
+		int depthLevel = PlayerAccountDB_NewMap.GetTheCoreMapDepthLevel;
+		int netLevel = PlayerAccountDB_NewMap.GetTheCoreMapNetLevel;
+		int lostLevel = PlayerAccountDB_NewMap.GetTheCoreMapLostLevel;
 
 		// All three upgrades share one price curve, 380·2.58^(0.21·level). Level 1 costs about
 		// 380·1.22 ≈ 464, and level 10 about 380·7.33 ≈ 2786.
-		LengthNeedMoney = (long)(380f * Mathf.Pow(2.58f, 0.21f * l));
+		LengthNeedMoney = (long)(380f * Mathf.Pow(2.58f, 0.21f * depthLevel));
 
-		NetNeedMoney = (long)(380f * Mathf.Pow(2.58f, 0.21f * n));
+		NetNeedMoney = (long)(380f * Mathf.Pow(2.58f, 0.21f * netLevel));
 
-		OffLineNeedMoney = (long)(380f * Mathf.Pow(2.58f, 0.21f * o));
+		OffLineNeedMoney = (long)(380f * Mathf.Pow(2.58f, 0.21f * lostLevel));
 
         // The highest of the three prices is passed to the daily task controller as its current
         // award amount.
-        long allCost = LengthNeedMoney;
+        long maxCost = LengthNeedMoney;
 
-        if (allCost < NetNeedMoney)
+        if (maxCost < NetNeedMoney)
         {
-            allCost = NetNeedMoney;
+            maxCost = NetNeedMoney;
         }
 
-        if (allCost < OffLineNeedMoney)
+        if (maxCost < OffLineNeedMoney)
         {
-            allCost = OffLineNeedMoney;
+            maxCost = OffLineNeedMoney;
         }
 
         if (ControllerDayTask.Instence != null)
         {
-            ControllerDayTask.Instence.currentAwardMoney = allCost;
+            ControllerDayTask.Instence.currentAwardMoney = maxCost;
         }
 
         // At max level the first flag is false and the second is true. Depth passes price 0 here,
         // while net and offline still pass their price.
-        if (l >= MaxLengthLevel)
+        if (depthLevel >= MaxLengthLevel)
 		{
 			Depth_buySetValue.CheckCanBuy (false, true, 0);
 		}
@@ -611,7 +611,7 @@ m_LosNumText.text = "+"+((long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccount
 			Depth_buySetValue.CheckCanBuy (true, false, LengthNeedMoney);
         }
 
-        if (n >= MaxStrengthLevel)
+        if (netLevel >= MaxStrengthLevel)
 		{
 			Net_buySetValue.CheckCanBuy (false, true, NetNeedMoney);
 		} 
@@ -624,7 +624,7 @@ m_LosNumText.text = "+"+((long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccount
 			Net_buySetValue.CheckCanBuy (true, false, NetNeedMoney);
         }
 
-        if (o >= MaxOffLineLevel)
+        if (lostLevel >= MaxOffLineLevel)
 		{
 			Lost_buySetValue.CheckCanBuy (false, true, OffLineNeedMoney);
 		}
@@ -929,11 +929,11 @@ m_LosNumText.text = "+"+((long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccount
 				// The perfect window starts at 5 points and grows 0.2 per perfect level. The great
 				// window is 15 points wider. At level 1, a value above 95 is perfect, above 80 is
 				// great, above 25 is good, and anything else is bad.
-				float n = 5f + (PlayerAccountDB_NewMap.GetPerfactLevel - 1) * 0.2f;
-				float e = n + 15f;
-				float r = 25f;
+				float addPerfactValue = 5f + (PlayerAccountDB_NewMap.GetPerfactLevel - 1) * 0.2f;
+				float addGreat = addPerfactValue + 15f;
+				float addGood = 25f;
 
-                if (number > 100-n)
+                if (number > 100-addPerfactValue)
                 {
                     m_text.text = "+30米";
                     lengthAddNum = 30;
@@ -954,7 +954,7 @@ m_LosNumText.text = "+"+((long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccount
 					}
 
                 }
-                else if (number > (100-e))
+                else if (number > (100-addGreat))
                 {
                     m_text.text = "+15米";
                     lengthAddNum = 15;
@@ -962,7 +962,7 @@ m_LosNumText.text = "+"+((long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccount
                     powerId = 1;
                     VoiceContorller.Instence.PlayGreat();
                 }
-                else if (number > r)
+                else if (number > addGood)
                 {
                     m_text.text = string.Empty ;
                     lengthAddNum = 0;
@@ -1011,12 +1011,12 @@ m_LosNumText.text = "+"+((long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccount
 
 		// Total settlement time is count/10 + 1 seconds, capped at 4.5. For example, 20 fish take
 		// 3 s in steps of 0.15 s. With no fish this divides by zero, giving an infinite interval.
-		float n = FishList.Count / 10f + 1;
+		float duration = FishList.Count / 10f + 1;
 
-		if (n > 4.5f)
-			n = 4.5f;
+		if (duration > 4.5f)
+			duration = 4.5f;
 
-		timer = n / FishList.Count;
+		timer = duration / FishList.Count;
 
 		// Coins start 1 s after the fish are cleared and follow the sorted list, so new fish are
 		// recorded before the coin animation reads them.
@@ -1155,7 +1155,7 @@ m_LosNumText.text = "+"+((long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccount
 
 			fishinfo = LoadGameConfigDB.Instance.GetFishInfo (FishList [CurrentFishCount]);
 
-			bool isN = false;
+			bool isNew = false;
 
 			if (fishinfo.m_FishEnum == FishEnum.GeneralFish) {
 				currentCoinPrefab = m_CoinPrefab;
@@ -1165,9 +1165,9 @@ m_LosNumText.text = "+"+((long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccount
 				if (CurrentNewFishList.Contains (FishList [CurrentFishCount])) {
 					//保证只显示一次token 的标志
 					if (LinShiCurrentNewFishList.Contains (FishList [CurrentFishCount])) {
-						isN = false;
+						isNew = false;
 					} else {
-						isN = true;
+						isNew = true;
 						LinShiCurrentNewFishList.Add (FishList [CurrentFishCount]);
 					}
 				}
@@ -1182,13 +1182,13 @@ m_LosNumText.text = "+"+((long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccount
 				ShowCurrentCoinText (fishinfo.Valuable);
 			}
 
-			GameObject coinObj = Instantiate (currentCoinPrefab, transform.position, Quaternion.identity)as GameObject;
+			GameObject coinObj = Instantiate (currentCoinPrefab, transform.position, Quaternion.identity);
 
 			// The label shows the fish's base value even when the gold flag doubles the amount
 			// counted.
 			coinObj.GetComponent<ChangeImageToNum> ().damage = "+$" + fishinfo.Valuable.ToString ();
 
-			coinObj.GetComponent<ChangeImageToNum> ().isNew = isN;
+			coinObj.GetComponent<ChangeImageToNum> ().isNew = isNew;
 
 			coinObj.GetComponent<ChangeImageToNum> ().spr = fishinfo.m_NewFishSprite;
 
@@ -1220,7 +1220,7 @@ m_LosNumText.text = "+"+((long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccount
 
 			VoiceContorller.Instence.PlayXiYouYu ();
 
-			GameObject coinObj = Instantiate (m_BestFishCoinPrefab, transform.position, Quaternion.identity)as GameObject;
+			GameObject coinObj = Instantiate (m_BestFishCoinPrefab, transform.position, Quaternion.identity);
 
 			coinObj.GetComponent<ChangeImageToNum> ().damage = "+$15%";
 
