@@ -356,32 +356,32 @@ public class UI_GameController : MonoBehaviour
         }
     }
     //增加当前金额
-    public void RepatingAddCoin(long num,bool isFish)
+    public void RepatingAddCoin(long addCoin,bool isFish)
     {
         // The full amount is saved at once. The text then counts up from the old total in steps
         // every 0.05 s.
-        AchiveTaskSaveDB.SetAchieveAllCoin(num);
+        AchiveTaskSaveDB.SetAchieveAllCoin(addCoin);
         if (isFish)
         {
-            AchiveTaskSaveDB.SetSigleEarnCoin(num);
-            if (num == 0||CurrentFishCount==0)
+            AchiveTaskSaveDB.SetSigleEarnCoin(addCoin);
+            if (addCoin == 0||CurrentFishCount==0)
             {
                 aveAddCoin = 0;
             }
             else
             {
-                aveAddCoin = num / CurrentFishCount;
+                aveAddCoin = addCoin / CurrentFishCount;
             }           
         }
         else
         {
             AchiveTaskSaveDB.SetAllGetOffLineCount(1);
             // Offline income counts up in five steps. Example: 1000 coins shows +200 per tick.
-            aveAddCoin = num / 5;
+            aveAddCoin = addCoin / 5;
         }
         CurrentAllCoinCount = PlayerAccountDB.GetAllCoin;
-        PlayerAccountDB.SetAllCoin(num);
-        CurrentAddCoinCount = num;
+        PlayerAccountDB.SetAllCoin(addCoin);
+        CurrentAddCoinCount = addCoin;
         InvokeRepeating("OneAddCoin", 0.0f, 0.05f);
     }
     //设置图片的父物体
@@ -582,19 +582,19 @@ public class UI_GameController : MonoBehaviour
         LengthNeedMoney = (long)(380 * (Mathf.Pow(2.58f, 0.21f * Depth)));
         NetNeedMoney = (long)(380 * (Mathf.Pow(2.58f, 0.21f * net)));
         OffLineNeedMoney = (long)(380 * (Mathf.Pow(2.58f, 0.21f * offline)));
-        long num = LengthNeedMoney;
-        if (num < NetNeedMoney)
+        long maxCost = LengthNeedMoney;
+        if (maxCost < NetNeedMoney)
         {
-            num = NetNeedMoney;
+            maxCost = NetNeedMoney;
         }
-        if (num < OffLineNeedMoney)
+        if (maxCost < OffLineNeedMoney)
         {
-            num = OffLineNeedMoney;
+            maxCost = OffLineNeedMoney;
         }
         // The daily task reward follows the most expensive of the three upgrades.
         if (ControllerDayTask.Instence != null)
         {
-            ControllerDayTask.Instence.currentAwardMoney = num;
+            ControllerDayTask.Instence.currentAwardMoney = maxCost;
         }
         
         // At max level the depth button gets a cost of 0; the other two pass their cost.
@@ -935,7 +935,7 @@ public class UI_GameController : MonoBehaviour
 
                     //计算中间值
                     float addPerfactValue = 5 + ((PlayerAccountDB_NewMap.GetPerfactLevel - 1) * 0.2f);
-                    float addI = addPerfactValue + 15;
+                    float addGreat = addPerfactValue + 15;
                     float addGood = 25f;
                     if (number > 100 - addPerfactValue)
                     {
@@ -957,7 +957,7 @@ public class UI_GameController : MonoBehaviour
                             ControllerDayTask.Instence.CheckDayTaskFinishCount(1, e_taskType.Perfact);
                         }
                     }
-                    else if (number > 100 - addI)
+                    else if (number > 100 - addGreat)
                     {
                         //极棒
                         m_text.text = "+15米";
@@ -1013,12 +1013,12 @@ public class UI_GameController : MonoBehaviour
         // The whole coin sequence lasts count/10 + 1 seconds, capped at 4.5 s, and is spread
         // evenly over the fish. With 10 fish that is 2 s, so 0.2 s per coin. With 40 fish it is
         // capped at 4.5 s, so 0.1125 s per coin.
-        float have = FishList.Count /10f + 1;
-        if (have > 4.5f)
+        float duration = FishList.Count /10f + 1;
+        if (duration > 4.5f)
         {
-            have = 4.5f;
+            duration = 4.5f;
         }
-        timer = have/ FishList.Count;
+        timer = duration/ FishList.Count;
         InvokeRepeating("CreatCoin", 1f, timer);
     }
     //收集鱼信息进行排序
