@@ -218,7 +218,7 @@ public class Gou : MonoBehaviour {
         addNumber = bossInfo.RestoreBloodNum / 30f;
         // Each boss-damage level above 1 adds 0.2 per tap. For example, DownBloodNum 5 at level 3
         // gives 5.4.
-        downNumber = bossInfo.DownBloodNum + (PlayerAccountDB_NewMap.GetBossDownBloodLevel - 1) * 0.2f; ;
+        downNumber = bossInfo.DownBloodNum + (PlayerAccountDB_NewMap.GetBossDownBloodLevel - 1) * 0.2f;
     }
 
     /// <summary>
@@ -303,21 +303,18 @@ public class Gou : MonoBehaviour {
         }
         // Instantiate uses world coordinates. The label is then re-parented and placed by
         // localPosition with y 0.
-        GameObject coinObj = Instantiate(currentCoinPrefab, tra.position, Quaternion.identity) as GameObject;
+        GameObject coinObj = Instantiate(currentCoinPrefab, tra.position, Quaternion.identity);
 
         if (fishEnum == FishEnum.GeneralFish || fishEnum == FishEnum.SpecailFish) {
-            string tempStr = "+$" + FishValue.ToString();
-            coinObj.GetComponent<ChangeImageToNum>().damage = tempStr;
+            coinObj.GetComponent<ChangeImageToNum>().damage = "+$" + FishValue.ToString();
             coinObj.GetComponent<ChangeImageToNum>().isNew = isNew;
             isNew = false;
         } else if (fishEnum == FishEnum.RareFish) {
-            string tempStr = "+15%";
-            coinObj.GetComponent<ChangeImageToNum>().damage = tempStr;
+            coinObj.GetComponent<ChangeImageToNum>().damage = "+15%";
         }
         coinObj.transform.SetParent(m_uiPanel);
         coinObj.transform.localScale = Vector3.one;
-        Vector3 vec = new Vector3(tra.localPosition.x, 0, 0);
-        coinObj.transform.localPosition = vec;
+        coinObj.transform.localPosition = new Vector3(tra.localPosition.x, 0, 0);
     }
 
     /// <summary>
@@ -328,7 +325,7 @@ public class Gou : MonoBehaviour {
         // PicturePstList must not be empty. Random.Range over 0..0 returns 0, and indexing an
         // empty list throws.
         int pst = Random.Range(0, PicturePstList.Count);
-        GameObject fishImageObj = Instantiate(m_imagePrefab, transform.position, Quaternion.identity) as GameObject;
+        GameObject fishImageObj = Instantiate(m_imagePrefab, transform.position, Quaternion.identity);
         fishImageObj.transform.GetChild(0).GetComponent<Image>().sprite = m_spr;
         fishImageObj.transform.GetChild(0).GetComponent<Image>().SetNativeSize();
         fishImageObj.transform.SetParent(PicturePstList[pst]);
