@@ -393,62 +393,62 @@ public class Gou : MonoBehaviour {
         }
 
         if (coll.gameObject.GetComponent<FishData>() != null) {
-            FishData fishData1 = coll.gameObject.GetComponent<FishData>();
+            FishData fishData = coll.gameObject.GetComponent<FishData>();
             // GridNum is the capacity a fish uses toward currentCnaNetCount.
-            count += fishData1.GridNum;
-            m_spr = fishData1.m_Sprite;
-            FishValue = fishData1.Valuable;
-            FishRate = fishData1.AdditionProp;
-            m_imagePrefab = fishData1.Fishprefab;
-            if (fishData1.m_FishEnum == FishEnum.RareFish) {
+            count += fishData.GridNum;
+            m_spr = fishData.m_Sprite;
+            FishValue = fishData.Valuable;
+            FishRate = fishData.AdditionProp;
+            m_imagePrefab = fishData.Fishprefab;
+            if (fishData.m_FishEnum == FishEnum.RareFish) {
                 VoiceContorller.Instence.PlayXiYouYu();
                 if (PlayerAccountDB.GetcurrentPlayerPst == 0) {
 					UI_GameController.Instence.CurrentAddRate += 15;
-					UI_GameController.Instence.RateFishList.Add (fishData1.FishId);
+					UI_GameController.Instence.RateFishList.Add (fishData.FishId);
                 } else {
                     UI_GameController_NewMap.Instence.CurrentAddRate += 15;
-                    UI_GameController_NewMap.Instence.RateFishList.Add(fishData1.FishId);
+                    UI_GameController_NewMap.Instence.RateFishList.Add(fishData.FishId);
                 }
-                CreatCoin(coll.transform, fishData1.m_FishEnum);
+                CreatCoin(coll.transform, fishData.m_FishEnum);
 
-            } else if (fishData1.m_FishEnum == FishEnum.SpecailFish) {
+            } else if (fishData.m_FishEnum == FishEnum.SpecailFish) {
                 VoiceContorller.Instence.PlayTeShuYu();
-                CreatCoin(coll.transform, fishData1.m_FishEnum);
+                CreatCoin(coll.transform, fishData.m_FishEnum);
                 if (PlayerAccountDB.GetcurrentPlayerPst == 0) {
                     UI_GameController.Instence.CurrentCoinNumber += FishValue;
-                    UI_GameController.Instence.FishList.Add(fishData1.FishId);
+                    UI_GameController.Instence.FishList.Add(fishData.FishId);
                 } else {
                     UI_GameController_NewMap.Instence.CurrentCoinNumber += FishValue;
-                    UI_GameController_NewMap.Instence.FishList.Add(fishData1.FishId);
+                    UI_GameController_NewMap.Instence.FishList.Add(fishData.FishId);
                 }
-            } else if (fishData1.m_FishEnum == FishEnum.GeneralFish) {
+            } else if (fishData.m_FishEnum == FishEnum.GeneralFish) {
 				VoiceContorller.Instence.PlayPuTongYu ();
                 if (PlayerAccountDB.GetcurrentPlayerPst == 0) {
                     UI_GameController.Instence.CurrentCoinNumber += FishValue;
-                    UI_GameController.Instence.FishList.Add(fishData1.FishId);
-                    isNew = UI_GameController.Instence.CheckIsNewFish(fishData1.FishId);
+                    UI_GameController.Instence.FishList.Add(fishData.FishId);
+                    isNew = UI_GameController.Instence.CheckIsNewFish(fishData.FishId);
                 } else {
                     UI_GameController_NewMap.Instence.CurrentCoinNumber += FishValue;
-                    UI_GameController_NewMap.Instence.FishList.Add(fishData1.FishId);
-                    isNew = UI_GameController_NewMap.Instence.CheckIsNewFish(fishData1.FishId);
+                    UI_GameController_NewMap.Instence.FishList.Add(fishData.FishId);
+                    isNew = UI_GameController_NewMap.Instence.CheckIsNewFish(fishData.FishId);
                 }
-                CreatCoin(coll.transform, fishData1.m_FishEnum);
-            } else if (fishData1.m_FishEnum == FishEnum.BaoXiang) {
+                CreatCoin(coll.transform, fishData.m_FishEnum);
+            } else if (fishData.m_FishEnum == FishEnum.BaoXiang) {
                 VoiceContorller.Instence.PlayXiYouYu();
-            } else if (fishData1.m_FishEnum == FishEnum.Obstacle) {
+            } else if (fishData.m_FishEnum == FishEnum.Obstacle) {
                 VoiceContorller.Instence.PlayLaJi();
-            } else if (fishData1.m_FishEnum == FishEnum.ChristmasFish) {
+            } else if (fishData.m_FishEnum == FishEnum.ChristmasFish) {
                 VoiceContorller.Instence.PlayTeShuYu();
                 // Event fish ids start at 501 and unlock-map fish ids start at 601. These offsets
                 // give a zero-based slot.
-                LimitActivitySaveDB.SetListCount(fishData1.FishId - 501);
-            } else if (fishData1.m_FishEnum == FishEnum.UnlockMapFish) {
+                LimitActivitySaveDB.SetListCount(fishData.FishId - 501);
+            } else if (fishData.m_FishEnum == FishEnum.UnlockMapFish) {
                 VoiceContorller.Instence.PlayTeShuYu();
-                UnlockNewMapSaveDB.SetListCount(fishData1.FishId - 601);
-            } else if (fishData1.m_FishEnum == FishEnum.BossFish) {
+                UnlockNewMapSaveDB.SetListCount(fishData.FishId - 601);
+            } else if (fishData.m_FishEnum == FishEnum.BossFish) {
                 VoiceContorller.Instence.PlayTeShuYu();
                 m_isCatchBoss = 1;
-                currentBossId = fishData1.FishId;
+                currentBossId = fishData.FishId;
                 // Boss ids start at 701. m_bossSpriteList must hold one sprite per boss, in id
                 // order.
                 m_spr =m_bossSpriteList[currentBossId-701];
@@ -470,27 +470,27 @@ public class Gou : MonoBehaviour {
                 UI_GameController_NewMap.Instence.ShowFishTest(count);
             }
 
-            CreatPict(fishData1.m_FishEnum);
+            CreatPict(fishData.m_FishEnum);
 
             // A chest ends the cast at once and is flagged as owned.
-            if (fishData1.m_FishEnum == FishEnum.BaoXiang) {
+            if (fishData.m_FishEnum == FishEnum.BaoXiang) {
                 CapchFishFinish();
                 PlayerAccountDB.SetHaveBox(1);
             }
             // A boss never triggers the capacity check. The fight's result ends the cast instead.
-            if (fishData1.m_FishEnum == FishEnum.BossFish) {
+            if (fishData.m_FishEnum == FishEnum.BossFish) {
 
             } else if (count >= currentCnaNetCount) {
                 CapchFishFinish();
             }
-            CheckTask(fishData1);
-            CheckDayTask(fishData1);
+            CheckTask(fishData);
+            CheckDayTask(fishData);
             // These kinds are deactivated, not destroyed, so the object still exists afterwards.
             // Ordinary fish are destroyed.
-            if (fishData1.m_FishEnum == FishEnum.BaoXiang ||
-                fishData1.m_FishEnum == FishEnum.ChristmasFish ||
-                fishData1.m_FishEnum == FishEnum.UnlockMapFish ||
-                fishData1.m_FishEnum == FishEnum.BossFish) {
+            if (fishData.m_FishEnum == FishEnum.BaoXiang ||
+                fishData.m_FishEnum == FishEnum.ChristmasFish ||
+                fishData.m_FishEnum == FishEnum.UnlockMapFish ||
+                fishData.m_FishEnum == FishEnum.BossFish) {
                 coll.gameObject.SetActive(false);
             } else {
                 Destroy(coll.gameObject);
