@@ -145,7 +145,7 @@ public class BgMove_NewMap : MonoBehaviour
         {
             // For example, with canDepth 30 the line keeps sinking until dis reaches 3000, which
             // is y 4100.
-            if ((float)(dis/100) < canDepth )
+            if (dis/100 < canDepth )
             {
                 // This counts frames, not seconds.
                 downTimer++;
@@ -398,7 +398,7 @@ public class BgMove_NewMap : MonoBehaviour
 
         // The box sits 500 px below the deepest point, scaled by 100 px per metre. For canDepth 30
         // that is y = -3500.
-        m_BoxPst = new Vector3(value, -(float)canDepth * 100 - 500, 0);
+        m_BoxPst = new Vector3(value, -canDepth * 100 - 500, 0);
 
         // When a boss exists it takes the place of the box, and only appears if the boss position
         // matches the player's.
