@@ -394,11 +394,11 @@ public class BgMove_NewMap : MonoBehaviour
 
         //宝箱现实在半格地图的显示
 
-        int value = UnityEngine.Random.Range(-260, 260);
+        int random = UnityEngine.Random.Range(-260, 260);
 
         // The box sits 500 px below the deepest point, scaled by 100 px per metre. For canDepth 30
         // that is y = -3500.
-        m_BoxPst = new Vector3(value, -canDepth * 100 - 500, 0);
+        m_BoxPst = new Vector3(random, -canDepth * 100 - 500, 0);
 
         // When a boss exists it takes the place of the box, and only appears if the boss position
         // matches the player's.
@@ -423,9 +423,9 @@ public class BgMove_NewMap : MonoBehaviour
         // after more than 20 games.
         float boxRate = 5f + (PlayerAccountDB_NewMap.GetBoxShowLevel - 1) * 0.2f;
 
-        int result = UnityEngine.Random.Range(0, 100);
+        int random = UnityEngine.Random.Range(0, 100);
 
-        if (result < boxRate && PlayerAccountDB.GetPlayGameCount > 20)
+        if (random < boxRate && PlayerAccountDB.GetPlayGameCount > 20)
         {
             m_Box.SetActive(true);
 
@@ -449,20 +449,20 @@ public class BgMove_NewMap : MonoBehaviour
             m_bossList[i].SetActive(false);
         }
 
-        GameObject thisObj = m_bossList[0];
+        GameObject boss = m_bossList[0];
 
         if (PlayerAccountDB.GetcurrentBossId == 701)
         {
-            thisObj = m_bossList[0];
+            boss = m_bossList[0];
         }
         else
         {
-            thisObj = m_bossList[1];
+            boss = m_bossList[1];
         }
 
-        thisObj.SetActive(true);
+        boss.SetActive(true);
 
-        thisObj.transform.localPosition = m_BoxPst;
+        boss.transform.localPosition = m_BoxPst;
 
         PlayerAccountDB.SetcurrentHaveBoss(0);
 
