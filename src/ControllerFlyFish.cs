@@ -197,7 +197,7 @@ public class ControllerFlyFish : MonoBehaviour
         {
             // Coins as a percentage of the median cost. At more than 75% there is no fish; below
             // 10% no band matches and none shows.
-            currentDepthAndNeedMoneyRate = (float)PlayerAccountDB.GetAllCoin / (float)currentNeedMoney;
+            currentDepthAndNeedMoneyRate = (float)PlayerAccountDB.GetAllCoin / currentNeedMoney;
             currentDepthAndNeedMoneyRate *= 100;
             if (currentDepthAndNeedMoneyRate > 75)
             {
