@@ -141,9 +141,9 @@ public class ControllerFlyFish_NewMap : MonoBehaviour {
             {
                 if (threeNeedMoneyList[j] > threeNeedMoneyList[j + 1])
                 {
-                    long k = threeNeedMoneyList[j + 1];
+                    long temp = threeNeedMoneyList[j + 1];
                     threeNeedMoneyList[j + 1] = threeNeedMoneyList[j];
-                    threeNeedMoneyList[j] = k;
+                    threeNeedMoneyList[j] = temp;
                 }
             }
         }
@@ -190,7 +190,7 @@ public class ControllerFlyFish_NewMap : MonoBehaviour {
         else if (currentDepthNum >= 300 && currentDepthNum <= 1000)
         {
             //第一次取比例 金额与万米的比例
-            currentDepthAndNeedMoneyRate = (float)PlayerAccountDB_NewMap.GetTheCoreMapAllCoin / currentNeedMoney; ;         //假设1万深   当前400s升级需要290  则返回  0.725714286   公式：比例=自身金额/对比金额
+            currentDepthAndNeedMoneyRate = (float)PlayerAccountDB_NewMap.GetTheCoreMapAllCoin / currentNeedMoney;         //假设1万深   当前400s升级需要290  则返回  0.725714286   公式：比例=自身金额/对比金额
             currentDepthAndNeedMoneyRate *= 100f;     //概率    
             
             // The richer the player relative to the cost, the lower the chance; above 75% no fish
