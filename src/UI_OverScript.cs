@@ -271,7 +271,7 @@ public class UI_OverScript : MonoBehaviour {
 
   void CreatFlyCoin()
   {
-    Animator go = Instantiate(m_flyCoinPrefab) as Animator;
+    Animator go = Instantiate(m_flyCoinPrefab);
     go.gameObject.SetActive(true);
     go.transform.SetParent(m_flyCoinPansentTransf);
     go.transform.localPosition = new Vector3(0, 180, 0);
@@ -307,7 +307,7 @@ public class UI_OverScript : MonoBehaviour {
 
   void CreatFlyActivityFish()
   {
-    GameObject go = Instantiate(m_ActivityFishObjPrefab) as GameObject;
+    GameObject go = Instantiate(m_ActivityFishObjPrefab);
     go.gameObject.SetActive(true);
     go.transform.SetParent(m_flyCoinPansentTransf);
     go.transform.localPosition = new Vector3(0, 0, 0);
