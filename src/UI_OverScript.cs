@@ -105,8 +105,8 @@ public class UI_OverScript : MonoBehaviour {
     {
       // Range(0, 100) yields 0 to 99, so values 31 to 99 (69 of 100) offer double and 0 to 30 (31
       // of 100) offer triple.
-      int num = Random.Range(0, 100);
-      if(num > 30)
+      int random = Random.Range(0, 100);
+      if(random > 30)
       {
         m_DoubleCoin.SetActive(true);
         m_ThreeCoin.SetActive(false);
@@ -176,10 +176,10 @@ public class UI_OverScript : MonoBehaviour {
     // 加载 插屏
     if (PlayerAccountDB.GetPlayGameCount > 10)
     {
-      int num = Random.Range(0, 100);
+      int random = Random.Range(0, 100);
       // Only after more than 10 games, without the ad-free flag, and on rolls 41 to 99 (59 of
       // 100).
-      if (PlayerAccountDB.GetHaveAds == 0 && num > 40)
+      if (PlayerAccountDB.GetHaveAds == 0 && random > 40)
       {
         AdmobModeCeShi.Instence.Cone();
       }
