@@ -54,9 +54,8 @@ public class PlayableDirectorBO : MonoBehaviour
         int.TryParse(animID, out id);
         CurrentCmd = id;
 
-        string temp = string.Format("{0}-{1}",id, currentCenterID);
         // Log text shows the parsed id and the centre id, for example 34-2.
-        ShowLog(temp);
+        ShowLog(string.Format("{0}-{1}",id, currentCenterID));
 
         // Every entry with the id plays, not just the first; entries without a director only log a
         // warning.
