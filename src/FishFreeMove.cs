@@ -58,13 +58,13 @@ public class FishFreeMove : MonoBehaviour {
             speed = m_fd.MoveSpeed;
 
             // 45% add 60, 30% subtract 40, 25% unchanged. MoveSpeed 60 gives 120, 20 or 60.
-            int RandomDir = Random.Range(0, 100);
+            int RandomSpeed = Random.Range(0, 100);
 
-            if(RandomDir<45)
+            if(RandomSpeed<45)
             {
                 speed += 60;
             }
-            else if(RandomDir<75)
+            else if(RandomSpeed<75)
             {
                 speed -= 40;
             }
