@@ -111,8 +111,8 @@ public class ControllerCreatFish : MonoBehaviour
         // ids 100, 200 and 300 up take the last branch.
         if (info.MainFishId < 200 && info.MainFishId > 100)
         {
-            int total = Random.Range(0,100);
-            if (total < 60)
+            int random = Random.Range(0,100);
+            if (random < 60)
             {
                 GameObject fishObj = Instantiate(fishinfo.SceneFishprefab, transform.position, Quaternion.identity);
                 fishObj.transform.SetParent(m_SceneFishTransform);
