@@ -223,15 +223,15 @@ public class UI_ControllerBox_NewMap : MonoBehaviour {
     public void ExtractPrize()
     {
         AddCoin = 0;
-        int Rate = UnityEngine.Random.Range(0, 100);
-        if(Rate<10)
+        int probability = UnityEngine.Random.Range(0, 100);
+        if(probability<10)
         {
             Debug.Log("离线");
             PlayerAccountDB_NewMap.SetTheCoreMapLostLevel();
             index = 2;
             UI_GameController_NewMap.Instence.SetTextNumber();
         }
-        else if(Rate<20)
+        else if(probability<20)
         {
             Debug.Log("鱼线");
 
@@ -239,7 +239,7 @@ public class UI_ControllerBox_NewMap : MonoBehaviour {
             index = 1;
             UI_GameController_NewMap.Instence.SetTextNumber();
         }
-        else if(Rate<30)
+        else if(probability<30)
         {
             Debug.Log("渔网");
 
