@@ -315,7 +315,7 @@ public class DayTaskItem : MonoBehaviour {
             {
                 if (currentTaskFinishCount >= needFinishCount)
                 {
-                    MaxNineMayGot();
+                    OldMapMayGot();
                     NewMapMayGot();
                 }
                 else
@@ -335,7 +335,7 @@ public class DayTaskItem : MonoBehaviour {
             {
                 if (currentTaskFinishCount >= needFinishCount)
                 {
-                    MaxNineMayGot();
+                    OldMapMayGot();
                     NewMapMayGot();
                 }
                 else
@@ -355,7 +355,7 @@ public class DayTaskItem : MonoBehaviour {
             {
                 if (currentTaskFinishCount >= needFinishCount)
                 {
-                    MaxNineMayGot();
+                    OldMapMayGot();
                     NewMapMayGot();
                 }
                 else
@@ -381,7 +381,7 @@ public class DayTaskItem : MonoBehaviour {
             }
         }
     }
-    private void MaxNineMayGot()
+    private void OldMapMayGot()
     {
         if (Info.mapType == e_mapType.e_oldMap)
         {
@@ -426,15 +426,15 @@ public class DayTaskItem : MonoBehaviour {
         m_coin = Instantiate(m_CoinAnimator);
         // The coin prefab must have at least seven children, each with an Image. Each one gets the
         // coin sprite of this task's map.
-        for (int dd=0;dd<7;dd++)
+        for (int i=0;i<7;i++)
         {
             if (Info.mapType==e_mapType.e_oldMap)
             {
-                m_coin.transform.GetChild(dd).GetComponent<Image>().sprite = m_coinSpriteList[0];
+                m_coin.transform.GetChild(i).GetComponent<Image>().sprite = m_coinSpriteList[0];
             }
             else
             {
-                m_coin.transform.GetChild(dd).GetComponent<Image>().sprite = m_coinSpriteList[1];
+                m_coin.transform.GetChild(i).GetComponent<Image>().sprite = m_coinSpriteList[1];
             }
         }
         m_coin.gameObject.SetActive(true);
