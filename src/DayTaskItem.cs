@@ -186,7 +186,7 @@ public class DayTaskItem : MonoBehaviour {
         LoadCurrentTaskFinishCount(Info.mapType,E_TaskType);
         // The counts are cast to float so the bar fills fractionally. For example, 3 of 5 gives
         // 0.6. The count was already clamped, so the value never exceeds 1.
-        sliderValue =(float) currentTaskFinishCount / (float)needFinishCount;
+        sliderValue =(float) currentTaskFinishCount / needFinishCount;
         m_Slider.value = sliderValue;
         // The goal is printed as a float. For a whole number it appears without decimals, e.g.
         // "3/5".
