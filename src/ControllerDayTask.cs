@@ -102,7 +102,7 @@ public class ControllerDayTask : MonoBehaviour
     void CauDayTaskAward()
     {
         // One fifth of currentAwardMoney, integer division: 1000 gives 200 and 4 gives 0.
-        long addMoney = (long)currentAwardMoney / 5;
+        long addMoney = currentAwardMoney / 5;
         DayTaskSaveDB.SetDayTaskICoin(addMoney);
     }
     /// <summary>
