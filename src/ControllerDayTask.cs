@@ -112,43 +112,43 @@ public class ControllerDayTask : MonoBehaviour
     {
         // Random.Range with int arguments excludes the max, so ids are 1..7 before the core map
         // unlocks and 1..16 after.
-        int num = 0;        
+        int taskId = 0;        
         if (PlayerAccountDB.GetTheCoreMapLock == 0)
         {
-            num = Random.Range(1, 8);
+            taskId = Random.Range(1, 8);
         }
         else
         {
-            num = Random.Range(1, 17);
+            taskId = Random.Range(1, 17);
         }
         // Each slot stores its id and then calls the next slot, so the ids are always written in
         // order 0, 1, 2.
         if (index == 0)
         {
-            DayTaskSaveDB.SetFirstDayTaskId(num);
+            DayTaskSaveDB.SetFirstDayTaskId(taskId);
             ChangeDayTask(1);
         }
         else if (index == 1)
         {
             // A duplicate rerolls the same slot. Even the smallest pool has 7 ids, so three
             // distinct ids are always reachable.
-            if (num == DayTaskSaveDB.GetFirstDayTaskId)
+            if (taskId == DayTaskSaveDB.GetFirstDayTaskId)
             {
                 ChangeDayTask(1);
                 return;
             }
-            DayTaskSaveDB.SetDaySecoedTaskId(num);
+            DayTaskSaveDB.SetDaySecoedTaskId(taskId);
             ChangeDayTask(2);
         }
         else
         {
             // Slot 2 must differ from both earlier ids; a match rerolls only this slot.
-            if (num == DayTaskSaveDB.GetFirstDayTaskId || num == DayTaskSaveDB.GetDaySecoedTaskId)
+            if (taskId == DayTaskSaveDB.GetFirstDayTaskId || taskId == DayTaskSaveDB.GetDaySecoedTaskId)
             {
                 ChangeDayTask(2);
                 return;
             }
-            DayTaskSaveDB.SetDayThreeTaskId(num);
+            DayTaskSaveDB.SetDayThreeTaskId(taskId);
             // Loads only after all three ids are stored, so the lists never mix old and new tasks.
             LoadDayTask();
         }
