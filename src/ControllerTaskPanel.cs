@@ -293,13 +293,13 @@ public class ControllerTaskPanel : MonoBehaviour
         Debug.Log(AllCanAwardCoin + "旧地图");
         Debug.Log(AllCanAwardCoin_NewMap + "新地图");
         // The amount shown is twice the sum of both maps, e.g. 150 and 50 give 400.
-        long c = AllCanAwardCoin * 2;
-        c += AllCanAwardCoin_NewMap * 2;
+        long allCoin = AllCanAwardCoin * 2;
+        allCoin += AllCanAwardCoin_NewMap * 2;
 
-        string num = c.ToString();
-        num = UmengAnalytics.Instence.CoinRate(c);
+        string coinText = allCoin.ToString();
+        coinText = UmengAnalytics.Instence.CoinRate(allCoin);
 
-        m_GotTaskAward.SetCuCoin(num, null, false, this.gameObject.GetComponent<AchiveTaskItem>(),true);
+        m_GotTaskAward.SetCuCoin(coinText, null, false, this.gameObject.GetComponent<AchiveTaskItem>(),true);
     }
     /// <summary>
     /// The old map is claimed before the new map, because SetOneKeyAward at the end of the new-map
