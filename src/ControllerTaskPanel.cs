@@ -296,8 +296,7 @@ public class ControllerTaskPanel : MonoBehaviour
         long allCoin = AllCanAwardCoin * 2;
         allCoin += AllCanAwardCoin_NewMap * 2;
 
-        string coinText = allCoin.ToString();
-        coinText = UmengAnalytics.Instence.CoinRate(allCoin);
+        string coinText = UmengAnalytics.Instence.CoinRate(allCoin);
 
         m_GotTaskAward.SetCuCoin(coinText, null, false, this.gameObject.GetComponent<AchiveTaskItem>(),true);
     }
