@@ -124,13 +124,13 @@ public class PlayerAccountDB
         }
         // Maps level to a depth of 30 plus 10 per level above 1. Level 8 gives 30 + 70 = 100, so
         // DepthProp_100 is sent; levels 18 and 28 send 200 and 300.
-        int num = 30 + (m_DepthLevel - 1) * 10;
-        if (num % 100 == 0)
+        int depth = 30 + (m_DepthLevel - 1) * 10;
+        if (depth % 100 == 0)
         {
-            Debug.Log(num);
+            Debug.Log(depth);
             if (UmengAnalytics.Instence != null)
             {
-                UmengAnalytics.Instence.AnalyticsEvent("DepthProp_" + num);
+                UmengAnalytics.Instence.AnalyticsEvent("DepthProp_" + depth);
             }
         }
 
