@@ -176,22 +176,22 @@ public class OffLine : MonoBehaviour
     {
         // A reward still on show is kept when the player leaves and comes back before collecting.
         if (m_OffLinePanel.activeSelf) return;
-        int cutTime = PlayerLevelTimeDB.Instance.GetAddEnegy();
+        int timeOffLine = PlayerLevelTimeDB.Instance.GetAddEnegy();
 
-        Debug.Log(cutTime+"old");
-        if (cutTime / 60 <= 2)
+        Debug.Log(timeOffLine+"old");
+        if (timeOffLine / 60 <= 2)
         {
             AddCoinCount = 0;
         }
         else
         {
-            if (cutTime / 60 >= 240)
+            if (timeOffLine / 60 >= 240)
             {
-                cutTime = 4 * 60 * 60;
+                timeOffLine = 4 * 60 * 60;
             }
             // The integer cast happens before multiplying by the minutes, so the fractional part
             // of the rate per minute is dropped.
-            AddCoinCount = (cutTime / 60) * (long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB.GetLostLevel));
+            AddCoinCount = (timeOffLine / 60) * (long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB.GetLostLevel));
         }
     }
 
