@@ -15,8 +15,8 @@ public class FishBoatSaveDB {
     public List<int> SaveTime(List<int> currentDict)
     {
         // Saved as ids each followed by a comma, e.g. [101,205] becomes "101,205,".
-        string d = GetTxtByList(currentDict);
-        PlayerPrefs.SetString(FishBoatId, d);
+        string boatTxt = GetTxtByList(currentDict);
+        PlayerPrefs.SetString(FishBoatId, boatTxt);
         return GetDict();
     }
 
@@ -38,35 +38,35 @@ public class FishBoatSaveDB {
     public List<int> GetDict()
     {
         // Boat 101 is always owned, even with nothing saved.
-        List<int> ss = GetEmptyDict();
+        List<int> boatIdList = GetEmptyDict();
 
-        string d = PlayerPrefs.GetString(FishBoatId);
-        if (string.IsNullOrEmpty(d))
+        string boatTxt = PlayerPrefs.GetString(FishBoatId);
+        if (string.IsNullOrEmpty(boatTxt))
         {
-            return ss;
+            return boatIdList;
         }
-        int T = 0;
-        string[] tt = d.Split(new char[] { ',' });
-        if (tt.Length > 0)
+        int boatId = 0;
+        string[] boatArray = boatTxt.Split(new char[] { ',' });
+        if (boatArray.Length > 0)
         {
             // The last split piece is the empty text after the trailing comma, so it is skipped.
-            for (int i = 0; i < tt.Length - 1; i++)
+            for (int i = 0; i < boatArray.Length - 1; i++)
             {
-                int.TryParse(tt[i], out T);
+                int.TryParse(boatArray[i], out boatId);
                 // Unparsable pieces become 0 and are skipped, and so is the default 101 already
                 // in the list.
-                if (T <= 101)
+                if (boatId <= 101)
                 {
                     continue;
                 }
-                ss.Add(int.Parse(tt[i]));
+                boatIdList.Add(int.Parse(boatArray[i]));
             }
         }
         else
         {
 
         }
-        return ss;
+        return boatIdList;
     }
     //获取字符串为空的时候
     List<int> GetEmptyDict()
