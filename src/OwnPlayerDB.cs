@@ -15,8 +15,8 @@ public   class OwnPlayerDB : MonoBehaviour
     //存储拥有鱼竿列表
     public List<int> SaveTime(List<int> currentDict)
     {
-        string json = GetTxtByList(currentDict);
-        PlayerPrefs.SetString(PlayerId, json);
+        string playerTxt = GetTxtByList(currentDict);
+        PlayerPrefs.SetString(PlayerId, playerTxt);
 
         return GetDict();
     }
@@ -44,27 +44,27 @@ public   class OwnPlayerDB : MonoBehaviour
 
         List<int> dict = GetEmptyDict();
 
-        string json = PlayerPrefs.GetString(PlayerId);
+        string playerTxt = PlayerPrefs.GetString(PlayerId);
 
-        if (string.IsNullOrEmpty(json))
+        if (string.IsNullOrEmpty(playerTxt))
         {
             return dict;
         }
 
-        int songID = 0;
-        string[] fishConfig = json.Split(',');
-        if (fishConfig.Length > 0)
+        int id = 0;
+        string[] playerArray = playerTxt.Split(',');
+        if (playerArray.Length > 0)
         {
-            for (int i = 0; i < fishConfig.Length - 1; i++)
+            for (int i = 0; i < playerArray.Length - 1; i++)
             {
-                int.TryParse(fishConfig[i], out songID);
+                int.TryParse(playerArray[i], out id);
 
-                if (songID <= 50)//默认的ID已经有了 不需要重复添加
+                if (id <= 50)//默认的ID已经有了 不需要重复添加
                 {
                     continue;
                 }
 
-                dict.Add(int.Parse(fishConfig[i]));
+                dict.Add(int.Parse(playerArray[i]));
             }
         }
         else
