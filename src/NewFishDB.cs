@@ -20,8 +20,8 @@ public class NewFishDB
     /// </summary>
     public List<int> SaveTime(List<int> currentDict)
     {
-        string sTimeValue = GetTxtByList(currentDict);
-        PlayerPrefs.SetString(levelTimeKey, sTimeValue);
+        string fishIdTxt = GetTxtByList(currentDict);
+        PlayerPrefs.SetString(levelTimeKey, fishIdTxt);
         return GetDict();
     }
 
@@ -52,20 +52,20 @@ public class NewFishDB
         {
             return currentDict;
         }
-        int toValue = 0;
-        string[] colionArray = currentTxt.Split(',');
-        if (colionArray.Length > 0)
+        int fishId = 0;
+        string[] fishIdArray = currentTxt.Split(',');
+        if (fishIdArray.Length > 0)
         {
             // Skips the last element, which is the empty text after the trailing comma. Ids that
             // are 0 or unparsable are dropped.
-            for (int i = 0; i < colionArray.Length - 1; i++)
+            for (int i = 0; i < fishIdArray.Length - 1; i++)
             {
-                int.TryParse(colionArray[i], out toValue);
-                if (toValue == 0)
+                int.TryParse(fishIdArray[i], out fishId);
+                if (fishId == 0)
                 {
                     continue;
                 }
-                currentDict.Add(int.Parse(colionArray[i]));
+                currentDict.Add(int.Parse(fishIdArray[i]));
             }
         }
         return currentDict;
