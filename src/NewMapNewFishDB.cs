@@ -44,30 +44,30 @@ public class NewMapNewFishDB
     public List<int> GetDict()
     {
         // The result always starts with 0, even when nothing is stored.
-        List<int> LevelTimeList = GetEmptyDict();
-        string levelTime = PlayerPrefs.GetString(levelTimeKey);
-        if (string.IsNullOrEmpty(levelTime))
+        List<int> fishIdList = GetEmptyDict();
+        string fishIdTxt = PlayerPrefs.GetString(levelTimeKey);
+        if (string.IsNullOrEmpty(fishIdTxt))
         {
-            return LevelTimeList;
+            return fishIdList;
         }
-        int intT = 0;
-        string[] list = levelTime.Split(',');
-        if (list.Length > 0)
+        int fishId = 0;
+        string[] fishIdArray = fishIdTxt.Split(',');
+        if (fishIdArray.Length > 0)
         {
             // The last split entry is the empty one after the final comma, so it is skipped.
-            for (int i = 0; i < list.Length - 1; i++)
+            for (int i = 0; i < fishIdArray.Length - 1; i++)
             {
-                int.TryParse(list[i], out intT);
-                // Entries that fail to parse leave intT at 0, and stored zeros give 0 too; both
+                int.TryParse(fishIdArray[i], out fishId);
+                // Entries that fail to parse leave fishId at 0, and stored zeros give 0 too; both
                 // are dropped, which also keeps the default 0 from appearing twice.
-                if (intT == 0)
+                if (fishId == 0)
                 {
                     continue;
                 }
-                LevelTimeList.Add(System.Convert.ToInt32(list[i]));
+                fishIdList.Add(System.Convert.ToInt32(fishIdArray[i]));
             }
         }
-        return LevelTimeList;
+        return fishIdList;
     }
     /// <summary>
     /// 空list
@@ -75,9 +75,9 @@ public class NewMapNewFishDB
     /// <returns></returns>
     List<int> GetEmptyDict()
     {
-        List<int> LevelTimeList = new List<int>();
-        LevelTimeList.Add(0);//给第一个默认解锁
-        return LevelTimeList;
+        List<int> fishIdList = new List<int>();
+        fishIdList.Add(0);//给第一个默认解锁
+        return fishIdList;
     }
     public void ClearAll()
     {
