@@ -15,8 +15,8 @@ public class OwnFisnIdDB {
 
     public List<int> SaveTime(List<int> currentDict)
     {
-        string levelTimeTxt = GetTxtByList(currentDict);
-        PlayerPrefs.SetString(levelTimeKey, levelTimeTxt);
+        string fishIdTxt = GetTxtByList(currentDict);
+        PlayerPrefs.SetString(levelTimeKey, fishIdTxt);
         // Returns the list re-read from storage, so it starts with the placeholder 0.
         return GetDict();
     }
@@ -47,13 +47,13 @@ public class OwnFisnIdDB {
         // The result always starts with 0, followed by the stored positive ids in order. "3,7,"
         // gives [0, 3, 7].
         List<int> list = GetEmptyDict();
-        string levelTimeTxt = PlayerPrefs.GetString(levelTimeKey);
+        string fishIdTxt = PlayerPrefs.GetString(levelTimeKey);
 
-        if (string.IsNullOrEmpty(levelTimeTxt))
+        if (string.IsNullOrEmpty(fishIdTxt))
         {
             return list;
         }
-        string[] splits = levelTimeTxt.Split(',');
+        string[] splits = fishIdTxt.Split(',');
         if (splits.Length > 0)
         {
 
@@ -75,18 +75,18 @@ public class OwnFisnIdDB {
     }
 
     //获取所有可获取方块id
-    private void SetAll(List<int> LevelTimeList)
+    private void SetAll(List<int> fishIdList)
     {
         // Yields 1 to 50, then 201 to 205 (i = 51 to 55 mapped by i - 50 + 200).
         for (int i = 1; i < 56; i++)
         {
             if (i < 51)
             {
-                LevelTimeList.Add(i);
+                fishIdList.Add(i);
             }
             else
             {
-                LevelTimeList.Add(i - 50 + 200);
+                fishIdList.Add(i - 50 + 200);
             }
 
         }
