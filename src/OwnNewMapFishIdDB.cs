@@ -44,27 +44,27 @@ public class OwnNewMapFishIdDB
     /// </summary>
     public List<int> GetDict()
     {
-        List<int> LevelTimeList = GetEmptyDict();
-        string levelTime = PlayerPrefs.GetString(levelTimeKey);
-        if (string.IsNullOrEmpty(levelTime))
+        List<int> fishIdList = GetEmptyDict();
+        string fishIdTxt = PlayerPrefs.GetString(levelTimeKey);
+        if (string.IsNullOrEmpty(fishIdTxt))
         {
-            return LevelTimeList;
+            return fishIdList;
         }
-        string[] list = levelTime.Split(',');
-        if (list.Length > 0)
+        string[] fishIdArray = fishIdTxt.Split(',');
+        if (fishIdArray.Length > 0)
         {
             // The final, empty entry is skipped; int.Parse throws on any other entry that is not a
             // number.
-            for (int i = 0; i < list.Length - 1; i++)
+            for (int i = 0; i < fishIdArray.Length - 1; i++)
             {
                 // Only positive ids are kept, so the default 0 is never doubled.
-                if (int.Parse(list[i])>0)
+                if (int.Parse(fishIdArray[i])>0)
                 {
-                    LevelTimeList.Add(int.Parse(list[i]));
+                    fishIdList.Add(int.Parse(fishIdArray[i]));
                 }
             }
         }
-        return LevelTimeList;
+        return fishIdList;
     }
 
 
@@ -74,11 +74,11 @@ public class OwnNewMapFishIdDB
     /// <returns></returns>
     List<int> GetEmptyDict()
     {
-        List<int> LevelTimeList = new List<int>();
-        LevelTimeList.Add(0);//给第一个默认解锁
-        return LevelTimeList;
+        List<int> fishIdList = new List<int>();
+        fishIdList.Add(0);//给第一个默认解锁
+        return fishIdList;
     }
-    void SetAll(List<int> LevelTimeList)
+    void SetAll(List<int> fishIdList)
     {
         // Fills ids 1 to 50 as they are, then 51 to 55 as 201 to 205 (i - 50 + 200).
         for (int i = 1; i < 56; i++)
@@ -86,11 +86,11 @@ public class OwnNewMapFishIdDB
             //主动解锁的是1   51  节食中的为 +200
             if (i<51)
             {
-                LevelTimeList.Add(i);
+                fishIdList.Add(i);
             }
             else
             {
-                LevelTimeList.Add(i-50+200);
+                fishIdList.Add(i-50+200);
             }
         }
     }
