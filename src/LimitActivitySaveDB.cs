@@ -58,8 +58,8 @@ public class LimitActivitySaveDB
     public static void SetListCount(int index)
     {
         // The index must be 0 to 9 to match CapFishCountKey, or the list lookup throws.
-        var r = PlayerPrefs.GetInt(CapFishCountKey[index], 0);
-        PlayerPrefs.SetInt(CapFishCountKey[index], r + 1);
+        var catchCount = PlayerPrefs.GetInt(CapFishCountKey[index], 0);
+        PlayerPrefs.SetInt(CapFishCountKey[index], catchCount + 1);
         // A positive LoadCount means a fish caught here for the first time is flagged as a new
         // unlock.
         SetActivityFish(2);
@@ -74,8 +74,8 @@ public class LimitActivitySaveDB
         // present are skipped.
         for (int i = 0; i < 10; i++)
         {
-            var r = PlayerPrefs.GetInt(CapFishCountKey[i], 0);
-            if (r > 0)
+            var catchCount = PlayerPrefs.GetInt(CapFishCountKey[i], 0);
+            if (catchCount > 0)
             {
                 if (!UnlockNewMapTenFish.Instence.UnlockActivityFishIndexList.Contains(i))
                 {
@@ -92,7 +92,7 @@ public class LimitActivitySaveDB
             }
 
             // A count of 2 or more means the fish has been caught at least twice.
-            if (r > 1)
+            if (catchCount > 1)
             {
                 if (!UnlockNewMapTenFish.Instence.CapthDoubleFishIndexList.Contains(i))
                 {
