@@ -158,25 +158,25 @@ public class DragShopBg : MonoBehaviour
         {
             if (isDrag)
             {
-                ((RectTransform)BgPanel).localPosition = Vector3.Lerp(((RectTransform)BgPanel).localPosition, TargetPst, 0.3f);
+                BgPanel.localPosition = Vector3.Lerp(BgPanel.localPosition, TargetPst, 0.3f);
 
-                if (Vector3.Distance(((RectTransform)BgPanel).localPosition, TargetPst) < 0.2f)
+                if (Vector3.Distance(BgPanel.localPosition, TargetPst) < 0.2f)
                 {
-                    ((RectTransform)BgPanel).localPosition = TargetPst;
+                    BgPanel.localPosition = TargetPst;
                 }
 
 
 
                 // Taken before the x clamp below, so it can hold an x outside -Width to Width.
-                playerPst = new Vector3(((RectTransform)BgPanel).localPosition.x, 100, 0);
+                playerPst = new Vector3(BgPanel.localPosition.x, 100, 0);
 
-                if (((RectTransform)BgPanel).localPosition.x > Width)
+                if (BgPanel.localPosition.x > Width)
                 {
-                    ((RectTransform)BgPanel).localPosition = new Vector3(Width, ((RectTransform)BgPanel).localPosition.y, 0);
+                    BgPanel.localPosition = new Vector3(Width, BgPanel.localPosition.y, 0);
                 }
-                else if (((RectTransform)BgPanel).localPosition.x < -Width)
+                else if (BgPanel.localPosition.x < -Width)
                 {
-                    ((RectTransform)BgPanel).localPosition = new Vector3(-Width, ((RectTransform)BgPanel).localPosition.y, 0);
+                    BgPanel.localPosition = new Vector3(-Width, BgPanel.localPosition.y, 0);
                 }
 
 
@@ -199,17 +199,17 @@ public class DragShopBg : MonoBehaviour
                     angle = -15f;
                 }
 
-                ((RectTransform)BgPanel).localEulerAngles = new Vector3(0, 0, angle);
+                BgPanel.localEulerAngles = new Vector3(0, 0, angle);
             }
             else
             {
-                ((RectTransform)BgPanel).localEulerAngles = new Vector3(0, 0, 0);
+                BgPanel.localEulerAngles = new Vector3(0, 0, 0);
             }
         }
         else
         {
-            ((RectTransform)BgPanel).localEulerAngles = new Vector3(0, 0, 0);
-            ((RectTransform)BgPanel).localPosition = new Vector3(3, 0, 100);
+            BgPanel.localEulerAngles = new Vector3(0, 0, 0);
+            BgPanel.localPosition = new Vector3(3, 0, 100);
         }
     }
 
@@ -261,7 +261,7 @@ public class DragShopBg : MonoBehaviour
 
                 }
 
-                ((RectTransform)BgPanel).localEulerAngles = new Vector3(0, 0, angle);
+                BgPanel.localEulerAngles = new Vector3(0, 0, angle);
 
 
                 // Counts calls, so SetPst refreshes playerPst on every second call.
@@ -277,17 +277,17 @@ public class DragShopBg : MonoBehaviour
                 }
 
                 // Runs after SetPst, so playerPst always leaves this method with y = 960.
-                playerPst = new Vector3(((RectTransform)BgPanel).localPosition.x, 960, 0);
+                playerPst = new Vector3(BgPanel.localPosition.x, 960, 0);
             }
             else
             {
-                ((RectTransform)BgPanel).localEulerAngles = new Vector3(0, 0, 0);
+                BgPanel.localEulerAngles = new Vector3(0, 0, 0);
             }
         }
         else
         {
-            ((RectTransform)BgPanel).localEulerAngles = new Vector3(0, 0, 0);
-            ((RectTransform)BgPanel).localPosition = new Vector3(3, 0, 100);
+            BgPanel.localEulerAngles = new Vector3(0, 0, 0);
+            BgPanel.localPosition = new Vector3(3, 0, 100);
         }
     }
 
@@ -307,20 +307,20 @@ public class DragShopBg : MonoBehaviour
             if (isDrag)
             {
 
-                ((RectTransform)BgPanel).localPosition = Vector3.Lerp(((RectTransform)BgPanel).localPosition, new Vector3(MouseStartPst.x - Width, ((RectTransform)BgPanel).localPosition.y, 0), 0.2f);
+                BgPanel.localPosition = Vector3.Lerp(BgPanel.localPosition, new Vector3(MouseStartPst.x - Width, BgPanel.localPosition.y, 0), 0.2f);
 
-                if (Vector3.Distance(((RectTransform)BgPanel).localPosition, new Vector3(MouseStartPst.x - Width, ((RectTransform)BgPanel).localPosition.y, 0)) < 0.2f)
+                if (Vector3.Distance(BgPanel.localPosition, new Vector3(MouseStartPst.x - Width, BgPanel.localPosition.y, 0)) < 0.2f)
                 {
-                    ((RectTransform)BgPanel).localPosition = new Vector3(MouseStartPst.x - Width, ((RectTransform)BgPanel).localPosition.y, 0);
+                    BgPanel.localPosition = new Vector3(MouseStartPst.x - Width, BgPanel.localPosition.y, 0);
                 }
 
-                if (((RectTransform)BgPanel).localPosition.x > Width)
+                if (BgPanel.localPosition.x > Width)
                 {
-                    ((RectTransform)BgPanel).localPosition = new Vector3(Width, ((RectTransform)BgPanel).localPosition.y, 0);
+                    BgPanel.localPosition = new Vector3(Width, BgPanel.localPosition.y, 0);
                 }
-                else if (((RectTransform)BgPanel).localPosition.x < -Width)
+                else if (BgPanel.localPosition.x < -Width)
                 {
-                    ((RectTransform)BgPanel).localPosition = new Vector3(-Width, ((RectTransform)BgPanel).localPosition.y, 0);
+                    BgPanel.localPosition = new Vector3(-Width, BgPanel.localPosition.y, 0);
                 }
 
 
@@ -346,20 +346,20 @@ public class DragShopBg : MonoBehaviour
                     angle = -15f;
                 }
 
-                ((RectTransform)BgPanel).localEulerAngles = new Vector3(0, 0, angle);
+                BgPanel.localEulerAngles = new Vector3(0, 0, angle);
 
 
-                playerPst = new Vector3(((RectTransform)BgPanel).localPosition.x, 0, 0);
+                playerPst = new Vector3(BgPanel.localPosition.x, 0, 0);
             }
             else
             {
-                ((RectTransform)BgPanel).localEulerAngles = new Vector3(0, 0, 0);
+                BgPanel.localEulerAngles = new Vector3(0, 0, 0);
             }
         }
         else
         {
-            ((RectTransform)BgPanel).localEulerAngles = new Vector3(0, 0, 0);
-            ((RectTransform)BgPanel).localPosition = new Vector3(3, 0, 100);
+            BgPanel.localEulerAngles = new Vector3(0, 0, 0);
+            BgPanel.localPosition = new Vector3(3, 0, 100);
         }
     }
 
@@ -394,6 +394,6 @@ public class DragShopBg : MonoBehaviour
 
 	public void SetPst()
 	{
-        playerPst = new Vector3(((RectTransform)BgPanel).localPosition.x, 18, 0);
+        playerPst = new Vector3(BgPanel.localPosition.x, 18, 0);
     }
 }
