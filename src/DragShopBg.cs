@@ -139,7 +139,7 @@ public class DragShopBg : MonoBehaviour
     }
 
     private Vector3 TargetPst;
-    private float TargetX;
+    private float CallCount;
     public Transform m_target;
 
     /// <summary>
@@ -265,15 +265,15 @@ public class DragShopBg : MonoBehaviour
 
 
                 // Counts calls, so SetPst refreshes playerPst on every second call.
-                TargetX++;
+                CallCount++;
 
 
                 MouseStartPst = Input.mousePosition;
 
-                if (TargetX == 2)
+                if (CallCount == 2)
                 {
                     SetPst();
-                    TargetX = 0;
+                    CallCount = 0;
                 }
 
                 // Runs after SetPst, so playerPst always leaves this method with y = 960.
