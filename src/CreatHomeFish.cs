@@ -229,14 +229,14 @@ public class CreatHomeFish: MonoBehaviour {
         // Picks the popup prefab by fish kind; any value other than 1 or 2 uses the third.
         if (fishenum == 1)
         {
-            currentObj = Instantiate(AddCoinList[0]) as GameObject;
+            currentObj = Instantiate(AddCoinList[0]);
         }
         else if (fishenum == 2) {
-            currentObj = Instantiate(AddCoinList[1]) as GameObject;
+            currentObj = Instantiate(AddCoinList[1]);
         }
         else 
         {
-            currentObj = Instantiate(AddCoinList[2]) as GameObject;
+            currentObj = Instantiate(AddCoinList[2]);
         }
         currentObj.transform.SetParent(m_FishHomeCoinObj.transform);
         currentObj.transform.localPosition = Vector3.zero;
