@@ -181,7 +181,7 @@ public class CreatHomeFish: MonoBehaviour {
     /// </summary>
     void OneAddCoin()
     {
-        // Stops once the remainder reaches zero or below, or at once when num is under 10 and
+        // Stops once the remainder reaches zero or below, or at once when coinCount is under 10 and
         // the step is 0.
         if (CurrentAddCoinCount > 0 && aveAddCoin > 0)
         {
@@ -206,24 +206,24 @@ public class CreatHomeFish: MonoBehaviour {
         }
     }
 
-    public void RepatingAddCoin(long num,int fishenum) {
+    public void RepatingAddCoin(long coinCount,int fishenum) {
        
         m_FishHomeCoinObj.SetActive(true);
         // Integer division splits the reward into ten steps: 1234 gives 123 per tick, and the 4
         // left over shows only in the final saved total.
-        aveAddCoin = num / 10;
+        aveAddCoin = coinCount / 10;
         if (PlayerAccountDB.GetcurrentPlayerPst == 0)
         {
             // Reads the old total for display before the reward is stored, so the counter animates
             // up from it.
             CurrentAllCoinCount = PlayerAccountDB.GetAllCoin;
-            PlayerAccountDB.SetAllCoin(num);
+            PlayerAccountDB.SetAllCoin(coinCount);
         }
         else {
             CurrentAllCoinCount = PlayerAccountDB_NewMap.GetTheCoreMapAllCoin;
-            PlayerAccountDB_NewMap.SetTheCoreMapAllCoin(num);
+            PlayerAccountDB_NewMap.SetTheCoreMapAllCoin(coinCount);
         }
-        CurrentAddCoinCount = num;
+        CurrentAddCoinCount = coinCount;
 
         GameObject currentObj = null;
         // Picks the popup prefab by fish kind; any value other than 1 or 2 uses the third.
@@ -242,7 +242,7 @@ public class CreatHomeFish: MonoBehaviour {
         currentObj.transform.localPosition = Vector3.zero;
         currentObj.transform.localScale = Vector3.one;
         currentObj.gameObject.SetActive(true);
-        currentObj.transform.GetChild(0).gameObject.GetComponent<Text>().text = "+" +UmengAnalytics.Instence.CoinRate(num);
+        currentObj.transform.GetChild(0).gameObject.GetComponent<Text>().text = "+" +UmengAnalytics.Instence.CoinRate(coinCount);
         Destroy(currentObj, 0.5f);
         VoiceContorller.Instence.PlayCoinFly();
         // First tick comes after 0.3 s, then every 0.05 s; a second call before the first finishes
