@@ -88,12 +88,12 @@ public class GameElement : MonoBehaviour
     /// <returns></returns>
     public Vector3 BigOtherTarget()
     {
-        int h = 0;
-        int D = 0;
+        int x = 0;
+        int y = 0;
         // Random.Range with int bounds leaves out the max, so y is in -10..7 and x is in -15..14.
-        D = Random.Range(-10, 8);
-        h =Random.Range(-15, 15);
-        return new Vector3(h, D, 0);
+        y = Random.Range(-10, 8);
+        x =Random.Range(-15, 15);
+        return new Vector3(x, y, 0);
     }
     /// <summary>
     /// 渔夫移动
