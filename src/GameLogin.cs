@@ -33,8 +33,8 @@ public class GameLogin : MonoBehaviour
 
         m_loadingRate.fillAmount = HelperAsynLoading.Instance.TimeProgress;
         // Percentage shown is truncated, e.g. 0.999 shows 99%.
-        int count = (int)(HelperAsynLoading.Instance.TimeProgress * 100);
-        m_rateLoadingText.text =count+"%";
+        int percent = (int)(HelperAsynLoading.Instance.TimeProgress * 100);
+        m_rateLoadingText.text =percent+"%";
 
     }
 
