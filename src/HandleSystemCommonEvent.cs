@@ -29,24 +29,24 @@ public class HandleSystemCommonEvent : MonoBehaviour
         SystemCommonEvent.Instance.UpdateUILanguageEvent.RemoveListener(OnLanguageEvent_Click);
     }
 
-    private void OnEvent_Click(UIParameterInfo arg0)
+    private void OnEvent_Click(UIParameterInfo uiInfo)
     {
-        if(arg0.ButtonCMD == AppConfig.Button_1_StartGame)
+        if(uiInfo.ButtonCMD == AppConfig.Button_1_StartGame)
         {
         }
-        else if (arg0.ButtonCMD == AppConfig.Button_2_GameSetting
-            ||arg0.ButtonCMD== AppConfig.Button_3_Shop)
+        else if (uiInfo.ButtonCMD == AppConfig.Button_2_GameSetting
+            ||uiInfo.ButtonCMD== AppConfig.Button_3_Shop)
         {
             // Settings and shop are handled somewhere else.
             return;
         }
 
-        else if (arg0.ButtonCMD == AppConfig.Button_5_GoMainPage)
+        else if (uiInfo.ButtonCMD == AppConfig.Button_5_GoMainPage)
         {
             // The main page button reloads scene Level_01.
             SceneManager.LoadScene("Level_01");
         }
-        else if (arg0.ButtonCMD == AppConfig.Button_101_OpenADforShop)
+        else if (uiInfo.ButtonCMD == AppConfig.Button_101_OpenADforShop)
         {
             Debug.LogFormat("{0} open ad", Time.time);
         }
@@ -99,13 +99,13 @@ public class HandleSystemCommonEvent : MonoBehaviour
     /// <summary>
     /// Called from UpdateUILanguageEvent, which also carries sound and music toggles.
     /// </summary>
-    private void OnLanguageEvent_Click(OpenCloseSettign arg0)
+    private void OnLanguageEvent_Click(OpenCloseSettign setting)
     {
-        if (arg0 == OpenCloseSettign.Sound)
+        if (setting == OpenCloseSettign.Sound)
         {
             Open_AudioSourceSound();
         }
-        else if(arg0== OpenCloseSettign.Music)
+        else if(setting== OpenCloseSettign.Music)
         {
             Open_AudioSourceMusic();
         }
