@@ -11,7 +11,7 @@ public class ControllerPlayerCreat : MonoBehaviour
 
     public GameObject m_CurrentPlayerPrefab;
 
-    GameObject m_nv;
+    GameObject m_PlayerObj;
     int id = 50;
 
     // Use this for initialization
@@ -51,23 +51,23 @@ public class ControllerPlayerCreat : MonoBehaviour
             m_CurrentPlayerPrefab = m_NvPlayerPrefab;
         }
         // Removes the previous character so calling this again leaves only one spawned instance.
-        Destroy(m_nv);
-        m_nv = Instantiate(m_CurrentPlayerPrefab);
-        m_nv.gameObject.SetActive(true);
-        m_nv.transform.SetParent(transform);
+        Destroy(m_PlayerObj);
+        m_PlayerObj = Instantiate(m_CurrentPlayerPrefab);
+        m_PlayerObj.gameObject.SetActive(true);
+        m_PlayerObj.transform.SetParent(transform);
         // SetParent keeps the world position, so position and scale are reset to the spawner's
         // origin.
-        m_nv.transform.localPosition = Vector3.zero;
-        m_nv.transform.localScale = Vector3.one;
+        m_PlayerObj.transform.localPosition = Vector3.zero;
+        m_PlayerObj.transform.localScale = Vector3.one;
         if (PlayerAccountDB.GetcurrentPlayerPst == 0)
         {
-            UI_GameController.ShowFishRodPlayer(m_nv.transform, id);
+            UI_GameController.ShowFishRodPlayer(m_PlayerObj.transform, id);
         }
         else
         {
             // The alternate map's interface comes from its static instance, not the assigned
             // field.
-            UI_GameController_NewMap.Instence.ShowFishRodPlayer(m_nv.transform, id);
+            UI_GameController_NewMap.Instence.ShowFishRodPlayer(m_PlayerObj.transform, id);
         }
     }
 }
