@@ -61,10 +61,10 @@ public class Map_Item : MonoBehaviour
     {
         m_unlockObj.SetActive(false);
         m_lockObj.SetActive(true);
-        int addEnegy = PlayerLevelTimeDB.Instance.GetAddEnegy();
+        int offlineTime = PlayerLevelTimeDB.Instance.GetAddEnegy();
         // Integer division: an input below 180 (under 3 whole units of 60) shows no earnings, so
         // 179 gives 2.
-        if (addEnegy / 60 <= 2)
+        if (offlineTime / 60 <= 2)
         {
             AddCoinCount = 0;
             m_earnBgObj.SetActive(false);
@@ -72,14 +72,14 @@ public class Map_Item : MonoBehaviour
         else
         {
             m_earnBgObj.SetActive(true);
-            if (addEnegy / 60 >= 240)
+            if (offlineTime / 60 >= 240)
             {
                 // Capped at 14400, which is 240 × 60, so earnings count at most 240 units.
-                addEnegy = 14400;
+                offlineTime = 14400;
             }
             // The rate is truncated before multiplying: level 0 gives 13 per unit, level 10 about
             // 108.
-            AddCoinCount = (addEnegy / 60) * (long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB.GetLostLevel));
+            AddCoinCount = (offlineTime / 60) * (long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB.GetLostLevel));
             m_offlineCoinText.text = UmengAnalytics.Instence.CoinRate(AddCoinCount);
         }
         // The card for the map the player is on can't be clicked to move to.
@@ -120,8 +120,8 @@ public class Map_Item : MonoBehaviour
 
         if (PlayerAccountDB.GetTheCoreMapLock == 1)
         {
-            int addEnegy = PlayerLevelTimeDB.Instance.GetNewMapOfflineTime();
-            if (addEnegy / 60 <= 2)
+            int offlineTime = PlayerLevelTimeDB.Instance.GetNewMapOfflineTime();
+            if (offlineTime / 60 <= 2)
             {
                 AddCoinCount = 0;
                 m_earnBgObj.SetActive(false);
@@ -129,13 +129,13 @@ public class Map_Item : MonoBehaviour
             else
             {
                 m_earnBgObj.SetActive(true);
-                if (addEnegy / 60 >= 240)
+                if (offlineTime / 60 >= 240)
                 {
-                    addEnegy = 14400;
+                    offlineTime = 14400;
                 }
                 // Uses the new map's offline time and level with the same formula and cap as map
                 // 1.
-                AddCoinCount = (addEnegy / 60) * (long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB_NewMap.GetTheCoreMapLostLevel));
+                AddCoinCount = (offlineTime / 60) * (long)(13.6f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB_NewMap.GetTheCoreMapLostLevel));
                 m_offlineCoinText.text = UmengAnalytics.Instence.CoinRate(AddCoinCount);
             }
             m_unlockObj.SetActive(false);
