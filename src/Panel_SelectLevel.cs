@@ -237,8 +237,8 @@ public class Panel_SelectLevel : MonoBehaviour, IBeginDragHandler, IDragHandler,
 
     void IDragHandler.OnDrag(PointerEventData eventData)
     {
-        float temp = Input.mousePosition.y - DownPoint;
-        if (temp > 0)
+        float deltaY = Input.mousePosition.y - DownPoint;
+        if (deltaY > 0)
         {
             isDown = false;
         }
@@ -247,7 +247,7 @@ public class Panel_SelectLevel : MonoBehaviour, IBeginDragHandler, IDragHandler,
             isDown = true;
         }
 
-        float posY = RowBgTransform.localPosition.y + temp;
+        float posY = RowBgTransform.localPosition.y + deltaY;
         // Clamps the list so it never scrolls below its start position; there is no upper limit.
         if (posY <= 0)
         {
