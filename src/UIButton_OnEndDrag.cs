@@ -25,8 +25,8 @@ public class UIButton_OnEndDrag : MonoBehaviour, IBeginDragHandler, IDragHandler
 
     public void OnDrag(PointerEventData eventData)
     {
-        float temp = Input.mousePosition.x - m_BeginMousePosX;
-        if (temp > 0)
+        float deltaX = Input.mousePosition.x - m_BeginMousePosX;
+        if (deltaX > 0)
         {
             // A move right sets the flag to false; a move left or no move sets it to true.
             m_IsRightToLeft = false;
