@@ -114,13 +114,13 @@ public class UI_NewMapShop : MonoBehaviour
 
         for (int i = 0; i < m_allFishBoatItemList.Count; i++)
         {
-            FishBoatItem fishRodItem = m_allFishBoatItemList[i];
+            FishBoatItem fishBoatItem = m_allFishBoatItemList[i];
 
             // Boat ids are list index plus 101, so the order of m_allFishBoatItemList must follow
             // the id order.
             int id = i + 101;
 
-            fishRodItem.SetLevelText(this, id);
+            fishBoatItem.SetLevelText(this, id);
 
             if (OwnFishBoatList.Contains(id))
             {
@@ -128,16 +128,16 @@ public class UI_NewMapShop : MonoBehaviour
                 // it shows as already bought.
                 if (PlayerAccountDB_NewMap.GetTheCoreMapCurrentBoatId == id)
                 {
-                    fishRodItem.Use();
+                    fishBoatItem.Use();
                 }
                 else
                 {
-                    fishRodItem.AlardyBug();
+                    fishBoatItem.AlardyBug();
                 }
             }
             else
             {
-                fishRodItem.Unpurchased();
+                fishBoatItem.Unpurchased();
             }
         }
     }
