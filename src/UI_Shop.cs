@@ -144,8 +144,8 @@ public class UI_Shop : MonoBehaviour {
     // 获取屏幕的宽度
     Width = Screen.width;
     // 获取屏幕的分辨率
-    float currentPrice = (float)Math.Round((double)(Height / Width), 1);
-    Debug.Log(currentPrice);
+    float currentScale = (float)Math.Round((double)(Height / Width), 1);
+    Debug.Log(currentScale);
   }
 
   void SetCoinText()
