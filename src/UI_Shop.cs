@@ -144,7 +144,7 @@ public class UI_Shop : MonoBehaviour {
     // 获取屏幕的宽度
     Width = Screen.width;
     // 获取屏幕的分辨率
-    float currentScale = (float)Math.Round((double)(Height / Width), 1);
+    float currentScale = (float)Math.Round((Height / Width), 1);
     Debug.Log(currentScale);
   }
 
@@ -164,7 +164,7 @@ public class UI_Shop : MonoBehaviour {
     // Ids IdStart to IdEnd inclusive; with 1 and 14 that makes 14 cells.
     for (int i = IdStart; i <= IdEnd; i++)
      {
-      UI_FishRodData go = Instantiate(FishRodPrefab) as UI_FishRodData;
+      UI_FishRodData go = Instantiate(FishRodPrefab);
       go.gameObject.SetActive(true);
       go.transform.SetParent(FishRodTransformParent);
       go.transform.localScale = Vector3.one;
@@ -228,7 +228,7 @@ public class UI_Shop : MonoBehaviour {
 
     for (int i = IdStart; i <= IdEnd; i++)
     {
-      PlayerData go = Instantiate(playerPrefab) as PlayerData;
+      PlayerData go = Instantiate(playerPrefab);
       go.gameObject.SetActive(true);
       go.transform.SetParent(PlayerTransformParent);
       go.transform.localScale = Vector3.one;
